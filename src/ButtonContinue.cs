@@ -1,0 +1,20 @@
+using UnityEngine;
+
+public class ButtonContinue : MonoBehaviour {
+	public bool o;
+
+	/// <summary>
+	/// Only sets a flag; the pause toggles in LateUpdate, after this frame's Update calls.
+	/// </summary>
+	public void OnActivate(){
+		o =true;
+	}
+	
+	void LateUpdate(){
+		if(o==true){
+			((Game) GameObject.Find("CameraPosition").GetComponent(typeof (Game))).MakePause();
+			o=false;
+		}
+	}
+
+}

@@ -1,0 +1,513 @@
+using UnityEngine;
+
+[System.Serializable]
+public class GUIInfo : MonoBehaviour
+{
+	public GUITexture[] GUITeams;
+	public GUIText[] GUIAnzeige;
+	public bool isActive;
+	public GUITexture[] GUITapInfos;
+	public Texture GUITapPauseD;
+	public Texture[] TexArrow;
+	public int[] FontSize;
+	public GUITexture GUIFeld;
+	public GUITexture[] GUIPlayer;
+	public GUITexture GUIBall;
+	private float fVerschieb;
+	public int inOut;
+	private int[] iStartX;
+	private float ShowTimer;
+	private int i;
+	private int iScrollOut;
+	private float fSize;
+	private int offsetX;
+	private int offsetY;
+	private Vector2 factor;
+	private float fRadarSize;
+	private GameObject _Dummy;
+	private bool oTapFingersAvailable = true;
+
+	/// <summary>
+	/// On desktop the tap hints are destroyed and the flag records this, so later calls never touch
+	/// the destroyed components.
+	/// </summary>
+	public virtual void Awake()
+	{
+		if(!MenuGameVars.oMobile)
+		{
+			GameObject.Destroy(GUITapInfos[0]);
+			GameObject.Destroy(GUITapInfos[1]);
+			GameObject.Destroy(GUITapInfos[2]);
+			oTapFingersAvailable = false;
+		}
+		else
+		{
+			int j;
+			if(MenuGameVars.iLanguage == 1)
+				GUITapInfos[2].texture = GUITapPauseD;
+			// Sizes are designed for a 480 px high screen; at 720 px every hint grows by 1.5.
+			float s = Screen.height;
+			s /= 480;
+			for(j=0; j<3; j++)
+			{
+				float h = GUITapInfos[j].pixelInset.width * s;
+				Rect r = GUITapInfos[j].pixelInset;
+				r.width = h;
+				GUITapInfos[j].pixelInset = r;
+				float f = GUITapInfos[j].pixelInset.height * s;
+				Rect o = GUITapInfos[j].pixelInset;
+				o.height = f;
+				GUITapInfos[j].pixelInset = o;
+			}
+			for(j=0; j<3; j++)
+			{
+				// Places the hint just below its anchor, 10 px down from its own height.
+				float y = -GUITapInfos[j].pixelInset.height -10;
+				Rect w = GUITapInfos[j].pixelInset;
+				w.y = y;
+				GUITapInfos[j].pixelInset = w;
+			}
+		}
+	}
+	
+	public virtual void ActivateDeactivateTapInfo(bool makeActive)
+	{
+		if(MenuGameVars.oMobile)
+		{
+			if(makeActive)
+			{
+				if(!MenuGameVars.oTraining)
+					GUITapInfos[0].enabled = true;
+				GUITapInfos[1].enabled = true;
+				GUITapInfos[2].enabled = true;
+			}
+			else
+			{
+				// Destroying is one way; after this, calling again with true would enable
+				// destroyed components.
+				if(oTapFingersAvailable)
+				{
+					GameObject.Destroy(GUITapInfos[0]);
+					GameObject.Destroy(GUITapInfos[1]);
+					GameObject.Destroy(GUITapInfos[2]);
+					oTapFingersAvailable = false;
+				}
+			}
+		}
+	}
+	
+	public virtual void MakeRadar()
+	{
+		int i=0;
+		int g=0;
+		GUIBall.color = new Vector4(1,1,1,0.25f);
+		GUIFeld.color = new Vector4(1,1,1,0.25f);
+		if(Screen.width < 700)
+			g = 0;
+		else
+		{
+			if(Screen.width < 1200)
+				g = 1;
+			else
+				g = 2;
+		}
+		if(MenuGameVars.oTraining)
+			i = 0;
+		else
+		{
+			if(MenuGameVars.oTurnier)
+				i = 2;
+			else
+				i = 1;
+		}
+		// Setting 0 gives -1, which turns the radar off; every later check tests fRadarSize > 0 or
+		// < -0.5.
+		if(MenuGameVars.iRadar[i] == 0)
+			fRadarSize = -1f;
+		if(MenuGameVars.iRadar[i] == 1)
+			fRadarSize = 0.75f;
+		if(MenuGameVars.iRadar[i] == 2)
+			fRadarSize = 1f;
+		if(MenuGameVars.iRadar[i] == 3)
+			fRadarSize = 1.5f;
+		if(g == 0)
+			fSize = 0.75f;
+		else
+		{
+			if(g == 1)
+				fSize = 1f;
+			else
+				fSize = 1.45f;
+		}
+		i = 0;
+		for(; i<3; i++)
+		{
+			float b = GUITeams[i].pixelInset.width * fSize;
+			Rect r = GUITeams[i].pixelInset;
+			r.width = b;
+			GUITeams[i].pixelInset = r;
+			float x = GUITeams[i].pixelInset.height * fSize;
+			Rect p = GUITeams[i].pixelInset;
+			p.height = x;
+			GUITeams[i].pixelInset = p;
+			float v = -GUITeams[i].pixelInset.height -2;
+			Rect n = GUITeams[i].pixelInset;
+			n.y = v;
+			GUITeams[i].pixelInset = n;
+		}
+		i=0;
+		for(; i<2; i++)
+		{
+			// Chains slots 0 to 2 left to right with a 2 px gap; this relies on the widths already
+			// being scaled above.
+			float s = GUITeams[i].pixelInset.x + GUITeams[i].pixelInset.width + 2;
+			Rect k = GUITeams[i+1].pixelInset;
+			k.x = s;
+			GUITeams[i+1].pixelInset = k;
+		}
+		i=3;
+		for(; i<5; i++)
+		{
+			float u = GUITeams[i].pixelInset.width * fSize;
+			Rect l = GUITeams[i].pixelInset;
+			l.width = u;
+			GUITeams[i].pixelInset = l;
+			float w = GUITeams[i].pixelInset.height * fSize;
+			Rect q = GUITeams[i].pixelInset;
+			q.height = w;
+			GUITeams[i].pixelInset = q;
+			float y = GUITeams[i-2].pixelInset.x;
+			Rect t = GUITeams[i].pixelInset;
+			t.x = y;
+			GUITeams[i].pixelInset = t;
+			// Each colour bar is centred vertically on the top edge of the element two slots
+			// before it.
+			float aa = -(GUITeams[i].pixelInset.height/2) + GUITeams[i-2].pixelInset.y;
+			Rect z = GUITeams[i].pixelInset;
+			z.y = aa;
+			GUITeams[i].pixelInset = z;
+		}
+		i=0;
+		for(; i<2; i++)
+		{
+			GUIAnzeige[i].fontSize = FontSize[g];
+			if(i == 0)
+			{
+				float ab = 0.5f;
+				Color ac = GUIAnzeige[i].material.color;
+				ac.a = ab;
+				GUIAnzeige[i].material.color = ac;
+			}
+			else
+			{
+				float ad = 1;
+				Color ae = GUIAnzeige[i].material.color;
+				ae.a = ad;
+				GUIAnzeige[i].material.color = ae;
+			}
+			float af = 1;
+			Color ag = GUIAnzeige[i].material.color;
+			ag.r = af;
+			GUIAnzeige[i].material.color = ag;
+			float ah = 1;
+			Color ai = GUIAnzeige[i].material.color;
+			ai.g = ah;
+			GUIAnzeige[i].material.color = ai;
+			float aj = 0;
+			Color ak = GUIAnzeige[i].material.color;
+			ak.b = aj;
+			GUIAnzeige[i].material.color = ak;
+			int al = 3 * g;
+			Vector2 am = GUIAnzeige[i].pixelOffset;
+			am.y = al;
+			GUIAnzeige[i].pixelOffset = am;
+		}
+		if(MenuGameVars.oMobile)
+			GUIAnzeige[1].text = "";
+		else
+		{
+			if(MenuGameVars.iLanguage == 1)
+				GUIAnzeige[1].text = "ESC-Taste für PAUSE";
+			else
+				GUIAnzeige[1].text = "Press ESC for PAUSE";
+		}
+		// Slide distance covers the full width of the strip through slot 2 plus 1 px, so sliding
+		// by this amount moves the strip fully off the left edge.
+		iScrollOut = (int)(GUITeams[2].pixelInset.width + GUITeams[2].pixelInset.x+1);
+		int m = iScrollOut+2;
+		Vector2 o = GUIAnzeige[0].pixelOffset;
+		o.x = m;
+		GUIAnzeige[0].pixelOffset = o;
+		// Slot 5 stores the text's start x, so Update can slide the text and flags together from
+		// the same baseline.
+		iStartX = new int[6];
+		i=0;
+		for(; i<5; i++)
+			iStartX[i] = (int)GUITeams[i].pixelInset.x;
+		iStartX[5] = (int)GUIAnzeige[0].pixelOffset.x;
+		inOut = 0;
+		if(fRadarSize > 0 && !MenuGameVars.oTrainingElfmeter)
+		{
+            Vector2 b1 = new Vector2();
+			b1.x = Screen.width;
+			b1.x = b1.x / MenuGameVars.DefaultScreenX;
+			b1.y = Screen.height;
+			b1.y = b1.y / MenuGameVars.DefaultScreenY;
+			float c = GUIFeld.pixelInset.width * (b1.y * fRadarSize);
+			Rect e = GUIFeld.pixelInset;
+			e.width = c;
+			GUIFeld.pixelInset = e;
+			float d = GUIFeld.pixelInset.height * (b1.y * fRadarSize);
+			Rect f = GUIFeld.pixelInset;
+			f.height = d;
+			// Flag strip slot 3 takes its x from slot 1 and its y from slot 1's top, so the flag
+			// loops above must run first.
+			GUIFeld.pixelInset = f;
+			i=0;
+			for(; i<22; i++)
+			{
+				float s = GUIPlayer[i].pixelInset.width * (b1.y * fRadarSize);
+				Rect l = GUIPlayer[i].pixelInset;
+				l.width = s;
+				GUIPlayer[i].pixelInset = l;
+				float u = GUIPlayer[i].pixelInset.height * (b1.y * fRadarSize);
+				Rect n = GUIPlayer[i].pixelInset;
+				n.height = u;
+				GUIPlayer[i].pixelInset = n;
+			}
+			float w = GUIBall.pixelInset.width * (b1.y * fRadarSize);
+			Rect y = GUIBall.pixelInset;
+			y.width = w;
+			GUIBall.pixelInset = y;
+			float aa = GUIBall.pixelInset.height * (b1.y * fRadarSize);
+			Rect ab = GUIBall.pixelInset;
+			ab.height = aa;
+			GUIBall.pixelInset = ab;
+			int ac = -10;
+			Rect ad = GUIBall.pixelInset;
+			ad.x = ac;
+			GUIBall.pixelInset = ad;
+			float ae = GUITeams[3].pixelInset.y - GUIFeld.pixelInset.height;
+			Rect af = GUIFeld.pixelInset;
+			af.y = ae;
+			GUIFeld.pixelInset = af;
+			// Subtracting half a dot's size centres each dot on its position; player 0 sets the
+			// size for all dots.
+			offsetX = (int)(GUIFeld.pixelInset.x - GUIPlayer[0].pixelInset.width/2);
+			offsetY = (int)(GUIFeld.pixelInset.y - GUIPlayer[0].pixelInset.height/2);
+			// Pixels per world unit; vEcke is treated as the half size of the pitch, so the world
+			// range -vEcke..+vEcke maps onto the full radar width and height.
+			factor.x = GUIFeld.pixelInset.width / Game.vEcke.x / 2;
+			factor.y = GUIFeld.pixelInset.height / Game.vEcke.y / 2;
+			i=0;
+			for(; i<22; i++)
+			{
+				if(i < Game.iPlayersGesamt)
+				{
+					GUIPlayer[i].enabled = true;
+					// Parks each dot just off screen until Update first places it.
+					int j = -10;
+					Rect k = GUIPlayer[i].pixelInset;
+					k.x = j;
+					GUIPlayer[i].pixelInset = k;
+				}
+				else
+					GUIPlayer[i].enabled = false;
+				// Indices 0 to 10 are team 0 and 11 to 21 are team 1, whatever iPlayersGesamt is.
+				if(i < 11)
+					GUIPlayer[i].color = Game.colTeam[0];
+				else
+					GUIPlayer[i].color = Game.colTeam[1];
+			}
+			GUIFeld.enabled = true;
+			GUIBall.enabled = true;
+		}
+		else
+		{
+			GUIFeld.enabled = false;
+			GUIBall.enabled = false;
+			i=0;
+			for(; i<22; i++)
+				GUIPlayer[i].enabled = false;
+		}
+    }
+	
+	/// <summary>
+	/// Order matters: MakeRadar sets fRadarSize, which MakeFlags then reads to hide the colour
+	/// bars.
+	/// </summary>
+	public virtual void Init()
+	{
+		ShowHide();
+		MakeDirectionArrow();
+		ActivateDeactivateTapInfo(true);
+		MakeRadar();
+		MakeFlags();
+	}
+	
+	public virtual void StartShowTimer()
+	{
+		float al = 0.5f;
+        Color ah = GUIAnzeige[1].material.color;
+        ah.a = al;
+        GUIAnzeige[1].material.color = ah;
+    }
+	
+	public virtual void ShowHide()
+    {
+		int i;
+		for(i=0;i<5;i++)
+        	GUITeams[i].enabled = !MenuGameVars.oTraining;
+        for(i=0; i<2; i++)
+        	GUIAnzeige[i].enabled = !MenuGameVars.oTraining;
+        // The pause hint stays visible even in training.
+        GUIAnzeige[1].enabled = true;
+    }
+	
+	public virtual void MakeLeavePause()
+	{
+		int a;
+		if(!MenuGameVars.oTraining)
+		{
+			for(a=0; a<5; a++)
+				GUITeams[a].enabled = !Game.oPause;
+			for(a=0; a<2; a++)
+				GUIAnzeige[a].enabled = !Game.oPause;
+			// With the radar off, the colour bars stay hidden when play resumes.
+			if(fRadarSize < -0.5f)
+			{
+				GUITeams[3].enabled = false;
+				GUITeams[4].enabled = false;
+			}
+		}
+		else
+			GUIAnzeige[1].enabled = !Game.oPause;
+		if(fRadarSize > 0)
+		{
+			GUIFeld.enabled = !Game.oPause;
+			GUIBall.enabled = !Game.oPause;
+			for(a=0; a<Game.iPlayersGesamt; a++)
+				GUIPlayer[a].enabled = !Game.oPause;
+		}
+	}
+	
+	public virtual void MakeFlags()
+	{
+		_Dummy = GameObject.Find("_FlaggenTexturen(Clone)");
+		int i;
+		if(Game.oPlayerHome)
+			i = 0;
+		else
+			i = 1;
+		// Slot 1 shows the player's own side: home uses entry 0, away uses entry 1.
+		GUITeams[1].texture = ((MenuGameVars)_Dummy.GetComponent(typeof(MenuGameVars))).Flaggen[Game.iPlayingTeamsGame[i]];
+		GUITeams[2].texture = ((MenuGameVars)_Dummy.GetComponent(typeof(MenuGameVars))).Flaggen[Game.iPlayingTeamsGame[1-i]];
+		GUITeams[3].color = Game.colTeam[i];
+		GUITeams[4].color = Game.colTeam[1-i];
+		float ad = 0.5f;
+		Color ac = GUITeams[3].color;
+		ac.a = ad;
+		GUITeams[3].color = ac;
+		float af = 0.5f;
+		Color ae = GUITeams[4].color;
+		ae.a = af;
+		GUITeams[4].color = ae;
+		if(fRadarSize < -0.5f)
+		{
+			GUITeams[3].enabled = false;
+			GUITeams[4].enabled = false;
+		}
+	}
+	
+	public virtual void MakeDirectionArrow()
+	{
+		if(Game.oIsPlayer)
+		{
+			if(Game.iPlayerDirectionUp == 1)
+				GUITeams[0].texture = TexArrow[1];
+			else
+				GUITeams[0].texture = TexArrow[0];
+		}
+		else
+			GUITeams[0].texture = TexArrow[2];
+	}
+	
+	public virtual void Update()
+	{
+		int a;
+		// inOut holds the speed and direction in px/s: positive slides in, negative slides out, 0
+		// means idle.
+		if(inOut != 0 && !MenuGameVars.oTraining)
+		{
+			// When sliding out, movement waits until ShowTimer passes, which holds the strip fully
+			// shown for 4 s.
+			if(ShowTimer < Time.time)
+            	fVerschieb = fVerschieb + Time.deltaTime * inOut;
+			// Once fully in, movement turns to sliding out, starting after the hold.
+			if(inOut > 0 && fVerschieb > 0)
+			{
+				fVerschieb = 0;
+				inOut = -iScrollOut;
+				ShowTimer = Time.time + 4;
+			}
+			if(inOut < 0 && fVerschieb < -iScrollOut)
+			{
+				fVerschieb = -iScrollOut;
+				inOut = 0;
+			}
+			for(i=0;i<5;i++)
+			{
+				float f = iStartX[i] + fVerschieb;
+				Rect d = GUITeams[i].pixelInset;
+				d.x = f;
+				GUITeams[i].pixelInset = d;
+			}
+			float h = iStartX[5] + fVerschieb;
+		    Vector2 g = GUIAnzeige[0].pixelOffset;
+		    g.x = h;
+		    GUIAnzeige[0].pixelOffset = g;
+		}
+		if(fRadarSize > 0)
+		{
+			for(a=0; a<Game.iPlayersGesamt; a++)
+			{
+				// Maps world x,z onto radar x,y. For example, x = 0 lands at the radar centre:
+				// vEcke.x * factor.x = width/2.
+				float m = (Game.Players[a].transform.position.x + Game.vEcke.x) * factor.x + offsetX;
+				Rect k = GUIPlayer[a].pixelInset;
+				k.x = m;
+				GUIPlayer[a].pixelInset = k;
+				float n = (Game.Players[a].transform.position.z + Game.vEcke.y) * factor.y + offsetY;
+				Rect j = GUIPlayer[a].pixelInset;
+				j.y = n;
+				GUIPlayer[a].pixelInset = j;
+			}
+			float q = (Game.BallPos.x + Game.vEcke.x) * factor.x + offsetX;
+			Rect o = GUIBall.pixelInset;
+			o.x = q;
+			GUIBall.pixelInset = o;
+			float r = (Game.BallPos.z + Game.vEcke.y) * factor.y + offsetY;
+			Rect p = GUIBall.pixelInset;
+			p.y = r;
+			GUIBall.pixelInset = p;
+		}
+    }
+	
+	public virtual void StartSlidingInfo()
+	{
+		// Ignored while a slide is running. If the strip is mostly hidden (past -20) it slides in;
+		// otherwise it slides out at once, since ShowTimer is 0.
+		if(inOut == 0)
+		{
+			if(fVerschieb < -20)
+				inOut = iScrollOut;
+			else
+				inOut = -iScrollOut;
+			ShowTimer = 0;
+		}
+	}
+	
+	public virtual void Main()
+	{
+	}
+}

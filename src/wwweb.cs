@@ -1,0 +1,74 @@
+using UnityEngine;
+using System;
+
+[System.Serializable]
+public class wwweb : MonoBehaviour {
+
+	public string Link;
+	public string CheckName;
+	public bool CheckDemo;
+	public bool CheckPreview;
+	public int UpdateEveryXDays = 2;
+	bool oUpdate;
+
+	public virtual void CheckUpdate () {
+		// Encodes today as yyyymmdd, e.g. 2024-03-05 becomes 20240305, so dates compare as plain
+		// integers.
+		int a = (DateTime.Now.Year * 10000) + (DateTime.Now.Month * 100) + DateTime.Now.Day;
+		int oReturner = default(int);
+		oUpdate = true;
+        if (PlayerSecurePrefs.HasKey("LastWWW"))
+            oReturner = PlayerSecurePrefs.GetInt("LastWWW");
+        else
+            oReturner = -1;
+		if (UpdateEveryXDays == -1)
+			oUpdate = false;
+		else if (oReturner > -1 && UpdateEveryXDays > 0) {
+			// Difference of yyyymmdd values, not real days: across a month end it jumps by about
+			// 70 or more, so a check runs then.
+			oReturner = a - oReturner;
+			if (oReturner <= UpdateEveryXDays)
+				oUpdate = false;
+		}
+        // Stored on every call, even when no check runs, so the interval counts from the last
+        // call.
+        PlayerSecurePrefs.SetInt("LastWWW", a);
+		MenuGameVars.oUpdateAvailable = false;
+		if (oUpdate) {
+			oUpdate = false;
+			// Full versions always check; demo and preview only when enabled.
+			if (!MenuGameVars.oDemo)
+				oUpdate = true;
+			if (CheckDemo && MenuGameVars.oDemo && !MenuGameVars.oPreview)
+				oUpdate = true;
+			if (CheckPreview && MenuGameVars.oPreview)
+				oUpdate = true;
+			if (oUpdate) {
+		        var wwwUrl = Link;
+		        var www = new WWW(wwwUrl);
+				var cName = CheckName;
+				if (MenuGameVars.oPreview)
+					cName += "Preview";
+				else if (MenuGameVars.oDemo)
+					cName += "Demo";
+		        // Synchronous: wait until we have the content
+		        while (!www.isDone) { }
+		        if (string.IsNullOrEmpty(www.error)) {
+		        	var site = www.text;
+		        	var lines = site.Split( new[] { '\n' } ); 
+		        	for (int i = 0; i < lines.Length; i++) {
+		        		// Expects the name line, then an integer version line, then a link line; a
+		        		// name on the last line makes lines[i+1] out of range.
+		        		if (lines[i] == cName) {
+		        			int j = int.Parse(lines[i+1]);
+		        			if (j > MenuGameVars.iVersion) {
+								MenuGameVars.oUpdateAvailable = true;
+								MenuGameVars.sUpdateLink = lines[i+2];
+		        			}
+		        		}
+		        	}
+		        }
+			}
+		}
+	}
+}
