@@ -1,19 +1,6 @@
 using UnityEngine;
 
-[System.Serializable]
-public class Game : MonoBehaviour {
-	static public int iAction;
-	static public bool oPause;
-	static public bool oEndGameChecked;
-	
-	public Transform PlayerSteuerbar;
-	public GameObject MenuInGame;
-	private Quaternion rotation;
-	private GameObject MenuInGameDummy;
-	static public int iSwitchTextureMobile;
-	static public int[] Spielstand;
-	static public int[] iPlayerSteuerbar;
-	static public int ballIsAttachedAtPlayer;
+public partial class Game : MonoBehaviour {
 
 	public virtual void CheckSwitchTextureMobile() {
 		if(ballIsAttachedAtPlayer > -1 && ballIsAttachedAtPlayer < 11) {

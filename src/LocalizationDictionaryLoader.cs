@@ -278,6 +278,23 @@ public partial class LocalizationDictionaryLoader : MonoBehaviour
     }
 				
     /// <summary>
+    /// Fills Localization.dictionary from a language file: one "key=value" per line, split at the
+    /// first '='. Blank lines and lines without '=' are skipped.
+    /// </summary>
+    private void ParseLanguage(string text)
+    {
+        Localization.dictionary = new System.Collections.Generic.Dictionary<string, string>();
+        foreach (string l in text.Split('\n'))
+        {
+            string line = l.TrimEnd();
+            int i = line.IndexOf('=');
+            if (i < 0) continue;
+            Localization.dictionary[line.Substring(0, i)] = line.Substring(i + 1);
+        }
+        Localization.parsed = true;
+    }
+
+    /// <summary>
     /// Fills the fixed team table with 46 entries, indices 0..45, so every Team array needs at
     /// least 46 slots. Saved team indices and the language defaults in LoadSetup point into this
     /// table, so reordering entries changes which team they mean.

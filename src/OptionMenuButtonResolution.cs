@@ -26,7 +26,7 @@ public class OptionMenuButtonResolution : AbstractOptionMenuButton {
 		base.Start();
 		this.SetText(levels[MenuGameVars.iReso]);
 	}
-	public override void OnActivate() {
+	public virtual void OnActivate() {
 		// Wraps back to the first resolution after the last one.
 		MenuGameVars.iReso = (MenuGameVars.iReso+1) % levels.Length;
 		this.SetText(levels[MenuGameVars.iReso]);
