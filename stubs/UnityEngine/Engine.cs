@@ -19,6 +19,9 @@ namespace UnityEngine
 		static string pendingLevel;
 		internal static bool quitting;
 
+		/// <summary>Every object alive and active in the scene, in the order they were made.</summary>
+		public static List<GameObject> ActiveObjects() { return objects.FindAll(go => go.activeInHierarchy); }
+
 		/// <summary>Fixed step of one frame, in seconds.</summary>
 		public static float FrameStep = 1f / 30f;
 		/// <summary>Where a line for the user goes (scene loads, opened URLs, quitting).</summary>

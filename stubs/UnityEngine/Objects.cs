@@ -113,6 +113,8 @@ namespace UnityEngine
 		}
 		public Component AddComponent(Type t)
 		{
+			// A TextMesh brings its renderer, as in Unity.
+			if (t == typeof(TextMesh) && GetComponent<Renderer>() == null) Attach(new Renderer());
 			Component c = Attach((Component)Activator.CreateInstance(t));
 			Engine.Added(c);
 			return c;

@@ -148,19 +148,27 @@ namespace UnityEngine
 	{
 		public static List<string> Shown = new List<string>();
 		static bool wasDown, released;
+		static Rect lastButton;
 		internal static void Reset()
 		{
 			Shown.Clear();
+			lastButton = new Rect(-1, -1, 0, 0);
 			bool down = Input.GetButton("Fire1");
 			released = wasDown && !down;
 			wasDown = down;
 		}
-		public static void Label(Rect r, string text) { Shown.Add("label " + text); }
+		public static void Label(Rect r, string text)
+		{
+			// A label drawn on a button without text names that button.
+			if (r.Equals(lastButton)) { Shown[Shown.Count - 1] = Shown[Shown.Count - 1].Replace("\"\"", "\"" + text + "\""); lastButton.x = -1; }
+			else Shown.Add("label " + text);
+		}
 		public static void Label(Rect r, string text, GUIStyle style) { Label(r, text); }
 		public static void Box(Rect r, string text) { if (text.Length > 0) Shown.Add("box " + text); }
 		public static bool Button(Rect r, string text)
 		{
 			Shown.Add("button \"" + text + "\" at " + (int)(r.x + r.width / 2) + " " + (Screen.height - (int)(r.y + r.height / 2)));
+			lastButton = text.Length == 0 ? r : new Rect(-1, -1, 0, 0);
 			Vector3 m = Input.mousePosition;
 			return released && r.Contains(m.x, Screen.height - m.y);
 		}

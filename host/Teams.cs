@@ -1,0 +1,12 @@
+using UnityEngine;
+
+public static partial class Host
+{
+	static void Training()
+	{
+	}
+
+	static void QuickGame()
+	{
+	}
+}

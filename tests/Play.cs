@@ -1,0 +1,45 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using UnityEngine;
+
+[assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
+
+/// <summary>Starts the game the way the host does, with its settings in a temporary folder.</summary>
+public static class Play
+{
+	public static List<string> Log = new List<string>();
+
+	/// <summary>A first start: empty settings folder, the host's first scene, then the splash's demo button into the menu.</summary>
+	public static void FirstStart(string lang = "en_US")
+	{
+		PlayerPrefs.Folder = Path.Combine(Path.GetTempPath(), "soccer-test-" + Guid.NewGuid());
+		Restart(lang);
+	}
+
+	/// <summary>A new start of the program on the same settings, through the splash into the menu.</summary>
+	public static void Restart(string lang = "en_US")
+	{
+		Environment.SetEnvironmentVariable("LANG", lang);
+		Log.Clear();
+		Engine.Log = Log.Add;
+		Host.Start();
+		Host.Wait(2);
+		Touch(Host.Show(), "Play");
+	}
+
+	/// <summary>Touches the GUI button whose label starts with the given text.</summary>
+	public static void Touch(string screen, string label)
+	{
+		foreach (string line in screen.Split('\n'))
+			if (line.StartsWith("button \"" + label))
+			{
+				string[] p = line.Substring(line.LastIndexOf(" at ") + 4).Split(' ');
+				Host.Command("touch " + p[0] + " " + p[1]);
+				return;
+			}
+		throw new Exception("no button " + label + " in\n" + screen);
+	}
+
+	public static void Do(params string[] commands) { foreach (string c in commands) Host.Command(c); }
+}
