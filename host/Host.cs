@@ -95,11 +95,12 @@ public static partial class Host
 		List<string> lines = new List<string> { "[" + Application.loadedLevelName + "]" };
 		foreach (GameObject go in Engine.ActiveObjects())
 		{
+			string name = go.transform.parent == null ? go.name : go.transform.parent.name + "/" + go.name;
 			TextMesh tm = go.GetComponent<TextMesh>();
 			Renderer r = go.GetComponent<Renderer>();
-			if (tm != null && go.name != "Text Shadow" && tm.text.Length > 0 && (r == null || r.enabled)) lines.Add(go.name + ": " + tm.text.Replace("\n", " / "));
+			if (tm != null && go.name != "Text Shadow" && tm.text.Length > 0 && (r == null || r.enabled)) lines.Add(name + ": " + tm.text.Replace("\n", " / "));
 			GUIText gt = go.GetComponent<GUIText>();
-			if (gt != null && gt.enabled && gt.text.Length > 0) lines.Add(go.name + ": " + gt.text.Replace("\n", " / "));
+			if (gt != null && gt.enabled && gt.text.Length > 0) lines.Add(name + ": " + gt.text.Replace("\n", " / "));
 		}
 		foreach (string s in GUI.Shown) lines.Add(s.Replace("\n", " / "));
 		return string.Join("\n", lines);

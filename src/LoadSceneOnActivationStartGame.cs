@@ -376,6 +376,12 @@ public class LoadSceneOnActivationStartGame : MonoBehaviour
             Application.OpenURL(urlHP);
         }
 		
+		if (DownloadUpdate)
+		{
+			b1 = true;
+			Application.OpenURL(MenuGameVars.sUpdateLink);
+		}
+		
 		b2 = true;
         if (MenuGameVars.iLanguage == 0)
         {

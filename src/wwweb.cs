@@ -11,6 +11,11 @@ public class wwweb : MonoBehaviour {
 	public int UpdateEveryXDays = 2;
 	bool oUpdate;
 
+	// Checks as the menu comes alive, before DemoStart and DestroyButton read the result.
+	public virtual void Awake () {
+		CheckUpdate();
+	}
+
 	public virtual void CheckUpdate () {
 		// Encodes today as yyyymmdd, e.g. 2024-03-05 becomes 20240305, so dates compare as plain
 		// integers.

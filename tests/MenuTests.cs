@@ -1,0 +1,49 @@
+using System;
+using System.IO;
+using UnityEngine;
+using Xunit;
+
+public class MenuTests
+{
+	[Fact]
+	public void FirstStartSetsDefaultsAndShowsTheInstructionsThenALaterStartStaysInTheMenu()
+	{
+		Play.FirstStart();
+		Assert.Contains("scene: instructions", Play.Log);
+		Assert.Equal(2, MenuGameVars.iMusic);
+		Assert.NotEqual(0, MenuGameVars.Tabelle[0, 0, 0]);
+		// The language file is parsed: a known key is translated, a missing one shows itself.
+		Assert.Equal("Germany", Localization.Get("GER"));
+		Assert.Equal("noSuchKey", Localization.Get("noSuchKey"));
+
+		Play.Do("click ToMenu", "click Quit");
+		Assert.Contains("quit", Play.Log);
+		Play.Restart();
+		Assert.Equal("menu", Application.loadedLevelName);
+		Assert.DoesNotContain("scene: instructions", Play.Log);
+	}
+
+	[Fact]
+	public void GermanSystemLanguageGivesGermanTexts()
+	{
+		Play.FirstStart("de_DE");
+		Assert.Equal(1, MenuGameVars.iLanguage);
+		Play.Do("click ToMenu");
+		Assert.Contains("QuickGame/TextPlane: Freundschaftsspiel", Host.Show());
+	}
+
+	[Fact]
+	public void ANewerVersionOnTheUpdateLinkShowsTheNoteAndTheDownloadLink()
+	{
+		string file = Path.GetTempFileName();
+		File.WriteAllText(file, "SoccerDemo\n" + (MenuGameVars.iVersion + 1) + "\nhttp://localhost/download\n");
+		Play.FirstStart();
+		Play.Do("click ToMenu", "click Quit");
+		Environment.SetEnvironmentVariable("SOCCER_UPDATE_URL", "file://" + file);
+		try { Play.Restart(); }
+		finally { Environment.SetEnvironmentVariable("SOCCER_UPDATE_URL", null); }
+		Assert.Contains("UpdateNote: An Update is", Host.Show());
+		Play.Do("click Download");
+		Assert.Contains("open URL: http://localhost/download", Play.Log);
+	}
+}
