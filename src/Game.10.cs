@@ -237,8 +237,7 @@ public partial class Game : MonoBehaviour {
 					}
 					// Combined score orders by points, then goal difference, then team strength: 2
 					// wins, 1 draw, diff +3 and strength 800 give 7*10000000 + 503*10000 + 800 =
-					// 75030800. The controlled team (team number iTeamNoTurnier[iPlayingTeams[3]]) gets
-					// 9999 so it wins every full tie.
+					// 75030800. The controlled team gets 9999 so it wins every full tie.
 					for(i=0;i<4;i++) { // prepare for multi-stage-comparison/sorting for the best two teams for exact finding in the point/goalDif-table:
 						if(teamNoIndex[i] == MenuGameVars.iTeamNoTurnier[MenuGameVars.iPlayingTeams[3]])// make always the player selection to 1st
 							group8points[i] = group8points[i]*10000000 + group8goalDif[i]*10000 + 9999;

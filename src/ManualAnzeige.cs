@@ -120,8 +120,8 @@ public class ManualNextPrevButton : MonoBehaviour {
 	public GameObject ParentObj;
 	public bool leftButton;
 	public virtual void OnActivate () {
-		// A left button set up this way moves forward by one page.
-		if(leftButton)((ManualAnzeige)(ParentObj.GetComponent(typeof(ManualAnzeige)))).Switch (1);
+		// The right button moves forward by one page, the left one back.
+		if(!leftButton)((ManualAnzeige)(ParentObj.GetComponent(typeof(ManualAnzeige)))).Switch (1);
 		else ((ManualAnzeige)(ParentObj.GetComponent(typeof(ManualAnzeige)))).Switch (-1);
 
 	}

@@ -16,7 +16,7 @@ public class MenuTests
 		Assert.Equal("Germany", Localization.Get("GER"));
 		Assert.Equal("noSuchKey", Localization.Get("noSuchKey"));
 
-		Play.Do("click ToMenu", "click Quit");
+		Play.Do("click Continue", "click Quit");
 		Assert.Contains("quit", Play.Log);
 		Play.Restart();
 		Assert.Equal("menu", Application.loadedLevelName);
@@ -28,7 +28,7 @@ public class MenuTests
 	{
 		Play.FirstStart("de_DE");
 		Assert.Equal(1, MenuGameVars.iLanguage);
-		Play.Do("click ToMenu");
+		Play.Do("click Continue");
 		Assert.Contains("QuickGame/TextPlane: Freundschaftsspiel", Host.Show());
 	}
 
@@ -38,7 +38,7 @@ public class MenuTests
 		string file = Path.GetTempFileName();
 		File.WriteAllText(file, "SoccerDemo\n" + (MenuGameVars.iVersion + 1) + "\nhttp://localhost/download\n");
 		Play.FirstStart();
-		Play.Do("click ToMenu", "click Quit");
+		Play.Do("click Continue", "click Quit");
 		Environment.SetEnvironmentVariable("SOCCER_UPDATE_URL", "file://" + file);
 		try { Play.Restart(); }
 		finally { Environment.SetEnvironmentVariable("SOCCER_UPDATE_URL", null); }

@@ -25,14 +25,14 @@ public static class Play
 		Engine.Log = Log.Add;
 		Host.Start();
 		Host.Wait(2);
-		Touch(Host.Show(), "Play");
+		Touch(Host.Show(), "demo");
 	}
 
-	/// <summary>Touches the GUI button whose label starts with the given text.</summary>
+	/// <summary>Touches the GUI button whose label holds the given text.</summary>
 	public static void Touch(string screen, string label)
 	{
 		foreach (string line in screen.Split('\n'))
-			if (line.StartsWith("button \"" + label))
+			if (line.StartsWith("button ") && line.ToLower().Contains(label.ToLower()))
 			{
 				string[] p = line.Substring(line.LastIndexOf(" at ") + 4).Split(' ');
 				Host.Command("touch " + p[0] + " " + p[1]);

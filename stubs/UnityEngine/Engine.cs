@@ -50,6 +50,9 @@ namespace UnityEngine
 			List<MonoBehaviour> wake = pendingAwake;
 			pendingAwake = null;
 			foreach (MonoBehaviour m in wake) Wake(m);
+			// What the scene's Awakes destroyed is gone before the first Start, as in Unity.
+			foreach (var d in destroyQueue.ToArray())
+				if (d.when <= Time.time) { destroyQueue.Remove(d); DestroyNow(d.target); }
 		}
 
 		/// <summary>Forgets every object, scene and input: a fresh engine for the next start.</summary>
@@ -68,24 +71,25 @@ namespace UnityEngine
 		{
 			Time.Advance(FrameStep);
 			Input.NextFrame();
-			foreach (MonoBehaviour m in Running()) if (!m.started) { m.started = true; Call(m, "Start", null); }
-			foreach (MonoBehaviour m in Running()) Call(m, "Update", null);
-			foreach (MonoBehaviour m in Running())
+			foreach (MonoBehaviour m in Running(false)) { m.started = true; Call(m, "Start", null); }
+			foreach (MonoBehaviour m in Running(true)) Call(m, "Update", null);
+			foreach (MonoBehaviour m in Running(true))
 				foreach (IEnumerator r in m.routines.ToArray())
 					if (!m.destroyed && !r.MoveNext()) m.routines.Remove(r);
-			foreach (MonoBehaviour m in Running()) Call(m, "LateUpdate", null);
+			foreach (MonoBehaviour m in Running(true)) Call(m, "LateUpdate", null);
 			GUI.Reset();
-			foreach (MonoBehaviour m in Running()) Call(m, "OnGUI", null);
+			foreach (MonoBehaviour m in Running(true)) Call(m, "OnGUI", null);
 			foreach (var d in destroyQueue.ToArray())
 				if (d.when <= Time.time) { destroyQueue.Remove(d); DestroyNow(d.target); }
 			if (pendingLevel != null) LoadScene(pendingLevel);
 		}
 
-		static List<MonoBehaviour> Running()
+		// The enabled scripts on active objects that have had their Start (or not yet).
+		static List<MonoBehaviour> Running(bool started)
 		{
 			List<MonoBehaviour> list = new List<MonoBehaviour>();
 			foreach (MonoBehaviour m in scripts.ToArray())
-				if (!m.destroyed && m.awoken && m.enabled && m.gameObject.activeInHierarchy) list.Add(m);
+				if (!m.destroyed && m.awoken && m.started == started && m.enabled && m.gameObject.activeInHierarchy) list.Add(m);
 			return list;
 		}
 

@@ -1,0 +1,27 @@
+using UnityEngine;
+using Xunit;
+
+public class TeamsTests
+{
+	[Fact]
+	public void AnArrowChoosesTheTeamAndTheStartButtonsStartTheirMode()
+	{
+		Play.FirstStart();
+		Play.Do("click Continue", "click QuickGame");
+		Assert.Contains("OwnTeamChooser/OwnTeamName: Portugal", Host.Show());
+		Play.Do("click OwnRight", "click OppLeft");
+		Assert.Equal(28, MenuGameVars.iPlayingTeams[1]);
+		Assert.Equal(45, MenuGameVars.iPlayingTeams[2]);
+		Assert.Contains("OwnTeamChooser/OwnTeamName: Russia", Host.Show());
+		Play.Do("click Start");
+		Assert.Contains("scene: game", Play.Log);
+		Assert.False(MenuGameVars.oTraining || MenuGameVars.oTrainingElfmeter || MenuGameVars.oTurnier);
+
+		// The start saved the choice; the penalty training starts from the training screen.
+		Play.Restart();
+		Assert.Equal(28, MenuGameVars.iPlayingTeams[1]);
+		Play.Do("click Training", "click Penalty");
+		Assert.Contains("scene: game", Play.Log);
+		Assert.True(MenuGameVars.oTraining && MenuGameVars.oTrainingElfmeter);
+	}
+}
