@@ -21,6 +21,7 @@ public class MenuTests
 		Play.Restart();
 		Assert.Equal("menu", Application.loadedLevelName);
 		Assert.DoesNotContain("scene: instructions", Play.Log);
+		Assert.Equal(0.6f, GameObject.Find("MenuMusic").GetComponent<AudioSource>().volume, 3);
 	}
 
 	[Fact]
