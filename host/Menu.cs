@@ -66,7 +66,10 @@ public static partial class Host
 		t.sceneTIP = "tabelle";
 		t.sceneNoT = "tournament";
 		Button<LoadSceneOnActivation>("Options", "Options", menu, 0, 0).scene = "options";
-		Button<LoadSceneOnActivation>("Manual", "Manual", menu, 0, -2).scene = "manual";
+		LoadSceneOnActivation manual = Button<LoadSceneOnActivation>("Manual", "Manual", menu, 0, -2);
+		manual.scene = "manual";
+		// The manual's back button returns to the screen that opened it.
+		manual.gameObject.AddComponent<SetPreviousSceneForBackButton>();
 		LoadSceneOnActivationStartGame hp = Button<LoadSceneOnActivationStartGame>("Homepage", "Homepage", menu, -10, -6);
 		hp.Homepage = true;
 		hp.scene = "menu";

@@ -2,8 +2,8 @@ using UnityEngine;
 
 public static partial class Host
 {
-	// A new tournament: the player's team, the kind of tournament, the match options, the start; while
-	// one runs, its continuation, and the team and the kind are locked.
+	// A new tournament: the player's team, the kind of tournament, the match options, the start. While
+	// one runs, the team and the kind are locked; it can be continued, or dropped for a new one.
 	static void Tournament()
 	{
 		GameObject menu = Obj("Setup");
@@ -22,6 +22,12 @@ public static partial class Host
 		start.ownAlwaysHome = true;
 		start.scene = "tabelle";
 		start.gameObject.AddComponent<SetPreviousSceneForBackButton>().Turnier = true;
+		start.gameObject.AddComponent<HideButton>().TIP = true;
+		LoadSceneOnActivationTurnier reset = Button<LoadSceneOnActivationTurnier>("New", Localization.Get("tourNewTournament", "New tournament"), menu, 0, -10);
+		reset.gameObject.AddComponent<CreateTabelle>();
+		reset.resetTurnier = true;
+		reset.scene = "tournament";
+		reset.gameObject.AddComponent<HideButton>().TIP = false;
 		LoadSceneOnActivationTabelleFirstView goOn = Button<LoadSceneOnActivationTabelleFirstView>("Continue", Localization.Get("tourContinue", "Continue tournament"), menu, 10, -10);
 		goOn.scene = "tabelle";
 		goOn.sceneKO = "tabelleKO";
@@ -112,7 +118,8 @@ public static partial class Host
 		Players(cam, menu);
 	}
 
-	// The play button for the player's next match and the menu button; once the player is out, a note and a new tournament instead.
+	// The play button for the player's next match, the menu and a new tournament; once the player is
+	// out, a note instead of the play button.
 	static void Players(GameObject cam, GameObject menu)
 	{
 		LoadSceneOnActivationStartGame play = Button<LoadSceneOnActivationStartGame>("Play", Localization.Get("tourPlay", "Play next match"), menu, 0, -10);
@@ -120,18 +127,16 @@ public static partial class Host
 		play.CalculateScore = true;
 		play.scene = "game";
 		Button<LoadSceneOnActivationStartGame>("Menu", Localization.Get("tourMenu", "Menu"), menu, 0, -13).scene = "menu";
-		GameObject newOne = Button<LoadSceneOnActivation>("NewTournament", Localization.Get("tourNewTournament", "New tournament"), menu, 10, -13).gameObject;
-		newOne.GetComponent<LoadSceneOnActivation>().scene = "tournament";
+		Button<LoadSceneOnActivation>("NewTournament", Localization.Get("tourNewTournament", "New tournament"), menu, 10, -13).scene = "tournament";
 		TextMesh note = Text("Out", "You are out of the tournament.", cam, 0, -8);
 		LocalizedMenuButtonTextDouble d = note.gameObject.AddComponent<LocalizedMenuButtonTextDouble>();
 		d.key = "tourOut";
 		d.keyB = "tourOver";
 		TurnierPlayersFind f = cam.AddComponent<TurnierPlayersFind>();
 		f.enableDisableIfOut = true;
-		f.enableIfOut = new[] { note.gameObject, newOne };
+		f.enableIfOut = new[] { note.gameObject };
 		f.disableIfOut = new[] { play.gameObject };
 		f.disableButton = new GameObject[0];
 		note.gameObject.SetActive(false);
-		newOne.SetActive(false);
 	}
 }

@@ -95,7 +95,7 @@ public virtual void CalcPlayerTackleBall(){
 					fNextTackling=Time.time+0.545f;
 				}		 	
 			} 
-			else if (BallDist<5 && iLevel>0 && iPlayerSteuerbar[1]==iTacklingPlayer && ballIsAttachedAtPlayer<10 && ballIsAttachedAtPlayer>-1 && Random.Range(0,Mathf.Floor(Mathf.Abs(vStrafRaum.y+3-fDistToGoal)*100+10))<5 ){	
+			else if (BallDist<5 && iLevel>0 && iPlayerSteuerbar[1]==iTacklingPlayer && ballIsAttachedAtPlayer<11 && ballIsAttachedAtPlayer>-1 && Random.Range(0,Mathf.Floor(Mathf.Abs(vStrafRaum.y+3-fDistToGoal)*100+10))<5 ){	
 				Players[iPlayerSteuerbar[1]].transform.LookAt(new Vector3(BallPos.x,0,BallPos.z));
 				Players[iPlayerSteuerbar[1]].GetComponent<Player>().GraetscheFall = 1;
 				Players[iPlayerSteuerbar[1]].GetComponent<Player>().ZielGo = new Vector2(Players[iPlayerSteuerbar[1]].GetComponent<Player>().Direction.transform.position.x, Players[iPlayerSteuerbar[1]].GetComponent<Player>().Direction.transform.position.z);		
@@ -133,9 +133,9 @@ public virtual void CalcPlayerTackleBall(){
 		int iMin, i; 
 		float rotation;
 		float StealAngle;
-		// Indices below 10 are the home side, so only away sliders (12..21) are checked against
+		// Indices 0..10 are the home side, so only away sliders (12..21) are checked against
 		// them, and the other way round.
-		if (ballIsAttachedAtPlayer<10){
+		if (ballIsAttachedAtPlayer<11){
 			iMin=12;
 			StealAngle=1.5f;
 		}

@@ -218,7 +218,7 @@ public partial class Game : MonoBehaviour
 						((Player)Players[num4].GetComponent(typeof(Player))).ZielGo = new Vector2(((Player)Players[num4].GetComponent(typeof(Player))).Direction.transform.position.x, ((Player)Players[num4].GetComponent(typeof(Player))).Direction.transform.position.z);
 					}
 					// The tackler is only set when a team one outfield player holds the ball.
-					if (ballIsAttachedAtPlayer > 0 && ballIsAttachedAtPlayer < 11 && num4 > 12)
+					if (ballIsAttachedAtPlayer > 0 && ballIsAttachedAtPlayer < 11 && num4 > 11)
 					{
 						iTacklingPlayer = num4;
 					}

@@ -219,7 +219,7 @@ public
 			
 		} else {
 			
-			// Index 2 of the blind buttons is also pressed by the Escape key in Update.
+			// Index 2 of the blind buttons is the pause tap area; Escape goes through MobileInGameMenuEscapeInGame.
 			amountOfFireButtonsBlind = 3;
 		
 			
@@ -629,11 +629,6 @@ public
 				
 				Game.FireButtonBlindTouched[i]=FireButtonBlindTEMPTouched[i];
 			}
-		}
-
-		if(Input.GetKeyDown(KeyCode.Escape)) {
-			Game.FireButtonBlindTouched[2] = true;
-			Game.FireButtonBlindHoldTime[2] = 0.1f;
 		}
 		
 	}

@@ -39,7 +39,7 @@ namespace UnityEngine
 			get
 			{
 				Camera cam = Camera.main;
-				return enabled && gameObject.activeInHierarchy && (object)cam != null && cam.Sees(transform.position);
+				return enabled && gameObject.activeInHierarchy && (object)cam != null && cam.Sees(transform);
 			}
 		}
 	}
@@ -57,11 +57,19 @@ namespace UnityEngine
 			}
 		}
 		public void ResetAspect() { }
-		// An orthographic view: the point lies in front of the camera and within its size and aspect.
-		internal bool Sees(Vector3 p)
+		// An orthographic view: the object's bounds (a unit box by its position, rotation and scale, as
+		// Unity tests a renderer's bounds) reach in front of the camera and into its size and aspect.
+		internal bool Sees(Transform t)
 		{
-			Vector3 d = Quaternion.Rotate(Quaternion.Inverse(transform.rotation), p - transform.position);
-			return d.z > 0 && Math.Abs(d.y) <= orthographicSize && Math.Abs(d.x) <= orthographicSize * Screen.width / Screen.height;
+			float[] lo = { float.MaxValue, float.MaxValue, float.MaxValue }, hi = { float.MinValue, float.MinValue, float.MinValue };
+			for (int i = 0; i < 8; i++)
+			{
+				Vector3 d = Quaternion.Rotate(Quaternion.Inverse(transform.rotation), t.TransformPoint(new Vector3((i & 1) - 0.5f, (i >> 1 & 1) - 0.5f, (i >> 2) - 0.5f)) - transform.position);
+				float[] v = { d.x, d.y, d.z };
+				for (int k = 0; k < 3; k++) { lo[k] = Math.Min(lo[k], v[k]); hi[k] = Math.Max(hi[k], v[k]); }
+			}
+			float w = orthographicSize * Screen.width / Screen.height;
+			return hi[2] > 0 && lo[0] <= w && hi[0] >= -w && lo[1] <= orthographicSize && hi[1] >= -orthographicSize;
 		}
 		public Ray ScreenPointToRay(Vector3 p)
 		{
