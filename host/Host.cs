@@ -53,7 +53,8 @@ public static partial class Host
 		{
 			case "click":
 				GameObject go = GameObject.Find(line.Trim().Substring(6).Trim());
-				if (go == null) { Engine.Log("nothing named " + line.Trim().Substring(6).Trim()); return; }
+				// Unity sends mouse events only to an enabled collider.
+				if (go == null || go.GetComponent<Collider>() is Collider c && !c.enabled) { Engine.Log("nothing to click named " + line.Trim().Substring(6).Trim()); return; }
 				foreach (string m in new[] { "OnMouseEnter", "OnMouseDown", "OnMouseUp", "OnMouseExit" })
 				{
 					if (go) go.SendMessage(m, SendMessageOptions.DontRequireReceiver);

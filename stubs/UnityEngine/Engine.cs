@@ -38,8 +38,7 @@ namespace UnityEngine
 		public static void LoadScene(string name)
 		{
 			pendingLevel = null;
-			foreach (GameObject go in objects.ToArray())
-				if (go.Live && (object)go.transform.parent == null && !go.keepOnLoad) DestroyNow(go);
+			Unload(false);
 			Application.loadedLevelName = name;
 			Application.loadedLevel = sceneOrder.IndexOf(name);
 			Log("scene: " + name);
@@ -53,6 +52,13 @@ namespace UnityEngine
 			// What the scene's Awakes destroyed is gone before the first Start, as in Unity.
 			foreach (var d in destroyQueue.ToArray())
 				if (d.when <= Time.time) { destroyQueue.Remove(d); DestroyNow(d.target); }
+		}
+
+		// Destroys the scene's objects (and with all, those kept on load too), calling their OnDestroy.
+		internal static void Unload(bool all)
+		{
+			foreach (GameObject go in objects.ToArray())
+				if (go.Live && (object)go.transform.parent == null && (all || !go.keepOnLoad)) DestroyNow(go);
 		}
 
 		/// <summary>Forgets every object, scene and input: a fresh engine for the next start.</summary>
@@ -253,7 +259,7 @@ namespace UnityEngine
 		{
 			Engine.quitting = true;
 			Engine.Broadcast("OnApplicationQuit");
-			if (Engine.quitting) { Engine.HasQuit = true; Engine.Log("quit"); }
+			if (Engine.quitting) { Engine.HasQuit = true; Engine.Unload(true); Engine.Log("quit"); }
 			else Engine.Log("quit cancelled");
 		}
 	}
