@@ -271,14 +271,14 @@ namespace UnityEngine
 		public static float time { get; private set; }
 		public static float deltaTime { get; private set; }
 		public static float timeScale { get; set; } = 1;
-		public static float realtimeSinceStartup { get; private set; }
+		static System.Diagnostics.Stopwatch clock = System.Diagnostics.Stopwatch.StartNew();
+		public static float realtimeSinceStartup { get { return (float)clock.Elapsed.TotalSeconds; } }
 		internal static void Advance(float step)
 		{
 			deltaTime = step * timeScale;
 			time += deltaTime;
-			realtimeSinceStartup += step;
 		}
-		internal static void Reset() { time = 0; deltaTime = 0; timeScale = 1; realtimeSinceStartup = 0; }
+		internal static void Reset() { time = 0; deltaTime = 0; timeScale = 1; clock.Restart(); }
 	}
 
 	public struct Resolution
