@@ -140,7 +140,8 @@ namespace UnityEngine
 			if (info == null) return false;
 			object result;
 			try { result = info.Invoke(m, info.GetParameters().Length == 0 ? null : new object[] { value }); }
-			catch (TargetInvocationException e) { System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture(e.InnerException).Throw(); throw; }
+			// As in Unity, a script's exception is logged and the game goes on.
+			catch (TargetInvocationException e) { Log("exception in " + type.Name + "." + method + ": " + e.InnerException); return true; }
 			if (result is IEnumerator routine) m.StartCoroutine(routine);
 			return true;
 		}
