@@ -54,11 +54,11 @@ namespace UnityEngine
 				if (d.when <= Time.time) { destroyQueue.Remove(d); DestroyNow(d.target); }
 		}
 
-		// Destroys the scene's objects (and with all, those kept on load too), calling their OnDestroy.
+		// Destroys the scene's objects and prefabs (and with all, those kept on load too), calling their OnDestroy.
 		internal static void Unload(bool all)
 		{
 			foreach (GameObject go in objects.ToArray())
-				if (go.Live && (object)go.transform.parent == null && (all || !go.keepOnLoad)) DestroyNow(go);
+				if (!go.destroyed && (object)go.transform.parent == null && (all || !go.keepOnLoad)) DestroyNow(go);
 		}
 
 		/// <summary>Forgets every object, scene and input: a fresh engine for the next start.</summary>
