@@ -52,9 +52,10 @@ public static partial class Host
 		switch (p[0])
 		{
 			case "click":
-				GameObject go = GameObject.Find(line.Trim().Substring(6).Trim());
+				string target = line.Trim().Substring(6).Trim();
+				GameObject go = GameObject.Find(target);
 				// Unity sends mouse events only to an enabled collider.
-				if (go == null || go.GetComponent<Collider>() is Collider c && !c.enabled) { Engine.Log("nothing to click named " + line.Trim().Substring(6).Trim()); return; }
+				if (go == null || go.GetComponent<Collider>() is Collider c && !c.enabled) { Engine.Log("nothing to click named " + target); return; }
 				foreach (string m in new[] { "OnMouseEnter", "OnMouseDown", "OnMouseUp", "OnMouseExit" })
 				{
 					if (go) go.SendMessage(m, SendMessageOptions.DontRequireReceiver);
@@ -120,9 +121,7 @@ public static partial class Host
 	/// <summary>An object with a TextMesh (and its renderer) that shows the given text.</summary>
 	public static TextMesh Text(string name, string text, GameObject parent = null, float x = 0, float y = 0, float z = 0)
 	{
-		GameObject go = Obj(name, parent, x, y, z);
-		go.AddComponent<Renderer>();
-		TextMesh tm = go.AddComponent<TextMesh>();
+		TextMesh tm = Obj(name, parent, x, y, z).AddComponent<TextMesh>();
 		tm.text = text;
 		return tm;
 	}

@@ -50,8 +50,7 @@ namespace UnityEngine
 			pendingAwake = null;
 			foreach (MonoBehaviour m in wake) Wake(m);
 			// What the scene's Awakes destroyed is gone before the first Start, as in Unity.
-			foreach (var d in destroyQueue.ToArray())
-				if (d.when <= Time.time) { destroyQueue.Remove(d); DestroyNow(d.target); }
+			DestroyDue();
 		}
 
 		// Destroys the scene's objects and prefabs (and with all, those kept on load too), calling their OnDestroy.
@@ -85,8 +84,7 @@ namespace UnityEngine
 			foreach (MonoBehaviour m in Running(true)) Call(m, "LateUpdate", null);
 			GUI.Reset();
 			foreach (MonoBehaviour m in Running(true)) Call(m, "OnGUI", null);
-			foreach (var d in destroyQueue.ToArray())
-				if (d.when <= Time.time) { destroyQueue.Remove(d); DestroyNow(d.target); }
+			DestroyDue();
 			if (pendingLevel != null) LoadScene(pendingLevel);
 		}
 
@@ -146,6 +144,11 @@ namespace UnityEngine
 			return true;
 		}
 
+		static void DestroyDue()
+		{
+			foreach (var d in destroyQueue.ToArray())
+				if (d.when <= Time.time) { destroyQueue.Remove(d); DestroyNow(d.target); }
+		}
 		internal static void Destroy(Object o, float delay)
 		{
 			if ((object)o == null) return;
