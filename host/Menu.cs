@@ -10,7 +10,7 @@ public static partial class Host
 		go.AddComponent<GUITexture>();
 		SplashPreview s = go.AddComponent<SplashPreview>();
 		s.SceneDemo = "menu";
-		s.DemoSplashScreen = "splash";
+		s.DemoSplashScreen = "";
 		s.textStyle = new GUIStyle { fontSize = 16 };
 		s.textStyleCenter = new GUIStyle { fontSize = 24 };
 		s.textStyleButton = new GUIStyle { fontSize = 20 };
