@@ -37,7 +37,7 @@ public static partial class Host
 		string update = Environment.GetEnvironmentVariable("SOCCER_UPDATE_URL");
 		if (!string.IsNullOrEmpty(update))
 		{
-			wwweb w = menu.AddComponent<wwweb>();
+			wwweb w = flaggen.AddComponent<wwweb>(); // once per start, with the prefab
 			w.Link = update;
 			w.CheckName = Application.productName;
 			w.CheckDemo = true;

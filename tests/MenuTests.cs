@@ -38,10 +38,13 @@ public class MenuTests
 	{
 		string file = Path.GetTempFileName();
 		File.WriteAllText(file, "SoccerDemo\n" + (MenuGameVars.iVersion + 1) + "\nhttp://localhost/download\n");
-		Play.FirstStart();
-		Play.Do("click Continue", "click Quit");
 		Environment.SetEnvironmentVariable("SOCCER_UPDATE_URL", "file://" + file);
-		try { Play.Restart(); }
+		try
+		{
+			Play.FirstStart();
+			// Checked once per start: the note stays through the instructions and a visit to the options.
+			Play.Do("click Continue", "click Options", "click Back");
+		}
 		finally { Environment.SetEnvironmentVariable("SOCCER_UPDATE_URL", null); }
 		Assert.Contains("UpdateNote: An Update is", Host.Show());
 		Play.Do("click Download");
