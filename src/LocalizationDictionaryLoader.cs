@@ -235,13 +235,13 @@ public partial class LocalizationDictionaryLoader : MonoBehaviour
                 MenuGameVars.oOffside[b] = false;
             }
             // The default teams depend on the chosen language. Each value is an index into the
-            // TeamName table that MakeTeams filled before LoadSetup ran, so it must stay below 46.
-            // For example, 0 is Algerien and 2 is Australien.
+            // code-sorted iTeamNoGesamt (slots 0..2) or the tournament list (3, 4), so it stays below 46.
+            // For example, slot 0 is Albanien and tournament slot 2 is Australien.
             if(MenuGameVars.iLanguage == 1)
             {
                 MenuGameVars.iPlayingTeams[0] = 19;
                 MenuGameVars.iPlayingTeams[1] = 19;
-                MenuGameVars.iPlayingTeams[2] = 0;      // Algerien
+                MenuGameVars.iPlayingTeams[2] = 0;      // Albanien
                 MenuGameVars.iPlayingTeams[3] = 16;
                 MenuGameVars.iPlayingTeams[4] = 2;      // Australien
             }
@@ -249,7 +249,7 @@ public partial class LocalizationDictionaryLoader : MonoBehaviour
             {
                 MenuGameVars.iPlayingTeams[0] = 27;
                 MenuGameVars.iPlayingTeams[1] = 27;
-                MenuGameVars.iPlayingTeams[2] = 0;      // Algerien
+                MenuGameVars.iPlayingTeams[2] = 0;      // Albanien
                 MenuGameVars.iPlayingTeams[3] = 21;
                 MenuGameVars.iPlayingTeams[4] = 2;      // Australien
             }

@@ -106,8 +106,7 @@ public class MenuGameVars : MonoBehaviour {
 		// Later scenes find this object as "_FlaggenTexturen(Clone)".
 		DontDestroyOnLoad(gameObject);
 		iAmountTeams = 46;
-		// The team numbers in MakeTeams' order.
-		for (int i = 0; i < iAmountTeams; i++)
-			iTeamNoGesamt[i] = i;
+		// The team numbers sorted by their codes (TeamNameABK): ALB, ALG, ARG ... USA, WAL.
+		iTeamNoGesamt = new int[] { 36, 0, 1, 2, 41, 3, 4, 5, 6, 7, 8, 9, 10, 11, 34, 12, 13, 14, 15, 16, 17, 18, 19, 45, 40, 20, 35, 21, 22, 23, 24, 25, 26, 43, 38, 27, 32, 28, 29, 42, 44, 39, 33, 30, 31, 37 };
 	}
 }
