@@ -95,6 +95,7 @@ public static partial class Host
 	public static string Show()
 	{
 		List<string> lines = new List<string> { "[" + Application.loadedLevelName + "]" };
+		Texture[] flaggen = GameObject.Find("_FlaggenTexturen(Clone)")?.GetComponent<MenuGameVars>().Flaggen ?? new Texture[0];
 		foreach (GameObject go in Engine.ActiveObjects())
 		{
 			string name = go.transform.parent == null ? go.name : go.transform.parent.name + "/" + go.name;
@@ -103,8 +104,23 @@ public static partial class Host
 			if (tm != null && go.name != "Text Shadow" && tm.text.Length > 0 && (r == null || r.enabled)) lines.Add(name + ": " + tm.text.Replace("\n", " / "));
 			GUIText gt = go.GetComponent<GUIText>();
 			if (gt != null && gt.enabled && gt.text.Length > 0) lines.Add(name + ": " + gt.text.Replace("\n", " / "));
+			// A flag names its team; the flags' index is the team number.
+			Texture flag = r != null && r.enabled ? r.material.mainTexture : go.GetComponent<GUITexture>() is GUITexture g && g.enabled ? g.texture : null;
+			int team = flag == null ? -1 : Array.IndexOf(flaggen, flag);
+			if (team > -1) lines.Add(name + ": " + Localization.Get(MenuGameVars.TeamNameABK[team]));
 		}
 		foreach (string s in GUI.Shown) lines.Add(s.Replace("\n", " / "));
+		// The match's touch controls where they are now, scaled to the screen and flipped by the joystick option.
+		if (GameObject.Find("JoystickMobile")?.GetComponent<JoystickTouchpadOwn>() is JoystickTouchpadOwn j && j.enabled)
+		{
+			void Control(string what, float x, float y) { lines.Add("control \"" + what + "\" at " + (int)x + " " + (int)y); }
+			Rect k = j.JoystickPic.pixelInset;
+			Control("stick", k.x + k.width / 2, k.y + k.height / 2);
+			string[] names = { "pass", "shoot", "team info", "zoom", "pause" };
+			for (int i = 0; i < 2; i++)
+				if (j.FireButton[i].enabled) { k = j.FireButton[i].pixelInset; Control(names[i], k.x + k.width / 2, k.y + k.height / 2); }
+			for (int i = 0; i < 3; i++) Control(names[i + 2], (j.FireButtonBlind[i].x + j.FireButtonBlind[i].z) / 2, (j.FireButtonBlind[i].y + j.FireButtonBlind[i].w) / 2);
+		}
 		return string.Join("\n", lines);
 	}
 

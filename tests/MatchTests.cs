@@ -3,14 +3,7 @@ using Xunit;
 
 public class MatchTests
 {
-	// A touch at the middle of a screen rectangle (a GUITexture's inset or a tap area).
-	static string Touch(float x1, float y1, float x2, float y2, float seconds = 0.1f)
-	{
-		return "touch " + (int)((x1 + x2) / 2) + " " + (int)((y1 + y2) / 2) + " " + seconds.ToString(System.Globalization.CultureInfo.InvariantCulture);
-	}
-	static string Touch(GUITexture t, float seconds = 0.1f) { Rect r = t.pixelInset; return Touch(r.x, r.y, r.x + r.width, r.y + r.height, seconds); }
-	static JoystickTouchpadOwn Stick() { return GameObject.Find("JoystickMobile").GetComponent<JoystickTouchpadOwn>(); }
-	static string TapPause() { Vector4 a = Stick().FireButtonBlind[2]; return Touch(a.x, a.y, a.z, a.w); }
+	static void TapPause() { Play.Touch(Host.Show(), "\"pause\""); }
 
 	[Fact]
 	public void AQuickGameFromItsScreenPlaysToTheFinalWhistle()
@@ -37,12 +30,12 @@ public class MatchTests
 		int p = Game.ballIsAttachedAtPlayer;
 		Assert.InRange(p, 1, 10);
 		float x = Game.Players[p].transform.position.x;
-		Rect stick = Stick().JoystickPic.pixelInset;
-		Play.Do(Touch(stick.x + stick.width / 2, stick.y, stick.x + stick.width, stick.y + stick.height, 1));
+		// The places come from what the screen shows: right of the stick's centre steers right.
+		Play.Touch(Host.Show(), "\"stick\"", 30, "1");
 		Assert.True(Game.Players[p].transform.position.x > x + 3);
 		Assert.Equal(p, Game.ballIsAttachedAtPlayer);
 		float t = Time.time;
-		Play.Do(Touch(Stick().FireButton[0]));
+		Play.Touch(Host.Show(), "\"pass\"");
 		Assert.True(Game.ShootTime >= t);
 		Assert.NotEqual(p, Game.ballIsAttachedAtPlayer);
 	}
@@ -52,13 +45,14 @@ public class MatchTests
 	{
 		Play.FirstStart();
 		Play.Do("click Continue", "click QuickGame", "click Start", "wait 20");
-		Play.Do(TapPause());
+		TapPause();
 		Assert.True(Game.oPause);
 		Assert.Contains("Continue/TextPlane: continue game", Host.Show());
 		Play.Do("click Continue");
 		Assert.False(Game.oPause);
 		Assert.Null(GameObject.Find("MainMenu"));
-		Play.Do(TapPause(), "click Abort");
+		TapPause();
+		Play.Do("click Abort");
 		Assert.Contains("ReallyAbort/TextPlane: really abort!", Host.Show());
 		Play.Do("click ReallyAbort");
 		Assert.Equal("menu", Application.loadedLevelName);
@@ -69,7 +63,7 @@ public class MatchTests
 	{
 		Play.FirstStart();
 		Play.Do("click Continue", "click QuickGame", "click Start", "wait 20");
-		Play.Do(TapPause());
+		TapPause();
 		Assert.Contains("Tactics/TextPlane: Tactics: 4-2-4", Host.Show());
 		// The pause camera looks along +z at the menu, so a button's offset from it is its place on the screen.
 		Camera cam = Camera.main;

@@ -28,14 +28,14 @@ public static class Play
 		Touch(Host.Show(), "demo");
 	}
 
-	/// <summary>Touches the GUI button whose label holds the given text.</summary>
-	public static void Touch(string screen, string label)
+	/// <summary>Touches the GUI button or match control whose line holds the given text, dx pixels right of its centre.</summary>
+	public static void Touch(string screen, string label, int dx = 0, string seconds = "0.1")
 	{
 		foreach (string line in screen.Split('\n'))
-			if (line.StartsWith("button ") && line.ToLower().Contains(label.ToLower()))
+			if ((line.StartsWith("button ") || line.StartsWith("control ")) && line.ToLower().Contains(label.ToLower()))
 			{
 				string[] p = line.Substring(line.LastIndexOf(" at ") + 4).Split(' ');
-				Host.Command("touch " + p[0] + " " + p[1]);
+				Host.Command("touch " + (int.Parse(p[0]) + dx) + " " + p[1] + " " + seconds);
 				return;
 			}
 		throw new Exception("no button " + label + " in\n" + screen);
