@@ -11,7 +11,7 @@ public class MatchTests
 		Play.FirstStart();
 		Play.Do("click Continue", "click QuickGame", "click Start", "wait 25");
 		Assert.Contains("Clock: 0", Host.Show());
-		for (int i = 0; i < 400 && !Host.Show().Contains("back to menu"); i++) Play.Do("wait 10");
+		Play.PlayUntil("back to menu");
 		Assert.True(Game.oPause);
 		Assert.True(Game.iZweiteHalbzeitExtraTimePenalty >= 8);
 		// The demo counts the first goal only.

@@ -41,5 +41,18 @@ public static class Play
 		throw new Exception("no button " + label + " in\n" + screen);
 	}
 
+	/// <summary>
+	/// Plays a match on until the screen shows the text. Now and then the own player passes: with no
+	/// input he keeps the ball, and a tackler with no tackling strength never takes it.
+	/// </summary>
+	public static void PlayUntil(string text)
+	{
+		for (int i = 0; i < 400 && !Host.Show().Contains(text); i++)
+		{
+			if (Host.Show().Contains("control \"pass\"")) Touch(Host.Show(), "\"pass\"");
+			Do("wait 10");
+		}
+	}
+
 	public static void Do(params string[] commands) { foreach (string c in commands) Host.Command(c); }
 }

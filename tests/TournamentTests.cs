@@ -32,7 +32,7 @@ public class TournamentTests
 			Assert.True(MenuGameVars.Tabelle[g, 0, 1] >= 0 && MenuGameVars.Tabelle[g, 1, 1] >= 0);
 			Assert.Equal(-1, MenuGameVars.Tabelle[g, 5, 1]);
 		}
-		for (int i = 0; i < 30 && GameObject.Find("Abort") == null; i++) Play.Do("wait 60");
+		Play.PlayUntil("back to menu");
 		Play.Do("click Abort");
 		// The match is over (the demo counts one goal at most): its score replaces the 0:5, the table shows it.
 		Assert.Equal("tabelle", Application.loadedLevelName);

@@ -181,7 +181,9 @@ namespace UnityEngine
 				position = p; rotation = r;
 			}
 		}
-		public Vector3 localPosition { get { return localPos; } set { localPos = value; } }
+		// Unity refuses a position that is not a finite number and keeps the old one.
+		static bool Finite(Vector3 v) { return float.IsFinite(v.x) && float.IsFinite(v.y) && float.IsFinite(v.z); }
+		public Vector3 localPosition { get { return localPos; } set { if (Finite(value)) localPos = value; } }
 		public Quaternion localRotation { get { return localRot; } set { localRot = value; } }
 		public Vector3 localScale { get { return scale; } set { scale = value; } }
 		internal Vector3 lossyScale { get { return (object)parentTransform == null ? scale : Vector3.Scale(parentTransform.lossyScale, scale); } }
@@ -200,7 +202,7 @@ namespace UnityEngine
 		public Vector3 position
 		{
 			get { return (object)parentTransform == null ? localPos : parentTransform.TransformPoint(localPos); }
-			set { localPos = (object)parentTransform == null ? value : parentTransform.InverseTransformPoint(value); }
+			set { if (Finite(value)) localPos = (object)parentTransform == null ? value : parentTransform.InverseTransformPoint(value); }
 		}
 		public Quaternion rotation
 		{
