@@ -42,14 +42,14 @@ public static class Play
 	}
 
 	/// <summary>
-	/// Plays a match on until the screen shows the text. Now and then the own player passes: with no
-	/// input he keeps the ball, and a tackler with no tackling strength never takes it.
+	/// Plays a match on until the screen shows the text. Now and then the own player on the ball
+	/// passes: with no input he keeps it, and a tackler with no tackling strength never takes it.
 	/// </summary>
 	public static void PlayUntil(string text)
 	{
 		for (int i = 0; i < 400 && !Host.Show().Contains(text); i++)
 		{
-			if (Host.Show().Contains("control \"pass\"")) Touch(Host.Show(), "\"pass\"");
+			if (Game.iAction == 100 && Game.ballIsAttachedAtPlayer > 0 && Game.ballIsAttachedAtPlayer == Game.iPlayerSteuerbar[0]) Touch(Host.Show(), "\"pass\"");
 			Do("wait 10");
 		}
 	}
