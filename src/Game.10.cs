@@ -267,8 +267,8 @@ public partial class Game : MonoBehaviour {
 					if(MenuGameVars.iAmountTurnierTeams > 16)
 						j=0;
 					else j=8; // devide the only knockout game from 16 teams into both semi finale games derived by the two possible teams
-					if(MenuGameVars.iAmountTurnierTeams == 32) {
-						// For 32 teams, a winner and the runner-up of the neighbouring group meet:
+					if(MenuGameVars.iAmountTurnierTeams != 24) {
+						// For 32 and 16 teams, a winner and the runner-up of the neighbouring group meet:
 						// group 0 winner plus group 1 runner-up in slot 0, group 1 winner plus
 						// group 0 runner-up in slot 1.
 						if(g==0 || g==2 || g==4 || g==6) {
@@ -309,7 +309,7 @@ public partial class Game : MonoBehaviour {
 				if(MenuGameVars.iAmountTurnierTeams == 24) {
 					for(i=0;i<8;i++) {
 						tableForZero[i] = 0;
-						roundBestTeams[i] = 0;
+						roundBestValues2[i] = 0;
 					}
 					int help=0;
 					int help2=0;
@@ -321,21 +321,23 @@ public partial class Game : MonoBehaviour {
 								help2 = j;
 							}
 						}
-						// tableForZero gets the values of the third-placed teams in descending order
+						// tableForZero gets the values of the third-placed teams in descending order,
+						// roundBestValues2 their team numbers
 						tableForZero[i] = roundBestValues[help2]; 
-						roundBestTeams[i] = roundBestTeams[help2];
+						roundBestValues2[i] = roundBestTeams[help2];
 						// pre-set to zero to prepare for next higher best:
 						roundBestValues[help2] = 0;
 					}
 					// add the four best third-placed teams to the first knockout games
-					MenuGameVars.TabelleKO[1,0] = MenuGameVars.TabelleKO[1,0] + roundBestTeams[0];
-					MenuGameVars.TabelleKO[2,0] = MenuGameVars.TabelleKO[2,0] + roundBestTeams[1];
-					MenuGameVars.TabelleKO[4,0] = MenuGameVars.TabelleKO[4,0] + roundBestTeams[2];
-					MenuGameVars.TabelleKO[5,0] = MenuGameVars.TabelleKO[5,0] + roundBestTeams[3];
+					MenuGameVars.TabelleKO[1,0] = MenuGameVars.TabelleKO[1,0] + roundBestValues2[0];
+					MenuGameVars.TabelleKO[2,0] = MenuGameVars.TabelleKO[2,0] + roundBestValues2[1];
+					MenuGameVars.TabelleKO[4,0] = MenuGameVars.TabelleKO[4,0] + roundBestValues2[2];
+					MenuGameVars.TabelleKO[5,0] = MenuGameVars.TabelleKO[5,0] + roundBestValues2[3];
 				}
 				// Simulates the first knockout round at once, unless the controlled team plays in
-				// it.
-				CheckTurnierFillUpAll(0,7);
+				// it; with 16 teams that round is the quarter-finals.
+				if(MenuGameVars.iAmountTurnierTeams > 16) CheckTurnierFillUpAll(0,7);
+				else CheckTurnierFillUpAll(8,11);
 			} // End turnier and start KO rounds
 	}
 

@@ -74,5 +74,17 @@ public class TournamentTests
 		Play.Do("click Continue", "click Play");
 		Assert.Equal("game", Application.loadedLevelName);
 		Assert.True(MenuGameVars.oTurnier);
+
+		// Two more aborts end the group stage: the first round holds 16 different teams of the
+		// tournament, the four best third-placed teams among them.
+		Play.Do("wait 10", "key escape", "click Abort", "click ReallyAbort", "click Play", "wait 10", "key escape", "click Abort", "click ReallyAbort");
+		var teams = new System.Collections.Generic.HashSet<int>();
+		for (int i = 0; i < 8; i++)
+		{
+			teams.Add(MenuGameVars.TabelleKO[i, 0] / 100);
+			teams.Add(MenuGameVars.TabelleKO[i, 0] % 100);
+		}
+		Assert.Equal(16, teams.Count);
+		foreach (int t in teams) Assert.True(MenuGameVars.TeamTabelleTopfEM[t] > -1, "team " + t);
 	}
 }
