@@ -382,7 +382,7 @@ public class GUIInfo : MonoBehaviour
 		}
 		else
 			GUIAnzeige[1].enabled = !Game.oPause;
-		if(fRadarSize > 0)
+		if(fRadarSize > 0 && !MenuGameVars.oTrainingElfmeter)
 		{
 			GUIFeld.enabled = !Game.oPause;
 			GUIBall.enabled = !Game.oPause;

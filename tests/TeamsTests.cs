@@ -25,5 +25,11 @@ public class TeamsTests
 		Play.Do("click Training", "click Penalty");
 		Assert.Contains("scene: game", Play.Log);
 		Assert.True(MenuGameVars.oTraining && MenuGameVars.oTrainingElfmeter);
+		// The penalty training has no radar, also after a pause.
+		for (int i = 0; i < 60 && Game.iAction == 0; i++) Play.Do("wait 0.5");
+		Play.Touch(Host.Show(), "\"pause\"");
+		Play.Do("click Continue");
+		Assert.False(Game.oPause);
+		Assert.False(GameObject.Find("RadarField").GetComponent<GUITexture>().enabled);
 	}
 }
