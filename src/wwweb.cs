@@ -35,9 +35,9 @@ public class wwweb : MonoBehaviour {
 			if (oReturner <= UpdateEveryXDays)
 				oUpdate = false;
 		}
-        // Stored on every call, even when no check runs, so the interval counts from the last
-        // call.
-        PlayerSecurePrefs.SetInt("LastWWW", a);
+        // Stored only when a check runs, so the interval counts from the last check.
+        if (oUpdate)
+            PlayerSecurePrefs.SetInt("LastWWW", a);
 		MenuGameVars.oUpdateAvailable = false;
 		if (oUpdate) {
 			oUpdate = false;
@@ -56,9 +56,11 @@ public class wwweb : MonoBehaviour {
 					cName += "Preview";
 				else if (MenuGameVars.oDemo)
 					cName += "Demo";
-		        // Synchronous: wait until we have the content
-		        while (!www.isDone) { }
-		        if (string.IsNullOrEmpty(www.error)) {
+		        // Synchronous: wait until we have the content, for 5 seconds at most, so a stalled
+		        // network does not freeze the game
+		        float giveUp = Time.realtimeSinceStartup + 5;
+		        while (!www.isDone && Time.realtimeSinceStartup < giveUp) { }
+		        if (www.isDone && string.IsNullOrEmpty(www.error)) {
 		        	var site = www.text;
 		        	var lines = site.Split( new[] { '\n' } ); 
 		        	for (int i = 0; i < lines.Length; i++) {

@@ -49,5 +49,16 @@ public class MenuTests
 		Assert.Contains("UpdateNote: An Update is", Host.Show());
 		Play.Do("click Download");
 		Assert.Contains("open URL: http://localhost/download", Play.Log);
+
+		// A server that never answers holds the start up for a few seconds only, and shows no note.
+		var stalled = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
+		stalled.Start();
+		Environment.SetEnvironmentVariable("SOCCER_UPDATE_URL", "http://127.0.0.1:" + ((System.Net.IPEndPoint)stalled.LocalEndpoint).Port + "/version");
+		var clock = System.Diagnostics.Stopwatch.StartNew();
+		try { Play.FirstStart(); }
+		finally { Environment.SetEnvironmentVariable("SOCCER_UPDATE_URL", null); stalled.Stop(); }
+		Assert.InRange(clock.Elapsed.TotalSeconds, 0, 8);
+		Play.Do("click Continue");
+		Assert.DoesNotContain("UpdateNote", Host.Show());
 	}
 }
