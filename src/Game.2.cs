@@ -452,10 +452,10 @@ public partial class Game : MonoBehaviour{
 							if(iPlayDirection==2)iPlayerDirectionUp=-iPlayerDirectionUp;
 							oAnstossTeamEins=!oAnstossTeamEins;
 							iAction=3; 
-							// iDrawTemp 0 goes straight to penalties after a level full time.
-							// iDrawTemp 1 goes to penalties after a level first extra time. The +2
-							// below then brings 8 or 6 to the next value.
-							if((iDrawTemp==0 && iZweiteHalbzeitExtraTimePenalty>=2) || (iDrawTemp==1 && iZweiteHalbzeitExtraTimePenalty>=6)) iZweiteHalbzeitExtraTimePenalty=8; // direkt zum Elfmeterschießen
+							// iDrawTemp 0 (draw stands) ends the match after a level full time,
+							// iDrawTemp 1 (extra time) after a level extra time: the +2 below then
+							// brings 8 to 10, past the shoot-out.
+							if((iDrawTemp==0 && iZweiteHalbzeitExtraTimePenalty>=2) || (iDrawTemp==1 && iZweiteHalbzeitExtraTimePenalty>=6)) iZweiteHalbzeitExtraTimePenalty=8; // Spielende ohne Elfmeterschießen
 							// iDrawTemp 2 moves 2 up to 6 before the +2, so it reaches 8.
 							if(iDrawTemp==2 && iZweiteHalbzeitExtraTimePenalty==2) iZweiteHalbzeitExtraTimePenalty=6; // erste Verlängerung
 							if(iZweiteHalbzeitExtraTimePenalty==0) GetComponent<GOAL>().StartShowHalfTime(3);

@@ -197,9 +197,9 @@ public virtual void CalcPlayerSteuerbar(bool force){
 		for (i=1;i<11;i++){
 			if (Players[i].GetComponent<Player>().isAvailable){			
 				Distanz = Vector2.Distance(new Vector2(BallPos.x, BallPos.z), new Vector2(Players[i].transform.position.x, Players[i].transform.position.z));
-				// Players not marked in oPlayerInAbseits are weighted three times as far away, so
-				// flagged players are chosen first.
-				if (!oPlayerInAbseits[i]) Distanz*=3;
+				// Players marked in oPlayerInAbseits are weighted three times as far away, so
+				// players onside are chosen first.
+				if (oPlayerInAbseits[i]) Distanz*=3;
 				else if ((Players[i].transform.position.z < BallPos.z && iPlayerDirectionUp<0)||(Players[i].transform.position.z > BallPos.z && iPlayerDirectionUp>0)) Distanz*=2;
 				if (Distanz < distance){
 					distance = Distanz;
@@ -234,9 +234,9 @@ public virtual void CheckGoalShotForDucking (bool ownTeam){
 		) 	MarkShotAndAfterTouch(1);
 	}
 	else{
-		// Marks an away shot unless the holder faces the home goal; which euler band counts is set
+		// Marks an away shot when the holder faces the home goal; which euler band counts is set
 		// by iPlayerDirectionUp.
-		if ((iPlayerDirectionUp!=-1 || (Players[ballIsAttachedAtPlayer].transform.rotation.eulerAngles.y<=314 && Players[ballIsAttachedAtPlayer].transform.rotation.eulerAngles.y>=46) )
+		if ((iPlayerDirectionUp!=-1 || (Players[ballIsAttachedAtPlayer].transform.rotation.eulerAngles.y>314 || Players[ballIsAttachedAtPlayer].transform.rotation.eulerAngles.y<46) )
 		 && (iPlayerDirectionUp!=1 || (Players[ballIsAttachedAtPlayer].transform.rotation.eulerAngles.y>134 && Players[ballIsAttachedAtPlayer].transform.rotation.eulerAngles.y<226))){	
 			MarkShotAndAfterTouch(-1);
 		}

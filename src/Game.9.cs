@@ -207,9 +207,8 @@ public partial class Game : MonoBehaviour {
 						BallAuftreffPunkt.rotation = Players[iPlayerSteuerbar[0]].transform.rotation;
 						BallAuftreffPunkt.position = new Vector3(Players[iPlayerSteuerbar[0]].transform.position.x,0.025f,Players[iPlayerSteuerbar[0]].transform.position.z);
 						// Aim distance grows with hold time: (0.2 + t) × 30, e.g. 0.5 s gives 21
-						// units, capped at 30 past 1 s. Between 0.8 s and 1 s the formula exceeds
-						// 30.
-						if(FireButtonBlindHoldTime[3] > 1) BallAuftreffPunkt.Translate(0, 0, 30);
+						// units, capped at 30 past 0.8 s.
+						if(FireButtonBlindHoldTime[3] > 0.8f) BallAuftreffPunkt.Translate(0, 0, 30);
 						else if(FireButtonBlindHoldTime[3] > 0.2) BallAuftreffPunkt.Translate(0, 0, (0.2f+FireButtonBlindHoldTime[3])*30);
 					}
 					

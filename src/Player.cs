@@ -290,7 +290,7 @@ public class Player : MonoBehaviour {
 			
 				transform.rotation = Quaternion.Lerp(transform.rotation, Quaternion.Euler(0, f, 0), Time.deltaTime*speedRotGoalie);
 			} 
-			if (Game.iExtraWait == 3) { 
+			if (Game.iExtraWait == 3 && Game.JoystickDegrees > -0.001f) { 
 				f = Game.JoystickDegrees;
 				if (Game.BallPos.z < 0) {
 					if (f < 300 && f > 180) f = 300;	
