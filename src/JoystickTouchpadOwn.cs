@@ -267,10 +267,12 @@ public
 			joyInset.y *= (ScreenFactor.x*JoystickSize);
 			JoystickPic.pixelInset = joyInset;
 			
-			orientInset = OrientButton.pixelInset;
-			orientInset.width *= (ScreenFactor.x*JoystickSize);
-			orientInset.height *= (ScreenFactor.x*JoystickSize);
-			OrientButton.pixelInset = orientInset;
+			if (hasOrientButton) {
+				orientInset = OrientButton.pixelInset;
+				orientInset.width *= (ScreenFactor.x*JoystickSize);
+				orientInset.height *= (ScreenFactor.x*JoystickSize);
+				OrientButton.pixelInset = orientInset;
+			}
 			// OrientButtonRadius and FireButtonRadius are scaled in place. Start must therefore
 			// run only once, or the radii grow again.
 			OrientButtonRadius = Mathf.RoundToInt(OrientButtonRadius*(ScreenFactor.x*JoystickSize));
@@ -301,17 +303,19 @@ public
 			joyInset.width *= (ScreenFactor.y*JoystickSize);
 			joyInset.height *= (ScreenFactor.y*JoystickSize);
 			if (joyInset.x > DefaultScreenCalcX/2)
-				joyInset.x = Screen.width-(joyInset.width) ;
+				joyInset.x = Screen.width - (DefaultScreenCalcX - joyInset.x)* ScreenFactor.y * JoystickSize;
 			else
 				joyInset.x *= (ScreenFactor.y*JoystickSize);
 			joyInset.y *=  (ScreenFactor.y*JoystickSize);
 			JoystickPic.pixelInset = joyInset;
 			
 			
-			orientInset = OrientButton.pixelInset;
-			orientInset.width *= (ScreenFactor.y*JoystickSize);
-			orientInset.height *= (ScreenFactor.y*JoystickSize);
-			OrientButton.pixelInset = orientInset;
+			if (hasOrientButton) {
+				orientInset = OrientButton.pixelInset;
+				orientInset.width *= (ScreenFactor.y*JoystickSize);
+				orientInset.height *= (ScreenFactor.y*JoystickSize);
+				OrientButton.pixelInset = orientInset;
+			}
 			OrientButtonRadius = Mathf.RoundToInt(OrientButtonRadius*(ScreenFactor.y*JoystickSize));
 			
 		
@@ -743,7 +747,7 @@ public
 				
 				Game.JoystickDegrees = -2;
 				
-			} else {
+			} else if (retInt != -2) {
 				Game.JoystickDegrees = retInt;
 			}
 		}
