@@ -40,12 +40,12 @@ public class MakeTextShadow : MonoBehaviour
     }
 
     /// <summary>
-    /// This is a coroutine so callers can use it before Start has built the shadow. It waits a
-    /// frame while text is still unset.
+    /// This is a coroutine so callers can use it before Start has built the shadow. It waits
+    /// frame by frame while text is still unset.
     /// </summary>
     public virtual IEnumerator SetText(string s)
     {
-        if (!text)
+        while (!text)
         {
             yield return null;
         }
