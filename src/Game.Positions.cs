@@ -16,7 +16,7 @@ public partial class Game : MonoBehaviour
 		// repositioned this frame.
 		if (iPassInLauf > -1)
 		{
-			((Player)Players[iPassInLauf].GetComponent(typeof(Player))).ZielGo = new Vector2(((Player)Players[iPassInLauf].GetComponent(typeof(Player))).Direction.position.x, ((Player)Players[iPassInLauf].GetComponent(typeof(Player))).Direction.position.z);
+			Players[iPassInLauf].GetComponent<Player>().ZielGo = new Vector2(Players[iPassInLauf].GetComponent<Player>().Direction.position.x, Players[iPassInLauf].GetComponent<Player>().Direction.position.z);
 		}
 		else
 		{
@@ -58,7 +58,7 @@ public partial class Game : MonoBehaviour
 				// 1 to 10.
 				for (i = 1; i < 11; i++)
 				{
-					if (!((Player)Players[i].GetComponent(typeof(Player))).isAvailable || i == iMoveToBallDefender[0])
+					if (!Players[i].GetComponent<Player>().isAvailable || i == iMoveToBallDefender[0])
 					{
 						continue;
 					}
@@ -105,14 +105,14 @@ public partial class Game : MonoBehaviour
 			int j;
 			for (j = 0; j < 10; j++)
 			{
-				if (!((Player)Players[j + 1].GetComponent(typeof(Player))).isAvailable)
+				if (!Players[j + 1].GetComponent<Player>().isAvailable)
 				{
 				}
 				else if (num4 == j + 1 && iAction == 100)
 				{
-					((Player)Players[num4].GetComponent(typeof(Player))).ZielGo = new Vector2(vector.x, vector.z);
+					Players[num4].GetComponent<Player>().ZielGo = new Vector2(vector.x, vector.z);
 				}
-				else if (oDefend[0] && ((Player)Players[j + 1].GetComponent(typeof(Player))).whichJob == 1)
+				else if (oDefend[0] && Players[j + 1].GetComponent<Player>().whichJob == 1)
 				{
 					// Defending players take a zone from the same column but pulled back by rows.
 					// For example, BallFeldPosTarget 4 gives 9 + 1 - 3 = 7.
@@ -127,7 +127,7 @@ public partial class Game : MonoBehaviour
 						{
 							num -= 3;
 						}
-						((Player)Players[j + 1].GetComponent(typeof(Player))).ZielGo = new Vector2(Strategy[num3 + num + iTacTicOffset[0], j].x, 0 - Strategy[num3 + num + iTacTicOffset[0], j].y);
+						Players[j + 1].GetComponent<Player>().ZielGo = new Vector2(Strategy[num3 + num + iTacTicOffset[0], j].x, 0 - Strategy[num3 + num + iTacTicOffset[0], j].y);
 					}
 					else
 					{
@@ -140,16 +140,16 @@ public partial class Game : MonoBehaviour
 						{
 							num += 3;
 						}
-						((Player)Players[j + 1].GetComponent(typeof(Player))).ZielGo = new Vector2(0 - Strategy[num3 + 11 - num + iTacTicOffset[0], j].x, Strategy[num3 + 11 - num + iTacTicOffset[0], j].y);
+						Players[j + 1].GetComponent<Player>().ZielGo = new Vector2(0 - Strategy[num3 + 11 - num + iTacTicOffset[0], j].x, Strategy[num3 + 11 - num + iTacTicOffset[0], j].y);
 					}
 				}
 				else if (iPlayerDirectionUp > 0)
 				{
-					((Player)Players[j + 1].GetComponent(typeof(Player))).ZielGo = new Vector2(Strategy[num3 + BallFeldPosTarget + iTacTicOffset[0], j].x, 0 - Strategy[num3 + BallFeldPosTarget + iTacTicOffset[0], j].y);
+					Players[j + 1].GetComponent<Player>().ZielGo = new Vector2(Strategy[num3 + BallFeldPosTarget + iTacTicOffset[0], j].x, 0 - Strategy[num3 + BallFeldPosTarget + iTacTicOffset[0], j].y);
 				}
 				else
 				{
-					((Player)Players[j + 1].GetComponent(typeof(Player))).ZielGo = new Vector2(0 - Strategy[num3 + 11 - BallFeldPosTarget + iTacTicOffset[0], j].x, Strategy[num3 + 11 - BallFeldPosTarget + iTacTicOffset[0], j].y);
+					Players[j + 1].GetComponent<Player>().ZielGo = new Vector2(0 - Strategy[num3 + 11 - BallFeldPosTarget + iTacTicOffset[0], j].x, Strategy[num3 + 11 - BallFeldPosTarget + iTacTicOffset[0], j].y);
 				}
 			}
 			iMoveToBall[0] = num4;
@@ -173,7 +173,7 @@ public partial class Game : MonoBehaviour
 			{
 				for (int i = 12; i < 22; i++)
 				{
-					if (!((Player)Players[i].GetComponent(typeof(Player))).isAvailable || i == iMoveToBallDefender[1])
+					if (!Players[i].GetComponent<Player>().isAvailable || i == iMoveToBallDefender[1])
 					{
 						continue;
 					}
@@ -202,7 +202,7 @@ public partial class Game : MonoBehaviour
 			}
 			for (j = 0; j < 10; j++)
 			{
-				if (!((Player)Players[j + 12].GetComponent(typeof(Player))).isAvailable)
+				if (!Players[j + 12].GetComponent<Player>().isAvailable)
 				{
 				}
 				else if (num4 == j + 12 && iAction == 100)
@@ -211,11 +211,11 @@ public partial class Game : MonoBehaviour
 					// marker rather than the ball.
 					if (iActionPlayerVerfolgungTackling[1] == 0)
 					{
-						((Player)Players[num4].GetComponent(typeof(Player))).ZielGo = new Vector2(vector.x, vector.z);
+						Players[num4].GetComponent<Player>().ZielGo = new Vector2(vector.x, vector.z);
 					}
 					else
 					{
-						((Player)Players[num4].GetComponent(typeof(Player))).ZielGo = new Vector2(((Player)Players[num4].GetComponent(typeof(Player))).Direction.transform.position.x, ((Player)Players[num4].GetComponent(typeof(Player))).Direction.transform.position.z);
+						Players[num4].GetComponent<Player>().ZielGo = new Vector2(Players[num4].GetComponent<Player>().Direction.transform.position.x, Players[num4].GetComponent<Player>().Direction.transform.position.z);
 					}
 					// The tackler is only set when a team one outfield player holds the ball.
 					if (ballIsAttachedAtPlayer > 0 && ballIsAttachedAtPlayer < 11 && num4 > 11)
@@ -227,7 +227,7 @@ public partial class Game : MonoBehaviour
 						iTacklingPlayer = -1;
 					}
 				}
-				else if (oDefend[1] && ((Player)Players[j + 12].GetComponent(typeof(Player))).whichJob == 1)
+				else if (oDefend[1] && Players[j + 12].GetComponent<Player>().whichJob == 1)
 				{
 					if (iPlayerDirectionUp > 0)
 					{
@@ -240,7 +240,7 @@ public partial class Game : MonoBehaviour
 						{
 							num += 3;
 						}
-						((Player)Players[j + 12].GetComponent(typeof(Player))).ZielGo = new Vector2(0 - Strategy[num3 + 11 - num + iTacTicOffset[1], j].x, Strategy[num3 + 11 - num + iTacTicOffset[1], j].y);
+						Players[j + 12].GetComponent<Player>().ZielGo = new Vector2(0 - Strategy[num3 + 11 - num + iTacTicOffset[1], j].x, Strategy[num3 + 11 - num + iTacTicOffset[1], j].y);
 					}
 					else
 					{
@@ -253,16 +253,16 @@ public partial class Game : MonoBehaviour
 						{
 							num -= 3;
 						}
-						((Player)Players[j + 12].GetComponent(typeof(Player))).ZielGo = new Vector2(Strategy[num3 + num + iTacTicOffset[1], j].x, 0 - Strategy[num3 + num + iTacTicOffset[1], j].y);
+						Players[j + 12].GetComponent<Player>().ZielGo = new Vector2(Strategy[num3 + num + iTacTicOffset[1], j].x, 0 - Strategy[num3 + num + iTacTicOffset[1], j].y);
 					}
 				}
 				else if (iPlayerDirectionUp > 0)
 				{
-					((Player)Players[j + 12].GetComponent(typeof(Player))).ZielGo = new Vector2(0 - Strategy[num3 + 11 - BallFeldPosTarget + iTacTicOffset[1], j].x, Strategy[num3 + 11 - BallFeldPosTarget + iTacTicOffset[1], j].y);
+					Players[j + 12].GetComponent<Player>().ZielGo = new Vector2(0 - Strategy[num3 + 11 - BallFeldPosTarget + iTacTicOffset[1], j].x, Strategy[num3 + 11 - BallFeldPosTarget + iTacTicOffset[1], j].y);
 				}
 				else
 				{
-					((Player)Players[j + 12].GetComponent(typeof(Player))).ZielGo = new Vector2(Strategy[num3 + BallFeldPosTarget + iTacTicOffset[1], j].x, 0 - Strategy[num3 + BallFeldPosTarget + iTacTicOffset[1], j].y);
+					Players[j + 12].GetComponent<Player>().ZielGo = new Vector2(Strategy[num3 + BallFeldPosTarget + iTacTicOffset[1], j].x, 0 - Strategy[num3 + BallFeldPosTarget + iTacTicOffset[1], j].y);
 				}
 			}
 			iMoveToBall[1] = num4;
@@ -295,7 +295,7 @@ public partial class Game : MonoBehaviour
 			{
 				for (num2 = 1; num2 < 11; num2++)
 				{
-					if (iMoveToBall[0] != num2 && ((Player)Players[num2].GetComponent(typeof(Player))).isAvailable && ((Player)Players[num2].GetComponent(typeof(Player))).whichJob == 1 && num2 != iPassInLauf && num2 != iPlayerSteuerbar[0] && !(Mathf.Abs(Players[num2].transform.position.z) <= num))
+					if (iMoveToBall[0] != num2 && Players[num2].GetComponent<Player>().isAvailable && Players[num2].GetComponent<Player>().whichJob == 1 && num2 != iPassInLauf && num2 != iPlayerSteuerbar[0] && !(Mathf.Abs(Players[num2].transform.position.z) <= num))
 					{
 						num5 = Vector2.Distance(new Vector2(BallPos.x, BallPos.z), new Vector2(Players[num2].transform.position.x, Players[num2].transform.position.z));
 						if (!(num5 >= num4))
@@ -317,7 +317,7 @@ public partial class Game : MonoBehaviour
 			}
 			if (num3 > -1)
 			{
-				((Player)Players[num3].GetComponent(typeof(Player))).ZielGo = new Vector2(BallPos.x, BallPos.z);
+				Players[num3].GetComponent<Player>().ZielGo = new Vector2(BallPos.x, BallPos.z);
 			}
 			iMoveToBallDefender[0] = num3;
 		}
@@ -332,7 +332,7 @@ public partial class Game : MonoBehaviour
 		{
 			for (num2 = 12; num2 < 22; num2++)
 			{
-				if (iMoveToBall[1] != num2 && ((Player)Players[num2].GetComponent(typeof(Player))).isAvailable && ((Player)Players[num2].GetComponent(typeof(Player))).whichJob == 1 && num2 != iPassInLauf && !(Mathf.Abs(Players[num2].transform.position.z) <= num))
+				if (iMoveToBall[1] != num2 && Players[num2].GetComponent<Player>().isAvailable && Players[num2].GetComponent<Player>().whichJob == 1 && num2 != iPassInLauf && !(Mathf.Abs(Players[num2].transform.position.z) <= num))
 				{
 					num5 = Vector2.Distance(new Vector2(BallPos.x, BallPos.z), new Vector2(Players[num2].transform.position.x, Players[num2].transform.position.z));
 					if (!(num5 >= num4))
@@ -345,7 +345,7 @@ public partial class Game : MonoBehaviour
 		}
 		if (num3 > -1)
 		{
-			((Player)Players[num3].GetComponent(typeof(Player))).ZielGo = new Vector2(BallPos.x, BallPos.z);
+			Players[num3].GetComponent<Player>().ZielGo = new Vector2(BallPos.x, BallPos.z);
 		}
 		iMoveToBallDefender[1] = num3;
 	}
@@ -539,12 +539,12 @@ public partial class Game : MonoBehaviour
 					num = i - 11;
 					num2 = 1;
 				}
-				((Player)Players[i].GetComponent(typeof(Player))).ZielGo = new Vector2(7.5f - (float)(10 - num) * 1.5f, num2 * iPlayerDirectionUp);
+				Players[i].GetComponent<Player>().ZielGo = new Vector2(7.5f - (float)(10 - num) * 1.5f, num2 * iPlayerDirectionUp);
 			}
 			bSubAction = true;
 		}
 		// The walk-on only ends when both keepers (indices 0 and 11) have reached their spots.
-		if (((Player)Players[0].GetComponent(typeof(Player))).foundPosition && ((Player)Players[11].GetComponent(typeof(Player))).foundPosition)
+		if (Players[0].GetComponent<Player>().foundPosition && Players[11].GetComponent<Player>().foundPosition)
 		{
 			if (MenuGameVars.oTraining && MenuGameVars.oTrainingElfmeter)
 			{
@@ -555,7 +555,7 @@ public partial class Game : MonoBehaviour
 			{
 				iAction = 2;
 			}
-			((GUIInfo)GetComponent(typeof(GUIInfo))).ActivateDeactivateTapInfo(false);
+			GetComponent<GUIInfo>().ActivateDeactivateTapInfo(false);
 			bSubAction = false;
 		}
 	}
@@ -671,11 +671,11 @@ public partial class Game : MonoBehaviour
 					{
 						if (iPlayerDirectionUp > 0)
 						{
-							((Player)Players[num + 1].GetComponent(typeof(Player))).ZielGo = new Vector2(Strategy[150 + iTacTicOffset[0], num].x, 0 - Strategy[150 + iTacTicOffset[0], num].y);
+							Players[num + 1].GetComponent<Player>().ZielGo = new Vector2(Strategy[150 + iTacTicOffset[0], num].x, 0 - Strategy[150 + iTacTicOffset[0], num].y);
 						}
 						else
 						{
-							((Player)Players[num + 1].GetComponent(typeof(Player))).ZielGo = new Vector2(0 - Strategy[150 + iTacTicOffset[0], num].x, Strategy[150 + iTacTicOffset[0], num].y);
+							Players[num + 1].GetComponent<Player>().ZielGo = new Vector2(0 - Strategy[150 + iTacTicOffset[0], num].x, Strategy[150 + iTacTicOffset[0], num].y);
 						}
 					}
 				}
@@ -685,11 +685,11 @@ public partial class Game : MonoBehaviour
 					{
 						if (iPlayerDirectionUp > 0)
 						{
-							((Player)Players[num + 12].GetComponent(typeof(Player))).ZielGo = new Vector2(0 - Strategy[150 + iTacTicOffset[1], num].x, Strategy[150 + iTacTicOffset[1], num].y);
+							Players[num + 12].GetComponent<Player>().ZielGo = new Vector2(0 - Strategy[150 + iTacTicOffset[1], num].x, Strategy[150 + iTacTicOffset[1], num].y);
 						}
 						else
 						{
-							((Player)Players[num + 12].GetComponent(typeof(Player))).ZielGo = new Vector2(Strategy[150 + iTacTicOffset[1], num].x, 0 - Strategy[150 + iTacTicOffset[1], num].y);
+							Players[num + 12].GetComponent<Player>().ZielGo = new Vector2(Strategy[150 + iTacTicOffset[1], num].x, 0 - Strategy[150 + iTacTicOffset[1], num].y);
 						}
 					}
 				}
@@ -722,7 +722,7 @@ public partial class Game : MonoBehaviour
 
 	public virtual void SpielStart()
 	{
-		((GUIInfo)GetComponent(typeof(GUIInfo))).StartShowTimer();
+		GetComponent<GUIInfo>().StartShowTimer();
 		SpielzeitStart = Time.time;
 		CalcOffSide(true);
 		GetComponent<AudioSource>().PlayOneShot(PfiffKurz);
@@ -747,7 +747,7 @@ public partial class Game : MonoBehaviour
 			fActionTimer = Time.time;
 			if (ballIsAttachedAtPlayer > -1)
 			{
-				((BallPhysics)GetComponent(typeof(BallPhysics))).MakeBallRoll();
+				GetComponent<BallPhysics>().MakeBallRoll();
 			}
 			iPlayerSteuerbar[0] = -1;
 			iPlayerSteuerbar[1] = -1;
@@ -913,12 +913,12 @@ public partial class Game : MonoBehaviour
 					// index and otherwise 111 - index. The same index also picks which player
 					// walks to a random x between -9 and 9.
 					Jubel(133 - iActionPlayerExtra);
-					((Player)Players[33 - iActionPlayerExtra].GetComponent(typeof(Player))).ZielGo = new Vector2(UnityEngine.Random.Range(-9, 10), 0);
+					Players[33 - iActionPlayerExtra].GetComponent<Player>().ZielGo = new Vector2(UnityEngine.Random.Range(-9, 10), 0);
 				}
 				else
 				{
 					Jubel(111 - iActionPlayerExtra);
-					((Player)Players[11 - iActionPlayerExtra].GetComponent(typeof(Player))).ZielGo = new Vector2(UnityEngine.Random.Range(-9, 10), 0);
+					Players[11 - iActionPlayerExtra].GetComponent<Player>().ZielGo = new Vector2(UnityEngine.Random.Range(-9, 10), 0);
 				}
 			}
 			else
@@ -934,7 +934,7 @@ public partial class Game : MonoBehaviour
 			bSubAction = false;
 			if (ballIsAttachedAtPlayer > -1)
 			{
-				((BallPhysics)GetComponent(typeof(BallPhysics))).MakeBallRoll();
+				GetComponent<BallPhysics>().MakeBallRoll();
 			}
 			iPlayerSteuerbar[0] = -1;
 			iPlayerSteuerbar[1] = -1;
@@ -1003,8 +1003,8 @@ public partial class Game : MonoBehaviour
 					// team that actually scored.
 					oTeamOneGoal = !oTeamOneGoal;
 				}
-				((GUIInfo)GetComponent(typeof(GUIInfo))).StartSlidingInfo();
-				((GOAL)GetComponent(typeof(GOAL))).StartShow(oTeamOneGoal);
+				GetComponent<GUIInfo>().StartSlidingInfo();
+				GetComponent<GOAL>().StartShow(oTeamOneGoal);
 			}
 			else
 			{
