@@ -5,13 +5,11 @@ public partial class Game : MonoBehaviour
 {
 	public virtual void GivePlayerFeldPos()
 	{
-		int num = default(int);
-		int num2 = default(int);
-		int num3 = default(int);
-		int num4 = -1;
-		int num5 = -1;
-		float num6 = 999.9f;
-		float num7 = 0;
+		int defendZone;
+		int strategyBlock;
+		int chaser = -1;
+		float nearestDist = 999.9f;
+		float dist = 0;
 		// A pass in flight has priority: the receiver heads for the pass marker and nobody else is
 		// repositioned this frame.
 		if (iPassInLauf > -1)
@@ -20,34 +18,34 @@ public partial class Game : MonoBehaviour
 		}
 		else
 		{
-			Vector3 vector = default(Vector3);
+			Vector3 ballTarget;
 			// An airborne ball is judged by where it will land, so chasers run to the landing
 			// point rather than under the ball.
 			if (BallPhysics.inAir)
 			{
-				vector = BallAuftreffPunkt.position;
+				ballTarget = BallAuftreffPunkt.position;
 			}
 			else
 			{
-				vector = BallPos;
+				ballTarget = BallPos;
 			}
 			// The target is clamped one unit inside the touchlines (vAus), so no chaser is sent
 			// off the pitch.
-			if (!(vector.x >= (0 - vAus.x) + 1))
+			if (!(ballTarget.x >= (0 - vAus.x) + 1))
 			{
-				vector.x = (0 - vAus.x) + 1;
+				ballTarget.x = (0 - vAus.x) + 1;
 			}
-			if (!(vector.x <= vAus.x - 1))
+			if (!(ballTarget.x <= vAus.x - 1))
 			{
-				vector.x = vAus.x - 1;
+				ballTarget.x = vAus.x - 1;
 			}
-			if (!(vector.z >= (0 - vAus.y) + 1))
+			if (!(ballTarget.z >= (0 - vAus.y) + 1))
 			{
-				vector.z = (0 - vAus.y) + 1;
+				ballTarget.z = (0 - vAus.y) + 1;
 			}
-			if (!(vector.z <= vAus.y - 1))
+			if (!(ballTarget.z <= vAus.y - 1))
 			{
-				vector.z = vAus.y - 1;
+				ballTarget.z = vAus.y - 1;
 			}
 			// Team one only looks for a chaser when the ball is loose, or held by team two with no
 			// tackle under way on either side.
@@ -62,45 +60,45 @@ public partial class Game : MonoBehaviour
 					{
 						continue;
 					}
-					num7 = Vector2.Distance(new Vector2(vector.x, vector.z), new Vector2(Players[i].transform.position.x, Players[i].transform.position.z));
+					dist = Vector2.Distance(new Vector2(ballTarget.x, ballTarget.z), new Vector2(Players[i].transform.position.x, Players[i].transform.position.z));
 					// The controlled player and the pass receiver are skipped, so the chaser is
 					// always a second player.
-					if (!(num7 >= num6) && i != iPlayerSteuerbar[0] && i != iPassInLauf)
+					if (!(dist >= nearestDist) && i != iPlayerSteuerbar[0] && i != iPassInLauf)
 					{
-						num6 = num7;
-						num4 = i;
+						nearestDist = dist;
+						chaser = i;
 					}
 				}
 			}
-			if (num4 > -1 && iPlayerSteuerbar[0] > -1)
+			if (chaser > -1 && iPlayerSteuerbar[0] > -1)
 			{
-				num7 = Vector2.Distance(new Vector2(vector.x, vector.z), new Vector2(Players[iPlayerSteuerbar[0]].transform.position.x, Players[iPlayerSteuerbar[0]].transform.position.z));
+				dist = Vector2.Distance(new Vector2(ballTarget.x, ballTarget.z), new Vector2(Players[iPlayerSteuerbar[0]].transform.position.x, Players[iPlayerSteuerbar[0]].transform.position.z));
 				// Control moves to the chaser only if the chaser is under 2 units from the ball
 				// and the controlled player is more than 3 units farther away. Example: chaser at
 				// 1.5 and controlled player at 5.0 gives a switch; controlled player at 4.0 does
 				// not.
-				if (!(num7 <= num6 + 3f) && !(num6 >= 2f))
+				if (!(dist <= nearestDist + 3f) && !(nearestDist >= 2f))
 				{
-					iPlayerSteuerbar[0] = num4;
-					num4 = -1;
+					iPlayerSteuerbar[0] = chaser;
+					chaser = -1;
 				}
 			}
-			// num3 selects a block of 12 Strategy rows, one per field zone. A loose ball or one
+			// strategyBlock selects a block of 12 Strategy rows, one per field zone. A loose ball or one
 			// held by index 0 or 11 uses block 0. A ball held by team two uses block 12. A ball
 			// held by own player k uses 12*(k+1); for example, k = 3 gives row 48.
 			if (ballIsAttachedAtPlayer <= 0 || ballIsAttachedAtPlayer == 11)
 			{
-				num3 = 0;
+				strategyBlock = 0;
 			}
 			else if (ballIsAttachedAtPlayer > 11)
 			{
-				num3 = 12;
+				strategyBlock = 12;
 			}
 			else
 			{
 				// With ballIsAttachedAtPlayer at most 10, this reaches at most 132. The Jubel
 				// formation block starts at 150.
-				num3 = 12 * (ballIsAttachedAtPlayer + 1);
+				strategyBlock = 12 * (ballIsAttachedAtPlayer + 1);
 			}
 			int j;
 			for (j = 0; j < 10; j++)
@@ -108,9 +106,9 @@ public partial class Game : MonoBehaviour
 				if (!Players[j + 1].GetComponent<Player>().isAvailable)
 				{
 				}
-				else if (num4 == j + 1 && iAction == 100)
+				else if (chaser == j + 1 && iAction == 100)
 				{
-					Players[num4].GetComponent<Player>().ZielGo = new Vector2(vector.x, vector.z);
+					Players[chaser].GetComponent<Player>().ZielGo = new Vector2(ballTarget.x, ballTarget.z);
 				}
 				else if (oDefend[0] && Players[j + 1].GetComponent<Player>().whichJob == 1)
 				{
@@ -118,41 +116,41 @@ public partial class Game : MonoBehaviour
 					// For example, BallFeldPosTarget 4 gives 9 + 1 - 3 = 7.
 					if (iPlayerDirectionUp > 0)
 					{
-						num = 9 + BallFeldPosTarget % 3;
+						defendZone = 9 + BallFeldPosTarget % 3;
 						if (BallFeldPosTarget < 3)
 						{
-							num -= 6;
+							defendZone -= 6;
 						}
 						else if (BallFeldPosTarget < 6)
 						{
-							num -= 3;
+							defendZone -= 3;
 						}
-						Players[j + 1].GetComponent<Player>().ZielGo = new Vector2(Strategy[num3 + num + iTacTicOffset[0], j].x, 0 - Strategy[num3 + num + iTacTicOffset[0], j].y);
+						Players[j + 1].GetComponent<Player>().ZielGo = new Vector2(Strategy[strategyBlock + defendZone + iTacTicOffset[0], j].x, 0 - Strategy[strategyBlock + defendZone + iTacTicOffset[0], j].y);
 					}
 					else
 					{
-						num = BallFeldPosTarget % 3;
+						defendZone = BallFeldPosTarget % 3;
 						if (BallFeldPosTarget > 8)
 						{
-							num += 6;
+							defendZone += 6;
 						}
 						else if (BallFeldPosTarget > 5)
 						{
-							num += 3;
+							defendZone += 3;
 						}
-						Players[j + 1].GetComponent<Player>().ZielGo = new Vector2(0 - Strategy[num3 + 11 - num + iTacTicOffset[0], j].x, Strategy[num3 + 11 - num + iTacTicOffset[0], j].y);
+						Players[j + 1].GetComponent<Player>().ZielGo = new Vector2(0 - Strategy[strategyBlock + 11 - defendZone + iTacTicOffset[0], j].x, Strategy[strategyBlock + 11 - defendZone + iTacTicOffset[0], j].y);
 					}
 				}
 				else if (iPlayerDirectionUp > 0)
 				{
-					Players[j + 1].GetComponent<Player>().ZielGo = new Vector2(Strategy[num3 + BallFeldPosTarget + iTacTicOffset[0], j].x, 0 - Strategy[num3 + BallFeldPosTarget + iTacTicOffset[0], j].y);
+					Players[j + 1].GetComponent<Player>().ZielGo = new Vector2(Strategy[strategyBlock + BallFeldPosTarget + iTacTicOffset[0], j].x, 0 - Strategy[strategyBlock + BallFeldPosTarget + iTacTicOffset[0], j].y);
 				}
 				else
 				{
-					Players[j + 1].GetComponent<Player>().ZielGo = new Vector2(0 - Strategy[num3 + 11 - BallFeldPosTarget + iTacTicOffset[0], j].x, Strategy[num3 + 11 - BallFeldPosTarget + iTacTicOffset[0], j].y);
+					Players[j + 1].GetComponent<Player>().ZielGo = new Vector2(0 - Strategy[strategyBlock + 11 - BallFeldPosTarget + iTacTicOffset[0], j].x, Strategy[strategyBlock + 11 - BallFeldPosTarget + iTacTicOffset[0], j].y);
 				}
 			}
-			iMoveToBall[0] = num4;
+			iMoveToBall[0] = chaser;
 			// Training has no opponent chaser, so team two's part is skipped entirely.
 			if (MenuGameVars.oTraining)
 			{
@@ -163,10 +161,10 @@ public partial class Game : MonoBehaviour
 			// landing point, which lags behind lobbed balls.
 			if (iLevel == 0)
 			{
-				vector = BallPos;
+				ballTarget = BallPos;
 			}
-			num4 = -1;
-			num6 = 999.9f;
+			chaser = -1;
+			nearestDist = 999.9f;
 			// Team two only chases when team one has the ball or it is loose (indices 12 to 21 are
 			// team two's outfield).
 			if (ballIsAttachedAtPlayer < 12)
@@ -177,11 +175,11 @@ public partial class Game : MonoBehaviour
 					{
 						continue;
 					}
-					num7 = Vector2.Distance(new Vector2(vector.x, vector.z), new Vector2(Players[i].transform.position.x, Players[i].transform.position.z));
-					if (!(num7 >= num6))
+					dist = Vector2.Distance(new Vector2(ballTarget.x, ballTarget.z), new Vector2(Players[i].transform.position.x, Players[i].transform.position.z));
+					if (!(dist >= nearestDist))
 					{
-						num6 = num7;
-						num4 = i;
+						nearestDist = dist;
+						chaser = i;
 					}
 				}
 			}
@@ -190,37 +188,37 @@ public partial class Game : MonoBehaviour
 			// 14 gives row 48.
 			if (ballIsAttachedAtPlayer <= 0 || ballIsAttachedAtPlayer == 11)
 			{
-				num3 = 0;
+				strategyBlock = 0;
 			}
 			else if (ballIsAttachedAtPlayer < 11)
 			{
-				num3 = 12;
+				strategyBlock = 12;
 			}
 			else
 			{
-				num3 = 12 * (ballIsAttachedAtPlayer - 10);
+				strategyBlock = 12 * (ballIsAttachedAtPlayer - 10);
 			}
 			for (j = 0; j < 10; j++)
 			{
 				if (!Players[j + 12].GetComponent<Player>().isAvailable)
 				{
 				}
-				else if (num4 == j + 12 && iAction == 100)
+				else if (chaser == j + 12 && iAction == 100)
 				{
 					// While team two's pursuit tackle is active, the chaser follows its Direction
 					// marker rather than the ball.
 					if (iActionPlayerVerfolgungTackling[1] == 0)
 					{
-						Players[num4].GetComponent<Player>().ZielGo = new Vector2(vector.x, vector.z);
+						Players[chaser].GetComponent<Player>().ZielGo = new Vector2(ballTarget.x, ballTarget.z);
 					}
 					else
 					{
-						Players[num4].GetComponent<Player>().ZielGo = new Vector2(Players[num4].GetComponent<Player>().Direction.transform.position.x, Players[num4].GetComponent<Player>().Direction.transform.position.z);
+						Players[chaser].GetComponent<Player>().ZielGo = new Vector2(Players[chaser].GetComponent<Player>().Direction.transform.position.x, Players[chaser].GetComponent<Player>().Direction.transform.position.z);
 					}
 					// The tackler is only set when a team one outfield player holds the ball.
-					if (ballIsAttachedAtPlayer > 0 && ballIsAttachedAtPlayer < 11 && num4 > 11)
+					if (ballIsAttachedAtPlayer > 0 && ballIsAttachedAtPlayer < 11 && chaser > 11)
 					{
-						iTacklingPlayer = num4;
+						iTacklingPlayer = chaser;
 					}
 					else
 					{
@@ -231,41 +229,41 @@ public partial class Game : MonoBehaviour
 				{
 					if (iPlayerDirectionUp > 0)
 					{
-						num = BallFeldPosTarget % 3;
+						defendZone = BallFeldPosTarget % 3;
 						if (BallFeldPosTarget > 8)
 						{
-							num += 6;
+							defendZone += 6;
 						}
 						else if (BallFeldPosTarget > 5)
 						{
-							num += 3;
+							defendZone += 3;
 						}
-						Players[j + 12].GetComponent<Player>().ZielGo = new Vector2(0 - Strategy[num3 + 11 - num + iTacTicOffset[1], j].x, Strategy[num3 + 11 - num + iTacTicOffset[1], j].y);
+						Players[j + 12].GetComponent<Player>().ZielGo = new Vector2(0 - Strategy[strategyBlock + 11 - defendZone + iTacTicOffset[1], j].x, Strategy[strategyBlock + 11 - defendZone + iTacTicOffset[1], j].y);
 					}
 					else
 					{
-						num = 9 + BallFeldPosTarget % 3;
+						defendZone = 9 + BallFeldPosTarget % 3;
 						if (BallFeldPosTarget < 3)
 						{
-							num -= 6;
+							defendZone -= 6;
 						}
 						else if (BallFeldPosTarget < 6)
 						{
-							num -= 3;
+							defendZone -= 3;
 						}
-						Players[j + 12].GetComponent<Player>().ZielGo = new Vector2(Strategy[num3 + num + iTacTicOffset[1], j].x, 0 - Strategy[num3 + num + iTacTicOffset[1], j].y);
+						Players[j + 12].GetComponent<Player>().ZielGo = new Vector2(Strategy[strategyBlock + defendZone + iTacTicOffset[1], j].x, 0 - Strategy[strategyBlock + defendZone + iTacTicOffset[1], j].y);
 					}
 				}
 				else if (iPlayerDirectionUp > 0)
 				{
-					Players[j + 12].GetComponent<Player>().ZielGo = new Vector2(0 - Strategy[num3 + 11 - BallFeldPosTarget + iTacTicOffset[1], j].x, Strategy[num3 + 11 - BallFeldPosTarget + iTacTicOffset[1], j].y);
+					Players[j + 12].GetComponent<Player>().ZielGo = new Vector2(0 - Strategy[strategyBlock + 11 - BallFeldPosTarget + iTacTicOffset[1], j].x, Strategy[strategyBlock + 11 - BallFeldPosTarget + iTacTicOffset[1], j].y);
 				}
 				else
 				{
-					Players[j + 12].GetComponent<Player>().ZielGo = new Vector2(Strategy[num3 + BallFeldPosTarget + iTacTicOffset[1], j].x, 0 - Strategy[num3 + BallFeldPosTarget + iTacTicOffset[1], j].y);
+					Players[j + 12].GetComponent<Player>().ZielGo = new Vector2(Strategy[strategyBlock + BallFeldPosTarget + iTacTicOffset[1], j].x, 0 - Strategy[strategyBlock + BallFeldPosTarget + iTacTicOffset[1], j].y);
 				}
 			}
-			iMoveToBall[1] = num4;
+			iMoveToBall[1] = chaser;
 		}
 	}
 
@@ -282,72 +280,72 @@ public partial class Game : MonoBehaviour
 		}
 		// Only players farther from the halfway line than the ball (|z| truncated to int) qualify,
 		// so the second defender comes from behind the ball.
-		int num = (int)Mathf.Abs(BallPos.z);
-		int num2 = default(int);
-		int num3 = -1;
+		int ballDepth = (int)Mathf.Abs(BallPos.z);
+		int i;
+		int defender = -1;
 		// The second defender must be within 15.9 units; otherwise none is assigned and the slot
 		// becomes -1.
-		float num4 = 15.9f;
-		float num5 = 0;
+		float nearestDist = 15.9f;
+		float dist = 0;
 		if (!oTacklingImGange[0])
 		{
 			if (ballIsAttachedAtPlayer < 0 || ballIsAttachedAtPlayer > 11)
 			{
-				for (num2 = 1; num2 < 11; num2++)
+				for (i = 1; i < 11; i++)
 				{
-					if (iMoveToBall[0] != num2 && Players[num2].GetComponent<Player>().isAvailable && Players[num2].GetComponent<Player>().whichJob == 1 && num2 != iPassInLauf && num2 != iPlayerSteuerbar[0] && !(Mathf.Abs(Players[num2].transform.position.z) <= num))
+					if (iMoveToBall[0] != i && Players[i].GetComponent<Player>().isAvailable && Players[i].GetComponent<Player>().whichJob == 1 && i != iPassInLauf && i != iPlayerSteuerbar[0] && !(Mathf.Abs(Players[i].transform.position.z) <= ballDepth))
 					{
-						num5 = Vector2.Distance(new Vector2(BallPos.x, BallPos.z), new Vector2(Players[num2].transform.position.x, Players[num2].transform.position.z));
-						if (!(num5 >= num4))
+						dist = Vector2.Distance(new Vector2(BallPos.x, BallPos.z), new Vector2(Players[i].transform.position.x, Players[i].transform.position.z));
+						if (!(dist >= nearestDist))
 						{
-							num4 = num5;
-							num3 = num2;
+							nearestDist = dist;
+							defender = i;
 						}
 					}
 				}
 			}
-			if (num3 > -1 && iPlayerSteuerbar[0] > -1)
+			if (defender > -1 && iPlayerSteuerbar[0] > -1)
 			{
-				num5 = Vector2.Distance(new Vector2(BallPos.x, BallPos.z), new Vector2(Players[iPlayerSteuerbar[0]].transform.position.x, Players[iPlayerSteuerbar[0]].transform.position.z));
-				if (!(num5 <= num4 + 3f) && !(num4 >= 2f))
+				dist = Vector2.Distance(new Vector2(BallPos.x, BallPos.z), new Vector2(Players[iPlayerSteuerbar[0]].transform.position.x, Players[iPlayerSteuerbar[0]].transform.position.z));
+				if (!(dist <= nearestDist + 3f) && !(nearestDist >= 2f))
 				{
-					iPlayerSteuerbar[0] = num3;
-					num3 = -1;
+					iPlayerSteuerbar[0] = defender;
+					defender = -1;
 				}
 			}
-			if (num3 > -1)
+			if (defender > -1)
 			{
-				Players[num3].GetComponent<Player>().ZielGo = new Vector2(BallPos.x, BallPos.z);
+				Players[defender].GetComponent<Player>().ZielGo = new Vector2(BallPos.x, BallPos.z);
 			}
-			iMoveToBallDefender[0] = num3;
+			iMoveToBallDefender[0] = defender;
 		}
 		// Team two gets no second defender at level 0 or during its own tackle.
 		if (oTacklingImGange[1] || iLevel <= 0)
 		{
 			return;
 		}
-		num3 = -1;
-		num4 = 15.9f;
+		defender = -1;
+		nearestDist = 15.9f;
 		if (ballIsAttachedAtPlayer < 12 && iLevel > 0)
 		{
-			for (num2 = 12; num2 < 22; num2++)
+			for (i = 12; i < 22; i++)
 			{
-				if (iMoveToBall[1] != num2 && Players[num2].GetComponent<Player>().isAvailable && Players[num2].GetComponent<Player>().whichJob == 1 && num2 != iPassInLauf && !(Mathf.Abs(Players[num2].transform.position.z) <= num))
+				if (iMoveToBall[1] != i && Players[i].GetComponent<Player>().isAvailable && Players[i].GetComponent<Player>().whichJob == 1 && i != iPassInLauf && !(Mathf.Abs(Players[i].transform.position.z) <= ballDepth))
 				{
-					num5 = Vector2.Distance(new Vector2(BallPos.x, BallPos.z), new Vector2(Players[num2].transform.position.x, Players[num2].transform.position.z));
-					if (!(num5 >= num4))
+					dist = Vector2.Distance(new Vector2(BallPos.x, BallPos.z), new Vector2(Players[i].transform.position.x, Players[i].transform.position.z));
+					if (!(dist >= nearestDist))
 					{
-						num4 = num5;
-						num3 = num2;
+						nearestDist = dist;
+						defender = i;
 					}
 				}
 			}
 		}
-		if (num3 > -1)
+		if (defender > -1)
 		{
-			Players[num3].GetComponent<Player>().ZielGo = new Vector2(BallPos.x, BallPos.z);
+			Players[defender].GetComponent<Player>().ZielGo = new Vector2(BallPos.x, BallPos.z);
 		}
-		iMoveToBallDefender[1] = num3;
+		iMoveToBallDefender[1] = defender;
 	}
 
 	public virtual void CheckDistanceToGoal()
@@ -440,7 +438,7 @@ public partial class Game : MonoBehaviour
 
 	public virtual void CheckBallFeldPosOffSide()
 	{
-		bool flag = false;
+		bool teamPlaysUp = false;
 		if (!(BallPos.x >= (0 - vAus.x) / 3))
 		{
 			BallFeldPos = 0;
@@ -469,14 +467,14 @@ public partial class Game : MonoBehaviour
 		{
 			BallFeldPos += 6;
 		}
-		// flag is set when the team given by the iExtraWait sign plays up, which decides whether
+		// teamPlaysUp is set when the team given by the iExtraWait sign plays up, which decides whether
 		// targets are pushed towards zones 1/4 or towards 7/10.
 		if ((iExtraWait > 0 && iPlayerDirectionUp > 0) || (iExtraWait < 0 && iPlayerDirectionUp < 0))
 		{
-			flag = true;
+			teamPlaysUp = true;
 		}
 		BallFeldPosTarget = BallFeldPos;
-		if (flag)
+		if (teamPlaysUp)
 		{
 			if (BallFeldPos == 0 || BallFeldPos == 2)
 			{
@@ -525,21 +523,21 @@ public partial class Game : MonoBehaviour
 			iPlayerSteuerbar[0] = -1;
 			iPlayerSteuerbar[1] = -1;
 			PlayerSteuerbar.GetComponent<Renderer>().enabled = false;
-			int num = default(int);
-			int num2 = default(int);
+			int teamIndex;
+			int side;
 			for (int i = 0; i < iPlayersGesamt; i++)
 			{
 				if (i < 11)
 				{
-					num = i;
-					num2 = -1;
+					teamIndex = i;
+					side = -1;
 				}
 				else
 				{
-					num = i - 11;
-					num2 = 1;
+					teamIndex = i - 11;
+					side = 1;
 				}
-				Players[i].GetComponent<Player>().ZielGo = new Vector2(7.5f - (float)(10 - num) * 1.5f, num2 * iPlayerDirectionUp);
+				Players[i].GetComponent<Player>().ZielGo = new Vector2(7.5f - (float)(10 - teamIndex) * 1.5f, side * iPlayerDirectionUp);
 			}
 			bSubAction = true;
 		}
@@ -564,7 +562,7 @@ public partial class Game : MonoBehaviour
 	{
 		bSubAction = false;
 		PlayerSteuerbar.GetComponent<Renderer>().enabled = false;
-		bool flag = false;
+		bool isPenalty = false;
 		if (iPlayerDidFoul < 11)
 		{
 			// A foul by team one (index < 11) inside the box in front of the goal it defends gives
@@ -572,14 +570,14 @@ public partial class Game : MonoBehaviour
 			// sign test swaps.
 			if ((iPlayerDirectionUp < 0 && !(Mathf.Abs(fBallPosFoul.x) > vStrafRaum.x) && !(fBallPosFoul.y <= 0) && fBallPosFoul.y >= vStrafRaum.y) || (iPlayerDirectionUp > 0 && !(Mathf.Abs(fBallPosFoul.x) > vStrafRaum.x) && !(fBallPosFoul.y >= 0) && !(fBallPosFoul.y > (0 - vStrafRaum.y))))
 			{
-				flag = true;
+				isPenalty = true;
 			}
 		}
 		else if ((iPlayerDirectionUp > 0 && !(Mathf.Abs(fBallPosFoul.x) > vStrafRaum.x) && !(fBallPosFoul.y <= 0) && fBallPosFoul.y >= vStrafRaum.y) || (iPlayerDirectionUp < 0 && !(Mathf.Abs(fBallPosFoul.x) > vStrafRaum.x) && !(fBallPosFoul.y >= 0) && !(fBallPosFoul.y > (0 - vStrafRaum.y))))
 		{
-			flag = true;
+			isPenalty = true;
 		}
-		if (flag)
+		if (isPenalty)
 		{
 			PrepareInitElfmeter();
 			return;
@@ -664,32 +662,32 @@ public partial class Game : MonoBehaviour
 				{
 					iTeamJubel = 2;
 				}
-				int num = default(int);
+				int i;
 				if (oTeamOneGoal)
 				{
-					for (num = 0; num < 10; num++)
+					for (i = 0; i < 10; i++)
 					{
 						if (iPlayerDirectionUp > 0)
 						{
-							Players[num + 1].GetComponent<Player>().ZielGo = new Vector2(Strategy[150 + iTacTicOffset[0], num].x, 0 - Strategy[150 + iTacTicOffset[0], num].y);
+							Players[i + 1].GetComponent<Player>().ZielGo = new Vector2(Strategy[150 + iTacTicOffset[0], i].x, 0 - Strategy[150 + iTacTicOffset[0], i].y);
 						}
 						else
 						{
-							Players[num + 1].GetComponent<Player>().ZielGo = new Vector2(0 - Strategy[150 + iTacTicOffset[0], num].x, Strategy[150 + iTacTicOffset[0], num].y);
+							Players[i + 1].GetComponent<Player>().ZielGo = new Vector2(0 - Strategy[150 + iTacTicOffset[0], i].x, Strategy[150 + iTacTicOffset[0], i].y);
 						}
 					}
 				}
 				if (!oTeamOneGoal && !MenuGameVars.oTraining)
 				{
-					for (num = 0; num < 10; num++)
+					for (i = 0; i < 10; i++)
 					{
 						if (iPlayerDirectionUp > 0)
 						{
-							Players[num + 12].GetComponent<Player>().ZielGo = new Vector2(0 - Strategy[150 + iTacTicOffset[1], num].x, Strategy[150 + iTacTicOffset[1], num].y);
+							Players[i + 12].GetComponent<Player>().ZielGo = new Vector2(0 - Strategy[150 + iTacTicOffset[1], i].x, Strategy[150 + iTacTicOffset[1], i].y);
 						}
 						else
 						{
-							Players[num + 12].GetComponent<Player>().ZielGo = new Vector2(Strategy[150 + iTacTicOffset[1], num].x, 0 - Strategy[150 + iTacTicOffset[1], num].y);
+							Players[i + 12].GetComponent<Player>().ZielGo = new Vector2(Strategy[150 + iTacTicOffset[1], i].x, 0 - Strategy[150 + iTacTicOffset[1], i].y);
 						}
 					}
 				}
