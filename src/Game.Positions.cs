@@ -31,19 +31,19 @@ public partial class Game : MonoBehaviour
 			}
 			// The target is clamped one unit inside the touchlines (vAus), so no chaser is sent
 			// off the pitch.
-			if (!(ballTarget.x >= (0 - vAus.x) + 1))
+			if (ballTarget.x < -vAus.x + 1)
 			{
-				ballTarget.x = (0 - vAus.x) + 1;
+				ballTarget.x = -vAus.x + 1;
 			}
-			if (!(ballTarget.x <= vAus.x - 1))
+			if (ballTarget.x > vAus.x - 1)
 			{
 				ballTarget.x = vAus.x - 1;
 			}
-			if (!(ballTarget.z >= (0 - vAus.y) + 1))
+			if (ballTarget.z < -vAus.y + 1)
 			{
-				ballTarget.z = (0 - vAus.y) + 1;
+				ballTarget.z = -vAus.y + 1;
 			}
-			if (!(ballTarget.z <= vAus.y - 1))
+			if (ballTarget.z > vAus.y - 1)
 			{
 				ballTarget.z = vAus.y - 1;
 			}
@@ -63,7 +63,7 @@ public partial class Game : MonoBehaviour
 					dist = Vector2.Distance(new Vector2(ballTarget.x, ballTarget.z), new Vector2(Players[i].transform.position.x, Players[i].transform.position.z));
 					// The controlled player and the pass receiver are skipped, so the chaser is
 					// always a second player.
-					if (!(dist >= nearestDist) && i != iPlayerSteuerbar[0] && i != iPassInLauf)
+					if (dist < nearestDist && i != iPlayerSteuerbar[0] && i != iPassInLauf)
 					{
 						nearestDist = dist;
 						chaser = i;
@@ -77,7 +77,7 @@ public partial class Game : MonoBehaviour
 				// and the controlled player is more than 3 units farther away. Example: chaser at
 				// 1.5 and controlled player at 5.0 gives a switch; controlled player at 4.0 does
 				// not.
-				if (!(dist <= nearestDist + 3f) && !(nearestDist >= 2f))
+				if (dist > nearestDist + 3f && nearestDist < 2f)
 				{
 					iPlayerSteuerbar[0] = chaser;
 					chaser = -1;
@@ -125,7 +125,7 @@ public partial class Game : MonoBehaviour
 						{
 							defendZone -= 3;
 						}
-						Players[j + 1].GetComponent<Player>().ZielGo = new Vector2(Strategy[strategyBlock + defendZone + iTacTicOffset[0], j].x, 0 - Strategy[strategyBlock + defendZone + iTacTicOffset[0], j].y);
+						Players[j + 1].GetComponent<Player>().ZielGo = new Vector2(Strategy[strategyBlock + defendZone + iTacTicOffset[0], j].x, -Strategy[strategyBlock + defendZone + iTacTicOffset[0], j].y);
 					}
 					else
 					{
@@ -138,16 +138,16 @@ public partial class Game : MonoBehaviour
 						{
 							defendZone += 3;
 						}
-						Players[j + 1].GetComponent<Player>().ZielGo = new Vector2(0 - Strategy[strategyBlock + 11 - defendZone + iTacTicOffset[0], j].x, Strategy[strategyBlock + 11 - defendZone + iTacTicOffset[0], j].y);
+						Players[j + 1].GetComponent<Player>().ZielGo = new Vector2(-Strategy[strategyBlock + 11 - defendZone + iTacTicOffset[0], j].x, Strategy[strategyBlock + 11 - defendZone + iTacTicOffset[0], j].y);
 					}
 				}
 				else if (iPlayerDirectionUp > 0)
 				{
-					Players[j + 1].GetComponent<Player>().ZielGo = new Vector2(Strategy[strategyBlock + BallFeldPosTarget + iTacTicOffset[0], j].x, 0 - Strategy[strategyBlock + BallFeldPosTarget + iTacTicOffset[0], j].y);
+					Players[j + 1].GetComponent<Player>().ZielGo = new Vector2(Strategy[strategyBlock + BallFeldPosTarget + iTacTicOffset[0], j].x, -Strategy[strategyBlock + BallFeldPosTarget + iTacTicOffset[0], j].y);
 				}
 				else
 				{
-					Players[j + 1].GetComponent<Player>().ZielGo = new Vector2(0 - Strategy[strategyBlock + 11 - BallFeldPosTarget + iTacTicOffset[0], j].x, Strategy[strategyBlock + 11 - BallFeldPosTarget + iTacTicOffset[0], j].y);
+					Players[j + 1].GetComponent<Player>().ZielGo = new Vector2(-Strategy[strategyBlock + 11 - BallFeldPosTarget + iTacTicOffset[0], j].x, Strategy[strategyBlock + 11 - BallFeldPosTarget + iTacTicOffset[0], j].y);
 				}
 			}
 			iMoveToBall[0] = chaser;
@@ -176,7 +176,7 @@ public partial class Game : MonoBehaviour
 						continue;
 					}
 					dist = Vector2.Distance(new Vector2(ballTarget.x, ballTarget.z), new Vector2(Players[i].transform.position.x, Players[i].transform.position.z));
-					if (!(dist >= nearestDist))
+					if (dist < nearestDist)
 					{
 						nearestDist = dist;
 						chaser = i;
@@ -238,7 +238,7 @@ public partial class Game : MonoBehaviour
 						{
 							defendZone += 3;
 						}
-						Players[j + 12].GetComponent<Player>().ZielGo = new Vector2(0 - Strategy[strategyBlock + 11 - defendZone + iTacTicOffset[1], j].x, Strategy[strategyBlock + 11 - defendZone + iTacTicOffset[1], j].y);
+						Players[j + 12].GetComponent<Player>().ZielGo = new Vector2(-Strategy[strategyBlock + 11 - defendZone + iTacTicOffset[1], j].x, Strategy[strategyBlock + 11 - defendZone + iTacTicOffset[1], j].y);
 					}
 					else
 					{
@@ -251,16 +251,16 @@ public partial class Game : MonoBehaviour
 						{
 							defendZone -= 3;
 						}
-						Players[j + 12].GetComponent<Player>().ZielGo = new Vector2(Strategy[strategyBlock + defendZone + iTacTicOffset[1], j].x, 0 - Strategy[strategyBlock + defendZone + iTacTicOffset[1], j].y);
+						Players[j + 12].GetComponent<Player>().ZielGo = new Vector2(Strategy[strategyBlock + defendZone + iTacTicOffset[1], j].x, -Strategy[strategyBlock + defendZone + iTacTicOffset[1], j].y);
 					}
 				}
 				else if (iPlayerDirectionUp > 0)
 				{
-					Players[j + 12].GetComponent<Player>().ZielGo = new Vector2(0 - Strategy[strategyBlock + 11 - BallFeldPosTarget + iTacTicOffset[1], j].x, Strategy[strategyBlock + 11 - BallFeldPosTarget + iTacTicOffset[1], j].y);
+					Players[j + 12].GetComponent<Player>().ZielGo = new Vector2(-Strategy[strategyBlock + 11 - BallFeldPosTarget + iTacTicOffset[1], j].x, Strategy[strategyBlock + 11 - BallFeldPosTarget + iTacTicOffset[1], j].y);
 				}
 				else
 				{
-					Players[j + 12].GetComponent<Player>().ZielGo = new Vector2(Strategy[strategyBlock + BallFeldPosTarget + iTacTicOffset[1], j].x, 0 - Strategy[strategyBlock + BallFeldPosTarget + iTacTicOffset[1], j].y);
+					Players[j + 12].GetComponent<Player>().ZielGo = new Vector2(Strategy[strategyBlock + BallFeldPosTarget + iTacTicOffset[1], j].x, -Strategy[strategyBlock + BallFeldPosTarget + iTacTicOffset[1], j].y);
 				}
 			}
 			iMoveToBall[1] = chaser;
@@ -293,10 +293,10 @@ public partial class Game : MonoBehaviour
 			{
 				for (i = 1; i < 11; i++)
 				{
-					if (iMoveToBall[0] != i && Players[i].GetComponent<Player>().isAvailable && Players[i].GetComponent<Player>().whichJob == 1 && i != iPassInLauf && i != iPlayerSteuerbar[0] && !(Mathf.Abs(Players[i].transform.position.z) <= ballDepth))
+					if (iMoveToBall[0] != i && Players[i].GetComponent<Player>().isAvailable && Players[i].GetComponent<Player>().whichJob == 1 && i != iPassInLauf && i != iPlayerSteuerbar[0] && Mathf.Abs(Players[i].transform.position.z) > ballDepth)
 					{
 						dist = Vector2.Distance(new Vector2(BallPos.x, BallPos.z), new Vector2(Players[i].transform.position.x, Players[i].transform.position.z));
-						if (!(dist >= nearestDist))
+						if (dist < nearestDist)
 						{
 							nearestDist = dist;
 							defender = i;
@@ -307,7 +307,7 @@ public partial class Game : MonoBehaviour
 			if (defender > -1 && iPlayerSteuerbar[0] > -1)
 			{
 				dist = Vector2.Distance(new Vector2(BallPos.x, BallPos.z), new Vector2(Players[iPlayerSteuerbar[0]].transform.position.x, Players[iPlayerSteuerbar[0]].transform.position.z));
-				if (!(dist <= nearestDist + 3f) && !(nearestDist >= 2f))
+				if (dist > nearestDist + 3f && nearestDist < 2f)
 				{
 					iPlayerSteuerbar[0] = defender;
 					defender = -1;
@@ -330,10 +330,10 @@ public partial class Game : MonoBehaviour
 		{
 			for (i = 12; i < 22; i++)
 			{
-				if (iMoveToBall[1] != i && Players[i].GetComponent<Player>().isAvailable && Players[i].GetComponent<Player>().whichJob == 1 && i != iPassInLauf && !(Mathf.Abs(Players[i].transform.position.z) <= ballDepth))
+				if (iMoveToBall[1] != i && Players[i].GetComponent<Player>().isAvailable && Players[i].GetComponent<Player>().whichJob == 1 && i != iPassInLauf && Mathf.Abs(Players[i].transform.position.z) > ballDepth)
 				{
 					dist = Vector2.Distance(new Vector2(BallPos.x, BallPos.z), new Vector2(Players[i].transform.position.x, Players[i].transform.position.z));
-					if (!(dist >= nearestDist))
+					if (dist < nearestDist)
 					{
 						nearestDist = dist;
 						defender = i;
@@ -361,11 +361,11 @@ public partial class Game : MonoBehaviour
 		// BallFeldPos is left unchanged.
 		if (oBallShotNotDopsed || oPrepareKickBall)
 		{
-			if (!(BallAuftreffPunkt.position.x >= (0 - vAus.x) / 3))
+			if (BallAuftreffPunkt.position.x < -vAus.x / 3)
 			{
 				BallFeldPosTarget = 0;
 			}
-			else if (!(BallAuftreffPunkt.position.x <= vAus.x / 3))
+			else if (BallAuftreffPunkt.position.x > vAus.x / 3)
 			{
 				BallFeldPosTarget = 2;
 			}
@@ -376,15 +376,15 @@ public partial class Game : MonoBehaviour
 			// Zones are numbered 0 to 11. The x thirds give 0, 1, 2, and the z bands add 0, 3, 6,
 			// 9 from +z towards -z. For example, a ball left of -vAus.x/3 and below -vAus.y/2
 			// gives zone 9.
-			if (!(BallAuftreffPunkt.position.z <= vAus.y / 2))
+			if (BallAuftreffPunkt.position.z > vAus.y / 2)
 			{
 				BallFeldPosTarget += 0;
 			}
-			else if (!(BallAuftreffPunkt.position.z < 0))
+			else if (BallAuftreffPunkt.position.z >= 0)
 			{
 				BallFeldPosTarget += 3;
 			}
-			else if (!(BallAuftreffPunkt.position.z >= (0 - vAus.y) / 2))
+			else if (BallAuftreffPunkt.position.z < -vAus.y / 2)
 			{
 				BallFeldPosTarget += 9;
 			}
@@ -395,11 +395,11 @@ public partial class Game : MonoBehaviour
 		}
 		else
 		{
-			if (!(BallPos.x >= (0 - vAus.x) / 3))
+			if (BallPos.x < -vAus.x / 3)
 			{
 				BallFeldPos = 0;
 			}
-			else if (!(BallPos.x <= vAus.x / 3))
+			else if (BallPos.x > vAus.x / 3)
 			{
 				BallFeldPos = 2;
 			}
@@ -407,15 +407,15 @@ public partial class Game : MonoBehaviour
 			{
 				BallFeldPos = 1;
 			}
-			if (!(BallPos.z <= vAus.y / 2))
+			if (BallPos.z > vAus.y / 2)
 			{
 				BallFeldPos += 0;
 			}
-			else if (!(BallPos.z < 0))
+			else if (BallPos.z >= 0)
 			{
 				BallFeldPos += 3;
 			}
-			else if (!(BallPos.z >= (0 - vAus.y) / 2))
+			else if (BallPos.z < -vAus.y / 2)
 			{
 				BallFeldPos += 9;
 			}
@@ -429,7 +429,7 @@ public partial class Game : MonoBehaviour
 		// lines again.
 		if (iBallAction >= 100)
 		{
-			if (!(Mathf.Abs(BallPos.x) >= vAus.x) && !(Mathf.Abs(BallPos.z) >= vAus.y))
+			if (Mathf.Abs(BallPos.x) < vAus.x && Mathf.Abs(BallPos.z) < vAus.y)
 			{
 				iBallAction = 0;
 			}
@@ -439,11 +439,11 @@ public partial class Game : MonoBehaviour
 	public virtual void CheckBallFeldPosOffSide()
 	{
 		bool teamPlaysUp = false;
-		if (!(BallPos.x >= (0 - vAus.x) / 3))
+		if (BallPos.x < -vAus.x / 3)
 		{
 			BallFeldPos = 0;
 		}
-		else if (!(BallPos.x <= vAus.x / 3))
+		else if (BallPos.x > vAus.x / 3)
 		{
 			BallFeldPos = 2;
 		}
@@ -451,15 +451,15 @@ public partial class Game : MonoBehaviour
 		{
 			BallFeldPos = 1;
 		}
-		if (!(BallPos.z <= vAus.y / 2))
+		if (BallPos.z > vAus.y / 2)
 		{
 			BallFeldPos += 0;
 		}
-		else if (!(BallPos.z < 0))
+		else if (BallPos.z >= 0)
 		{
 			BallFeldPos += 3;
 		}
-		else if (!(BallPos.z >= (0 - vAus.y) / 2))
+		else if (BallPos.z < -vAus.y / 2)
 		{
 			BallFeldPos += 9;
 		}
@@ -537,7 +537,7 @@ public partial class Game : MonoBehaviour
 					teamIndex = i - 11;
 					side = 1;
 				}
-				Players[i].GetComponent<Player>().ZielGo = new Vector2(7.5f - (float)(10 - teamIndex) * 1.5f, side * iPlayerDirectionUp);
+				Players[i].GetComponent<Player>().ZielGo = new Vector2(7.5f - (10 - teamIndex) * 1.5f, side * iPlayerDirectionUp);
 			}
 			bSubAction = true;
 		}
@@ -568,12 +568,12 @@ public partial class Game : MonoBehaviour
 			// A foul by team one (index < 11) inside the box in front of the goal it defends gives
 			// a penalty. The goal it defends depends on the direction of play, which is why the y
 			// sign test swaps.
-			if ((iPlayerDirectionUp < 0 && !(Mathf.Abs(fBallPosFoul.x) > vStrafRaum.x) && !(fBallPosFoul.y <= 0) && fBallPosFoul.y >= vStrafRaum.y) || (iPlayerDirectionUp > 0 && !(Mathf.Abs(fBallPosFoul.x) > vStrafRaum.x) && !(fBallPosFoul.y >= 0) && !(fBallPosFoul.y > (0 - vStrafRaum.y))))
+			if ((iPlayerDirectionUp < 0 && Mathf.Abs(fBallPosFoul.x) <= vStrafRaum.x && fBallPosFoul.y > 0 && fBallPosFoul.y >= vStrafRaum.y) || (iPlayerDirectionUp > 0 && Mathf.Abs(fBallPosFoul.x) <= vStrafRaum.x && fBallPosFoul.y < 0 && fBallPosFoul.y <= -vStrafRaum.y))
 			{
 				isPenalty = true;
 			}
 		}
-		else if ((iPlayerDirectionUp > 0 && !(Mathf.Abs(fBallPosFoul.x) > vStrafRaum.x) && !(fBallPosFoul.y <= 0) && fBallPosFoul.y >= vStrafRaum.y) || (iPlayerDirectionUp < 0 && !(Mathf.Abs(fBallPosFoul.x) > vStrafRaum.x) && !(fBallPosFoul.y >= 0) && !(fBallPosFoul.y > (0 - vStrafRaum.y))))
+		else if ((iPlayerDirectionUp > 0 && Mathf.Abs(fBallPosFoul.x) <= vStrafRaum.x && fBallPosFoul.y > 0 && fBallPosFoul.y >= vStrafRaum.y) || (iPlayerDirectionUp < 0 && Mathf.Abs(fBallPosFoul.x) <= vStrafRaum.x && fBallPosFoul.y < 0 && fBallPosFoul.y <= -vStrafRaum.y))
 		{
 			isPenalty = true;
 		}
@@ -584,10 +584,10 @@ public partial class Game : MonoBehaviour
 		}
 		// A foul in the other box is not a penalty. It restarts like a goal-kick action, with the
 		// side encoded in the sign of iBallAction: 20/21 for left/right, negated for y < 0.
-		if ((!(Mathf.Abs(fBallPosFoul.x) > vStrafRaum.x) && !(fBallPosFoul.y <= 0) && fBallPosFoul.y >= vStrafRaum.y) || (!(Mathf.Abs(fBallPosFoul.x) > vStrafRaum.x) && !(fBallPosFoul.y >= 0) && !(fBallPosFoul.y > (0 - vStrafRaum.y))))
+		if ((Mathf.Abs(fBallPosFoul.x) <= vStrafRaum.x && fBallPosFoul.y > 0 && fBallPosFoul.y >= vStrafRaum.y) || (Mathf.Abs(fBallPosFoul.x) <= vStrafRaum.x && fBallPosFoul.y < 0 && fBallPosFoul.y <= -vStrafRaum.y))
 		{
 			iAction = 25;
-			if (!(fBallPosFoul.x >= 0))
+			if (fBallPosFoul.x < 0)
 			{
 				iBallAction = 20;
 			}
@@ -596,9 +596,9 @@ public partial class Game : MonoBehaviour
 				iBallAction = 21;
 			}
 
-			if (!(fBallPosFoul.y >= 0))
+			if (fBallPosFoul.y < 0)
 			{
-				iBallAction = 0 - iBallAction;
+				iBallAction = -iBallAction;
 			}
 			if (iPlayerDidFoul < 11)
 			{
@@ -669,11 +669,11 @@ public partial class Game : MonoBehaviour
 					{
 						if (iPlayerDirectionUp > 0)
 						{
-							Players[i + 1].GetComponent<Player>().ZielGo = new Vector2(Strategy[150 + iTacTicOffset[0], i].x, 0 - Strategy[150 + iTacTicOffset[0], i].y);
+							Players[i + 1].GetComponent<Player>().ZielGo = new Vector2(Strategy[150 + iTacTicOffset[0], i].x, -Strategy[150 + iTacTicOffset[0], i].y);
 						}
 						else
 						{
-							Players[i + 1].GetComponent<Player>().ZielGo = new Vector2(0 - Strategy[150 + iTacTicOffset[0], i].x, Strategy[150 + iTacTicOffset[0], i].y);
+							Players[i + 1].GetComponent<Player>().ZielGo = new Vector2(-Strategy[150 + iTacTicOffset[0], i].x, Strategy[150 + iTacTicOffset[0], i].y);
 						}
 					}
 				}
@@ -683,11 +683,11 @@ public partial class Game : MonoBehaviour
 					{
 						if (iPlayerDirectionUp > 0)
 						{
-							Players[i + 12].GetComponent<Player>().ZielGo = new Vector2(0 - Strategy[150 + iTacTicOffset[1], i].x, Strategy[150 + iTacTicOffset[1], i].y);
+							Players[i + 12].GetComponent<Player>().ZielGo = new Vector2(-Strategy[150 + iTacTicOffset[1], i].x, Strategy[150 + iTacTicOffset[1], i].y);
 						}
 						else
 						{
-							Players[i + 12].GetComponent<Player>().ZielGo = new Vector2(Strategy[150 + iTacTicOffset[1], i].x, 0 - Strategy[150 + iTacTicOffset[1], i].y);
+							Players[i + 12].GetComponent<Player>().ZielGo = new Vector2(Strategy[150 + iTacTicOffset[1], i].x, -Strategy[150 + iTacTicOffset[1], i].y);
 						}
 					}
 				}
@@ -924,7 +924,7 @@ public partial class Game : MonoBehaviour
 				Jubel(1);
 			}
 		}
-		else if (ball != 0 && iAction != 99 && (!regularOver || (regularOver && !(fExtraTime < Time.time))))
+		else if (ball != 0 && iAction != 99 && (!regularOver || (regularOver && fExtraTime >= Time.time)))
 		{
 			CalcOffSide(true);
 			fActionTimer = Time.time;
