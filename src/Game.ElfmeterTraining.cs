@@ -6,9 +6,9 @@ public partial class Game : MonoBehaviour
     {
         iPlayerSteuerbar[0] = -1;
         iPlayerSteuerbar[1] = -1;
-        int a = default(int);
-        float fZielY = default(float);
-        int iShootDirection = default(int);
+        int a;
+        float fZielY;
+        int iShootDirection;
         // Normal play covers values of iZweiteHalbzeitExtraTimePenalty below 7; otherwise this is
         // a shootout, or training mode applies.
         if (iZweiteHalbzeitExtraTimePenalty < 7 && !MenuGameVars.oTraining)
@@ -17,22 +17,22 @@ public partial class Game : MonoBehaviour
             // kick toward iPlayerDirectionUp.
             if (iPlayerDidFoul > 10)
             {
-                ((BallPhysics)GetComponent(typeof(BallPhysics))).ResetBall(new Vector3(0f, fBallRadius, vElfer * iPlayerDirectionUp), true, true);
+                GetComponent<BallPhysics>().ResetBall(new Vector3(0f, fBallRadius, vElfer * iPlayerDirectionUp), true, true);
                 iShootDirection = iPlayerDirectionUp;
                 iActionPlayerExtra = 1;
                 // Own kickers use ids 1..10, mapping via 11 - id to Players[10] down to
                 // Players[1], so id 1 is the last outfield slot.
-                while (!((Player)Players[11 - iActionPlayerExtra].GetComponent(typeof(Player))).isAvailable)
+                while (!Players[11 - iActionPlayerExtra].GetComponent<Player>().isAvailable)
                     iActionPlayerExtra++;
             }
             else
             {
-                ((BallPhysics)GetComponent(typeof(BallPhysics))).ResetBall(new Vector3(0f, fBallRadius, vElfer * -iPlayerDirectionUp), true, true);
+                GetComponent<BallPhysics>().ResetBall(new Vector3(0f, fBallRadius, vElfer * -iPlayerDirectionUp), true, true);
                 iShootDirection = -iPlayerDirectionUp;
                 iActionPlayerExtra = 12;
                 // Opponent kickers use ids 12..21, mapping to Players[21] down to Players[12];
                 // loops forever if none is available.
-                while (!((Player)Players[33 - iActionPlayerExtra].GetComponent(typeof(Player))).isAvailable)
+                while (!Players[33 - iActionPlayerExtra].GetComponent<Player>().isAvailable)
                     iActionPlayerExtra++;
             }
             CheckBallFeldPos();
@@ -40,35 +40,35 @@ public partial class Game : MonoBehaviour
             // Outfield players must stay outside the penalty area during the kick; targets are
             // clamped one unit short of vStrafRaum.y on the ball's half.
             for (a = 0; a < 10; a++)
-                if (((Player)Players[a + 1].GetComponent(typeof(Player))).isAvailable)
+                if (Players[a + 1].GetComponent<Player>().isAvailable)
                 {
-                    fZielY = ((Player)Players[a + 1].GetComponent(typeof(Player))).ZielGo.y;
+                    fZielY = Players[a + 1].GetComponent<Player>().ZielGo.y;
                     if (BallPos.z > 0f && fZielY > vStrafRaum.y - 1f)
-                        ((Player)Players[a + 1].GetComponent(typeof(Player))).ZielGo.y = vStrafRaum.y - 1f;
+                        Players[a + 1].GetComponent<Player>().ZielGo.y = vStrafRaum.y - 1f;
                     if (BallPos.z < 0f && fZielY < -vStrafRaum.y + 1f)
-                        ((Player)Players[a + 1].GetComponent(typeof(Player))).ZielGo.y = -vStrafRaum.y + 1f;
+                        Players[a + 1].GetComponent<Player>().ZielGo.y = -vStrafRaum.y + 1f;
                 }
             for (a = 0; a < 10; a++)
-                if (((Player)Players[a + 12].GetComponent(typeof(Player))).isAvailable)
+                if (Players[a + 12].GetComponent<Player>().isAvailable)
                 {
-                    fZielY = ((Player)Players[a + 12].GetComponent(typeof(Player))).ZielGo.y;
+                    fZielY = Players[a + 12].GetComponent<Player>().ZielGo.y;
                     if (BallPos.z > 0f && fZielY > vStrafRaum.y - 1f)
-                        ((Player)Players[a + 12].GetComponent(typeof(Player))).ZielGo.y = vStrafRaum.y - 1f;
+                        Players[a + 12].GetComponent<Player>().ZielGo.y = vStrafRaum.y - 1f;
                     if (BallPos.z < 0f && fZielY < -vStrafRaum.y + 1f)
-                        ((Player)Players[a + 12].GetComponent(typeof(Player))).ZielGo.y = -vStrafRaum.y + 1f;
+                        Players[a + 12].GetComponent<Player>().ZielGo.y = -vStrafRaum.y + 1f;
                 }
-            ((Player)Players[0].GetComponent(typeof(Player))).ZielGo = new Vector2(0f, (vAus.y - 1f) * -iPlayerDirectionUp);
-            ((Player)Players[11].GetComponent(typeof(Player))).ZielGo = new Vector2(0f, (vAus.y - 1f) * iPlayerDirectionUp);
+            Players[0].GetComponent<Player>().ZielGo = new Vector2(0f, (vAus.y - 1f) * -iPlayerDirectionUp);
+            Players[11].GetComponent<Player>().ZielGo = new Vector2(0f, (vAus.y - 1f) * iPlayerDirectionUp);
             // The kicker id range tells the team, and each side stands a different distance behind
             // the spot (1 vs 4.5 units).
             if (iActionPlayerExtra < 11)
-                ((Player)Players[11 - iActionPlayerExtra].GetComponent(typeof(Player))).ZielGo = new Vector2(0f, (vElfer - 1f) * iShootDirection);
+                Players[11 - iActionPlayerExtra].GetComponent<Player>().ZielGo = new Vector2(0f, (vElfer - 1f) * iShootDirection);
             else
-                ((Player)Players[33 - iActionPlayerExtra].GetComponent(typeof(Player))).ZielGo = new Vector2(0f, (vElfer - 4.5f) * iShootDirection);
+                Players[33 - iActionPlayerExtra].GetComponent<Player>().ZielGo = new Vector2(0f, (vElfer - 4.5f) * iShootDirection);
         }
         else
         {
-            ((BallPhysics)GetComponent(typeof(BallPhysics))).ResetBall(new Vector3(0f, fBallRadius, vElfer * iPlayerDirectionUp), true, true);
+            GetComponent<BallPhysics>().ResetBall(new Vector3(0f, fBallRadius, vElfer * iPlayerDirectionUp), true, true);
             CheckBallFeldPos();
             if (MenuGameVars.oTraining)
             {
@@ -78,7 +78,7 @@ public partial class Game : MonoBehaviour
                     iActionPlayerExtra = 1;
                 // Kicker search for own team; terminates only if at least one of Players[1..10] is
                 // available, since the index wraps within 1..10.
-                while (!((Player)Players[11 - iActionPlayerExtra].GetComponent(typeof(Player))).isAvailable)
+                while (!Players[11 - iActionPlayerExtra].GetComponent<Player>().isAvailable)
                 {
                     iActionPlayerExtra++;
                     if (iActionPlayerExtra > 10)
@@ -115,7 +115,7 @@ public partial class Game : MonoBehaviour
                     iActionPlayerExtra++;
                     if (iActionPlayerExtra >= 11)
                         iActionPlayerExtra = 1;
-                    while (!((Player)Players[11 - iActionPlayerExtra].GetComponent(typeof(Player))).isAvailable)
+                    while (!Players[11 - iActionPlayerExtra].GetComponent<Player>().isAvailable)
                     {
                         iActionPlayerExtra++;
                         if (iActionPlayerExtra >= 11)
@@ -129,7 +129,7 @@ public partial class Game : MonoBehaviour
                     // Players[12..21].
                     if (iActionPlayerExtra >= 22)
                         iActionPlayerExtra = 12;
-                    while (!((Player)Players[33 - iActionPlayerExtra].GetComponent(typeof(Player))).isAvailable)
+                    while (!Players[33 - iActionPlayerExtra].GetComponent<Player>().isAvailable)
                     {
                         iActionPlayerExtra++;
                         if (iActionPlayerExtra > 21)
@@ -140,47 +140,47 @@ public partial class Game : MonoBehaviour
             // Shootout spectators take formation row 608, mirrored per team by the direction sign.
             for (a = 0; a < 10; a++)
             {
-                if (((Player)Players[a + 1].GetComponent(typeof(Player))).isAvailable)
-                    ((Player)Players[a + 1].GetComponent(typeof(Player))).ZielGo = new Vector2(Strategy[608, a].x * iPlayerDirectionUp, Strategy[608, a].y * -iPlayerDirectionUp);
-                if (!MenuGameVars.oTraining && ((Player)Players[a + 12].GetComponent(typeof(Player))).isAvailable)
-                    ((Player)Players[a + 12].GetComponent(typeof(Player))).ZielGo = new Vector2(Strategy[608, a].x * -iPlayerDirectionUp, Strategy[608, a].y * -iPlayerDirectionUp);
+                if (Players[a + 1].GetComponent<Player>().isAvailable)
+                    Players[a + 1].GetComponent<Player>().ZielGo = new Vector2(Strategy[608, a].x * iPlayerDirectionUp, Strategy[608, a].y * -iPlayerDirectionUp);
+                if (!MenuGameVars.oTraining && Players[a + 12].GetComponent<Player>().isAvailable)
+                    Players[a + 12].GetComponent<Player>().ZielGo = new Vector2(Strategy[608, a].x * -iPlayerDirectionUp, Strategy[608, a].y * -iPlayerDirectionUp);
             }
-            ((Player)Players[0].GetComponent(typeof(Player))).ZielGo = new Vector2(0f, (vAus.y - 1f) * iPlayerDirectionUp);
-            ((Player)Players[11].GetComponent(typeof(Player))).ZielGo = new Vector2(0f, (vAus.y - 1f) * iPlayerDirectionUp);
+            Players[0].GetComponent<Player>().ZielGo = new Vector2(0f, (vAus.y - 1f) * iPlayerDirectionUp);
+            Players[11].GetComponent<Player>().ZielGo = new Vector2(0f, (vAus.y - 1f) * iPlayerDirectionUp);
             if (iActionPlayerExtra < 11)
             {
                 // In training, ids above 5 swap roles so Players[11] moves up while the own kicker
                 // stands further back.
                 if (iActionPlayerExtra > 5 && MenuGameVars.oTraining)
                 {
-                    ((Player)Players[0].GetComponent(typeof(Player))).ZielGo = new Vector2(0f, (vAus.y - 1f) * iPlayerDirectionUp);
-                    ((Player)Players[11].GetComponent(typeof(Player))).ZielGo = new Vector2((Strategy[608, 0].x - 2f) * iPlayerDirectionUp, (Strategy[608, 0].y - 3f) * -iPlayerDirectionUp);
-                    ((Player)Players[11 - iActionPlayerExtra].GetComponent(typeof(Player))).ZielGo = new Vector2(0f, (vElfer - 4.5f) * iPlayerDirectionUp);
+                    Players[0].GetComponent<Player>().ZielGo = new Vector2(0f, (vAus.y - 1f) * iPlayerDirectionUp);
+                    Players[11].GetComponent<Player>().ZielGo = new Vector2((Strategy[608, 0].x - 2f) * iPlayerDirectionUp, (Strategy[608, 0].y - 3f) * -iPlayerDirectionUp);
+                    Players[11 - iActionPlayerExtra].GetComponent<Player>().ZielGo = new Vector2(0f, (vElfer - 4.5f) * iPlayerDirectionUp);
                 }
                 else
                 {
-                    while (!((Player)Players[11 - iActionPlayerExtra].GetComponent(typeof(Player))).isAvailable)
+                    while (!Players[11 - iActionPlayerExtra].GetComponent<Player>().isAvailable)
                     {
                         iActionPlayerExtra++;
                         if (iActionPlayerExtra > 10)
                             iActionPlayerExtra = 1;
                     }
-                    ((Player)Players[0].GetComponent(typeof(Player))).ZielGo = new Vector2(Strategy[608, 0].x * iPlayerDirectionUp, (Strategy[608, 0].y - 3f) * -iPlayerDirectionUp);
-                    ((Player)Players[11].GetComponent(typeof(Player))).ZielGo = new Vector2(0f, (vAus.y - 1f) * iPlayerDirectionUp);
-                    ((Player)Players[11 - iActionPlayerExtra].GetComponent(typeof(Player))).ZielGo = new Vector2(0f, (vElfer - 1f) * iPlayerDirectionUp);
+                    Players[0].GetComponent<Player>().ZielGo = new Vector2(Strategy[608, 0].x * iPlayerDirectionUp, (Strategy[608, 0].y - 3f) * -iPlayerDirectionUp);
+                    Players[11].GetComponent<Player>().ZielGo = new Vector2(0f, (vAus.y - 1f) * iPlayerDirectionUp);
+                    Players[11 - iActionPlayerExtra].GetComponent<Player>().ZielGo = new Vector2(0f, (vElfer - 1f) * iPlayerDirectionUp);
                 }
             }
             else
             {
-                while (!((Player)Players[33 - iActionPlayerExtra].GetComponent(typeof(Player))).isAvailable)
+                while (!Players[33 - iActionPlayerExtra].GetComponent<Player>().isAvailable)
                 {
                     iActionPlayerExtra++;
                     if (iActionPlayerExtra > 21)
                         iActionPlayerExtra = 12;
                 }
-                ((Player)Players[11].GetComponent(typeof(Player))).ZielGo = new Vector2(Strategy[608, 0].x * -iPlayerDirectionUp, (Strategy[608, 0].y - 3f) * -iPlayerDirectionUp);
-                ((Player)Players[0].GetComponent(typeof(Player))).ZielGo = new Vector2(0f, (vAus.y - 1f) * iPlayerDirectionUp);
-                ((Player)Players[33 - iActionPlayerExtra].GetComponent(typeof(Player))).ZielGo = new Vector2(0f, (vElfer - 4.5f) * iPlayerDirectionUp);
+                Players[11].GetComponent<Player>().ZielGo = new Vector2(Strategy[608, 0].x * -iPlayerDirectionUp, (Strategy[608, 0].y - 3f) * -iPlayerDirectionUp);
+                Players[0].GetComponent<Player>().ZielGo = new Vector2(0f, (vAus.y - 1f) * iPlayerDirectionUp);
+                Players[33 - iActionPlayerExtra].GetComponent<Player>().ZielGo = new Vector2(0f, (vElfer - 4.5f) * iPlayerDirectionUp);
             }
         }
     }
@@ -195,7 +195,7 @@ public partial class Game : MonoBehaviour
         // the 3.5 s delay counts from when holding starts.
         if (ballIsAttachedAtPlayer == 0 && iPlayerSteuerbar[0] == 0)
         {
-            if (!(Time.time <= fTowartGibtBallFreiBei))
+            if (Time.time > fTowartGibtBallFreiBei)
             {
                 GetComponent<AudioSource>().PlayOneShot(SoundBall);
                 BallAuftreffPunkt.rotation = Players[iPlayerSteuerbar[0]].transform.rotation;
@@ -208,7 +208,7 @@ public partial class Game : MonoBehaviour
                 color.a = 1f;
                 BallAuftreffPunkt.GetComponent<Renderer>().material.color = color;
                 BallAuftreffPunkt.GetComponent<Renderer>().enabled = true;
-                ((BallPhysics)GetComponent(typeof(BallPhysics))).ShootBall(0.2f, BallAuftreffPunkt.position, -1, (int)Mathf.Round((float)((Player)Players[iPlayerSteuerbar[0]].GetComponent(typeof(Player))).schussStaerke));
+                GetComponent<BallPhysics>().ShootBall(0.2f, BallAuftreffPunkt.position, -1, (int)Mathf.Round(Players[iPlayerSteuerbar[0]].GetComponent<Player>().schussStaerke));
                 if (goodGraphics)
                     MarkShotAndAfterTouch(0);
             }
