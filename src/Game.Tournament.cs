@@ -347,8 +347,8 @@ public partial class Game : MonoBehaviour {
 		int stopPos = -1;
 		int teamNo1;
 		int teamNo2;
-		int text1;
-		int text2;
+		int goals1;
+		int goals2;
 		// TurnierKOPosition sets which round just ended: slots 0-7, 8-11 or 12-13.
 		if(MenuGameVars.TurnierKOPosition < 8) { startPos = 0; stopPos = 8; }
 		if(MenuGameVars.TurnierKOPosition >= 8 && MenuGameVars.TurnierKOPosition < 12) { startPos = 8; stopPos = 12; }
@@ -357,12 +357,12 @@ public partial class Game : MonoBehaviour {
 			for(i=startPos;i<stopPos;i++) {
 				teamNo1 = (int) (MenuGameVars.TabelleKO[i,0]/100);
 				teamNo2 = (int)(MenuGameVars.TabelleKO[i,0] - teamNo1*100);
-				text1 = (int) (MenuGameVars.TabelleKO[i,1]/100);
-				text2 = (int)(MenuGameVars.TabelleKO[i,1] - text1*100);
-				if(text2 > text1) {
-					text1 = teamNo1;
+				goals1 = (int) (MenuGameVars.TabelleKO[i,1]/100);
+				goals2 = (int)(MenuGameVars.TabelleKO[i,1] - goals1*100);
+				if(goals2 > goals1) {
+					goals1 = teamNo1;
 					teamNo1 = teamNo2;
-					teamNo2 = text1;
+					teamNo2 = goals1;
 				}
 				FillUpTabelle(startPos, i, teamNo1, teamNo2);
 			}
