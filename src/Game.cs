@@ -370,6 +370,6 @@ public static float pidh = (Mathf.PI / 180f);
 		}
 		// Only penalty training changes the camera field of view. It runs after players and goal
 		// bounds are set up.
-		if (MenuGameVars.oTrainingElfmeter) ((CameraMovement)GetComponent(typeof(CameraMovement))).ChangeCamFOV();
+		if (MenuGameVars.oTrainingElfmeter) GetComponent<CameraMovement>().ChangeCamFOV();
 	}
 }
