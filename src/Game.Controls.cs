@@ -122,11 +122,11 @@ public partial class Game : MonoBehaviour {
 	public virtual void CheckButtons () {
 		if(FireButtonBlindHoldTime[0] < -0.00001){
 			FireButtonBlindHoldTime[0] = 0;
-			((GUIInfo)GetComponent(typeof(GUIInfo))).StartSlidingInfo();		
+			GetComponent<GUIInfo>().StartSlidingInfo();		
 		}
 		if(FireButtonBlindHoldTime[1] < -0.00001){
 			FireButtonBlindHoldTime[1] = 0;
-			((CameraMovement)GetComponent(typeof(CameraMovement))).ChangeCamFOV();
+			GetComponent<CameraMovement>().ChangeCamFOV();
 		}
 		if(FireButtonBlindHoldTime[2] < -0.00001){
 			FireButtonBlindHoldTime[2] = 0;
@@ -154,7 +154,7 @@ public partial class Game : MonoBehaviour {
 						// otherwise shoot at the goal.
 						if(iPlayerAnspielbar[0] > 0 && FireButtonBlindHoldTime[3] > -0.2){ // Anspielbares Kommando benutzen
 							GetComponent<AudioSource>().PlayOneShot(SoundBall);
-				          	((BallPhysics)GetComponent(typeof(BallPhysics))).ShootBall(0.5f, PlayersFuss[iPlayerAnspielbar[0]].transform.position, iPlayerAnspielbar[0], ((Player)Players[iPlayerSteuerbar[0]].GetComponent(typeof(Player))).schussStaerke);
+				          	GetComponent<BallPhysics>().ShootBall(0.5f, PlayersFuss[iPlayerAnspielbar[0]].transform.position, iPlayerAnspielbar[0], Players[iPlayerSteuerbar[0]].GetComponent<Player>().schussStaerke);
 				          	if(goodGraphics)MarkShotAndAfterTouch (0);
 				        }else if(FireButtonBlindHoldTime[3] > -0.2){  				// nein, normaler Schuss auf's Tor
 				          	if(iPlayerAnspielbar[0] < 0){
@@ -162,17 +162,17 @@ public partial class Game : MonoBehaviour {
 				          		// With no teammate to pass to, the aim point is moved 5.55 units
 				          		// forward before the shot.
 				          		BallAuftreffPunkt.Translate(0,0,5.55f,Space.Self); 
-                                ((BallPhysics)GetComponent(typeof(BallPhysics))).ShootBall(0.2f, BallAuftreffPunkt.position, -1, (int)Mathf.Round(((Player)Players[iPlayerSteuerbar[0]].GetComponent(typeof(Player))).schussStaerke));
+                                GetComponent<BallPhysics>().ShootBall(0.2f, BallAuftreffPunkt.position, -1, (int)Mathf.Round(Players[iPlayerSteuerbar[0]].GetComponent<Player>().schussStaerke));
 					  			if(goodGraphics)MarkShotAndAfterTouch (0);
 				  			}
 						}else if(FireButtonBlindHoldTime[3] > -0.45 || oAllowFlanke){	// kurzer Schuss in BallAuftreffPunkt
-					   		((BallPhysics)GetComponent(typeof(BallPhysics))).ShootBall(0.2f, BallAuftreffPunkt.position, -1, (int)Mathf.Round(((Player)Players[iPlayerSteuerbar[0]].GetComponent(typeof(Player))).schussStaerke));
+					   		GetComponent<BallPhysics>().ShootBall(0.2f, BallAuftreffPunkt.position, -1, (int)Mathf.Round(Players[iPlayerSteuerbar[0]].GetComponent<Player>().schussStaerke));
 					  		if(goodGraphics)MarkShotAndAfterTouch (0);
 					  		GetComponent<AudioSource>().PlayOneShot(SoundBall);
 				  		}else{									// Volley-Schuss in BallAuftreffPunkt
 				  			GetComponent<AudioSource>().PlayOneShot(SoundAfterTouch);
 				  			CheckGoalShotForDucking(true);
-				  			((BallPhysics)GetComponent(typeof(BallPhysics))).ShootBall(0.125f, BallAuftreffPunkt.position, -1, (int)Mathf.Round(((Player)Players[iPlayerSteuerbar[0]].GetComponent(typeof(Player))).schussStaerke));
+				  			GetComponent<BallPhysics>().ShootBall(0.125f, BallAuftreffPunkt.position, -1, (int)Mathf.Round(Players[iPlayerSteuerbar[0]].GetComponent<Player>().schussStaerke));
 				  			oHardShot = true;
 				  		}
 				  	}
@@ -231,11 +231,11 @@ public partial class Game : MonoBehaviour {
 						if(FireButtonHoldTime[0] < -0.2){								// Kurzschuss am BallPos fuer den Spieler am Ball
 							GetComponent<AudioSource>().PlayOneShot(SoundBall);
 					  		CalcTorlienienX (iPlayerSteuerbar[0]);
-						  	((BallPhysics)GetComponent(typeof(BallPhysics))).ShootBall(1.25f, BallAuftreffPunkt.position, -1, ((Player)Players[iPlayerSteuerbar[0]].GetComponent(typeof(Player))).schussStaerke);
+						  	GetComponent<BallPhysics>().ShootBall(1.25f, BallAuftreffPunkt.position, -1, Players[iPlayerSteuerbar[0]].GetComponent<Player>().schussStaerke);
 					  		if(goodGraphics)MarkShotAndAfterTouch (0);
 					  	}else if(iPlayerAnspielbar[0] > 0){							// Schuss zum Mitspieler
 							GetComponent<AudioSource>().PlayOneShot(SoundBall);
-					  		((BallPhysics)GetComponent(typeof(BallPhysics))).ShootBall(0.5f, PlayersFuss[iPlayerAnspielbar[0]].transform.position, iPlayerAnspielbar[0], ((Player)Players[iPlayerSteuerbar[0]].GetComponent(typeof(Player))).schussStaerke);
+					  		GetComponent<BallPhysics>().ShootBall(0.5f, PlayersFuss[iPlayerAnspielbar[0]].transform.position, iPlayerAnspielbar[0], Players[iPlayerSteuerbar[0]].GetComponent<Player>().schussStaerke);
 					  		if(goodGraphics)MarkShotAndAfterTouch (0);
 						}else{														// normaler Schuss auf's Tor
 					  		BallAuftreffPunkt.rotation = Players[iPlayerSteuerbar[0]].transform.rotation;
@@ -243,7 +243,7 @@ public partial class Game : MonoBehaviour {
 				          	BallAuftreffPunkt.Translate(0,0,5.55f);  
 							GetComponent<AudioSource>().PlayOneShot(SoundBall);
 				          	CalcTorlienienX (iPlayerSteuerbar[0]);
-				          	((BallPhysics)GetComponent(typeof(BallPhysics))).ShootBall(0.2f, BallAuftreffPunkt.position, -1, ((Player)Players[iPlayerSteuerbar[0]].GetComponent(typeof(Player))).schussStaerke);
+				          	GetComponent<BallPhysics>().ShootBall(0.2f, BallAuftreffPunkt.position, -1, Players[iPlayerSteuerbar[0]].GetComponent<Player>().schussStaerke);
 					  		if(goodGraphics)MarkShotAndAfterTouch (0);
 					  	}
 					}
@@ -283,11 +283,11 @@ public partial class Game : MonoBehaviour {
 							GetComponent<AudioSource>().PlayOneShot(SoundAfterTouch);
 				  			CheckGoalShotForDucking(true);
 					  		CalcTorlienienX (iPlayerSteuerbar[0]);
-					  		((BallPhysics)GetComponent(typeof(BallPhysics))).ShootBall(0.125f, BallAuftreffPunkt.position, -1, (int)Mathf.Round(((Player)Players[iPlayerSteuerbar[0]].GetComponent(typeof(Player))).schussStaerke));
+					  		GetComponent<BallPhysics>().ShootBall(0.125f, BallAuftreffPunkt.position, -1, (int)Mathf.Round(Players[iPlayerSteuerbar[0]].GetComponent<Player>().schussStaerke));
 					  		oHardShot = true;
 					  	}else{																// Kurzschuss
 						  	CalcTorlienienX (iPlayerSteuerbar[0]);
-						  	((BallPhysics)GetComponent(typeof(BallPhysics))).ShootBall(0.2f, BallAuftreffPunkt.position, -1, (int)Mathf.Round(((Player)Players[iPlayerSteuerbar[0]].GetComponent(typeof(Player))).schussStaerke));
+						  	GetComponent<BallPhysics>().ShootBall(0.2f, BallAuftreffPunkt.position, -1, (int)Mathf.Round(Players[iPlayerSteuerbar[0]].GetComponent<Player>().schussStaerke));
 					  		if(goodGraphics)MarkShotAndAfterTouch (0);
 							GetComponent<AudioSource>().PlayOneShot(SoundBall);
 					  	}
@@ -334,13 +334,13 @@ public partial class Game : MonoBehaviour {
 						if(ballIsAttachedAtPlayer > -1 && iPlayerSteuerbar[0] == ballIsAttachedAtPlayer){
 				  			// Button 0 passes to a teammate or, with none, kicks 12 units straight
 				  			// ahead. Either way, iExtraWait 0 returns to open play.
-				  			if(iPlayerAnspielbar[0] > -1)((BallPhysics)GetComponent(typeof(BallPhysics))).ShootBall(0.5f, PlayersFuss[iPlayerAnspielbar[0]].transform.position, iPlayerAnspielbar[0], ((Player)Players[iPlayerSteuerbar[0]].GetComponent(typeof(Player))).schussStaerke);
+				  			if(iPlayerAnspielbar[0] > -1)GetComponent<BallPhysics>().ShootBall(0.5f, PlayersFuss[iPlayerAnspielbar[0]].transform.position, iPlayerAnspielbar[0], Players[iPlayerSteuerbar[0]].GetComponent<Player>().schussStaerke);
 				  			else{
 		  						oPrepareKickBall = true;
 					  			BallAuftreffPunkt.rotation = Players[iPlayerSteuerbar[0]].transform.rotation;
 						  		BallAuftreffPunkt.position = new Vector3(Players[iPlayerSteuerbar[0]].transform.position.x,0.025f,Players[iPlayerSteuerbar[0]].transform.position.z);
 				          		BallAuftreffPunkt.Translate(0,0,12);
-				          		((BallPhysics)GetComponent(typeof(BallPhysics))).ShootBall(0.5f, BallAuftreffPunkt.position, -1, (int)Mathf.Round(((Player)Players[iPlayerSteuerbar[0]].GetComponent(typeof(Player))).schussStaerke));
+				          		GetComponent<BallPhysics>().ShootBall(0.5f, BallAuftreffPunkt.position, -1, (int)Mathf.Round(Players[iPlayerSteuerbar[0]].GetComponent<Player>().schussStaerke));
 				  			}
 				  			iExtraWait = 0;
 					  		if(goodGraphics)MarkShotAndAfterTouch (0);
@@ -353,7 +353,7 @@ public partial class Game : MonoBehaviour {
 				  	
 					if(FireButtonHoldTime[1] < -0.00001){
 						if(ballIsAttachedAtPlayer > -1 && iPlayerSteuerbar[0] == ballIsAttachedAtPlayer){
-			  				((BallPhysics)GetComponent(typeof(BallPhysics))).ShootBall(0.5f, BallAuftreffPunkt.position, -1, (int)Mathf.Round(((Player)Players[iPlayerSteuerbar[0]].GetComponent(typeof(Player))).schussStaerke));
+			  				GetComponent<BallPhysics>().ShootBall(0.5f, BallAuftreffPunkt.position, -1, (int)Mathf.Round(Players[iPlayerSteuerbar[0]].GetComponent<Player>().schussStaerke));
 					   		Color cMarkB7 = BallAuftreffPunkt.GetComponent<Renderer>().material.color;
 							cMarkB7.a = 0.5f;
 							BallAuftreffPunkt.GetComponent<Renderer>().material.color = cMarkB7;
@@ -389,7 +389,7 @@ public partial class Game : MonoBehaviour {
 				if(FireButtonHoldTime[0] < -0.00001 || FireButtonHoldTime[1] < -0.00001){
 					if(ballIsAttachedAtPlayer > -1 && iPlayerSteuerbar[0] == ballIsAttachedAtPlayer){
 						GetComponent<AudioSource>().PlayOneShot(SoundAfterTouch);
-			  			((BallPhysics)GetComponent(typeof(BallPhysics))).ShootBall(0.125f, BallAuftreffPunkt.position, -1, (int)Mathf.Round(((Player)Players[iPlayerSteuerbar[0]].GetComponent(typeof(Player))).schussStaerke));
+			  			GetComponent<BallPhysics>().ShootBall(0.125f, BallAuftreffPunkt.position, -1, (int)Mathf.Round(Players[iPlayerSteuerbar[0]].GetComponent<Player>().schussStaerke));
 						if(goodGraphics)MarkShotAndAfterTouch (0);
 						iPlayerSteuerbar[0] = -1;
 						CalcBallUnspielbar();
@@ -417,7 +417,7 @@ public partial class Game : MonoBehaviour {
 			}else if(iExtraWait == 6){
 				if(FireButtonHoldTime[0] < -0.00001 || FireButtonHoldTime[1] < -0.00001){
 					if(ballIsAttachedAtPlayer > -1 && iPlayerSteuerbar[0] == ballIsAttachedAtPlayer){
-			  			((BallPhysics)GetComponent(typeof(BallPhysics))).ShootBall(0.5f, BallAuftreffPunkt.position, -1, (int)Mathf.Round(((Player)Players[iPlayerSteuerbar[0]].GetComponent(typeof(Player))).schussStaerke));
+			  			GetComponent<BallPhysics>().ShootBall(0.5f, BallAuftreffPunkt.position, -1, (int)Mathf.Round(Players[iPlayerSteuerbar[0]].GetComponent<Player>().schussStaerke));
 					  	iExtraWait = 0;
 				  	}
 				  	FireButtonHoldTime[1] = 0;
