@@ -162,17 +162,17 @@ public partial class Game : MonoBehaviour {
 				          		// With no teammate to pass to, the aim point is moved 5.55 units
 				          		// forward before the shot.
 				          		BallAuftreffPunkt.Translate(0,0,5.55f,Space.Self); 
-                                GetComponent<BallPhysics>().ShootBall(0.2f, BallAuftreffPunkt.position, -1, (int)Mathf.Round(Players[iPlayerSteuerbar[0]].GetComponent<Player>().schussStaerke));
+                                GetComponent<BallPhysics>().ShootBall(0.2f, BallAuftreffPunkt.position, -1, Players[iPlayerSteuerbar[0]].GetComponent<Player>().schussStaerke);
 					  			if(goodGraphics)MarkShotAndAfterTouch (0);
 				  			}
 						}else if(FireButtonBlindHoldTime[3] > -0.45 || oAllowFlanke){	// kurzer Schuss in BallAuftreffPunkt
-					   		GetComponent<BallPhysics>().ShootBall(0.2f, BallAuftreffPunkt.position, -1, (int)Mathf.Round(Players[iPlayerSteuerbar[0]].GetComponent<Player>().schussStaerke));
+					   		GetComponent<BallPhysics>().ShootBall(0.2f, BallAuftreffPunkt.position, -1, Players[iPlayerSteuerbar[0]].GetComponent<Player>().schussStaerke);
 					  		if(goodGraphics)MarkShotAndAfterTouch (0);
 					  		GetComponent<AudioSource>().PlayOneShot(SoundBall);
 				  		}else{									// Volley-Schuss in BallAuftreffPunkt
 				  			GetComponent<AudioSource>().PlayOneShot(SoundAfterTouch);
 				  			CheckGoalShotForDucking(true);
-				  			GetComponent<BallPhysics>().ShootBall(0.125f, BallAuftreffPunkt.position, -1, (int)Mathf.Round(Players[iPlayerSteuerbar[0]].GetComponent<Player>().schussStaerke));
+				  			GetComponent<BallPhysics>().ShootBall(0.125f, BallAuftreffPunkt.position, -1, Players[iPlayerSteuerbar[0]].GetComponent<Player>().schussStaerke);
 				  			oHardShot = true;
 				  		}
 				  	}
@@ -283,11 +283,11 @@ public partial class Game : MonoBehaviour {
 							GetComponent<AudioSource>().PlayOneShot(SoundAfterTouch);
 				  			CheckGoalShotForDucking(true);
 					  		CalcTorlienienX (iPlayerSteuerbar[0]);
-					  		GetComponent<BallPhysics>().ShootBall(0.125f, BallAuftreffPunkt.position, -1, (int)Mathf.Round(Players[iPlayerSteuerbar[0]].GetComponent<Player>().schussStaerke));
+					  		GetComponent<BallPhysics>().ShootBall(0.125f, BallAuftreffPunkt.position, -1, Players[iPlayerSteuerbar[0]].GetComponent<Player>().schussStaerke);
 					  		oHardShot = true;
 					  	}else{																// Kurzschuss
 						  	CalcTorlienienX (iPlayerSteuerbar[0]);
-						  	GetComponent<BallPhysics>().ShootBall(0.2f, BallAuftreffPunkt.position, -1, (int)Mathf.Round(Players[iPlayerSteuerbar[0]].GetComponent<Player>().schussStaerke));
+						  	GetComponent<BallPhysics>().ShootBall(0.2f, BallAuftreffPunkt.position, -1, Players[iPlayerSteuerbar[0]].GetComponent<Player>().schussStaerke);
 					  		if(goodGraphics)MarkShotAndAfterTouch (0);
 							GetComponent<AudioSource>().PlayOneShot(SoundBall);
 					  	}
@@ -340,7 +340,7 @@ public partial class Game : MonoBehaviour {
 					  			BallAuftreffPunkt.rotation = Players[iPlayerSteuerbar[0]].transform.rotation;
 						  		BallAuftreffPunkt.position = new Vector3(Players[iPlayerSteuerbar[0]].transform.position.x,0.025f,Players[iPlayerSteuerbar[0]].transform.position.z);
 				          		BallAuftreffPunkt.Translate(0,0,12);
-				          		GetComponent<BallPhysics>().ShootBall(0.5f, BallAuftreffPunkt.position, -1, (int)Mathf.Round(Players[iPlayerSteuerbar[0]].GetComponent<Player>().schussStaerke));
+				          		GetComponent<BallPhysics>().ShootBall(0.5f, BallAuftreffPunkt.position, -1, Players[iPlayerSteuerbar[0]].GetComponent<Player>().schussStaerke);
 				  			}
 				  			iExtraWait = 0;
 					  		if(goodGraphics)MarkShotAndAfterTouch (0);
@@ -353,7 +353,7 @@ public partial class Game : MonoBehaviour {
 				  	
 					if(FireButtonHoldTime[1] < -0.00001){
 						if(ballIsAttachedAtPlayer > -1 && iPlayerSteuerbar[0] == ballIsAttachedAtPlayer){
-			  				GetComponent<BallPhysics>().ShootBall(0.5f, BallAuftreffPunkt.position, -1, (int)Mathf.Round(Players[iPlayerSteuerbar[0]].GetComponent<Player>().schussStaerke));
+			  				GetComponent<BallPhysics>().ShootBall(0.5f, BallAuftreffPunkt.position, -1, Players[iPlayerSteuerbar[0]].GetComponent<Player>().schussStaerke);
 					   		Color cMarkB7 = BallAuftreffPunkt.GetComponent<Renderer>().material.color;
 							cMarkB7.a = 0.5f;
 							BallAuftreffPunkt.GetComponent<Renderer>().material.color = cMarkB7;
@@ -389,7 +389,7 @@ public partial class Game : MonoBehaviour {
 				if(FireButtonHoldTime[0] < -0.00001 || FireButtonHoldTime[1] < -0.00001){
 					if(ballIsAttachedAtPlayer > -1 && iPlayerSteuerbar[0] == ballIsAttachedAtPlayer){
 						GetComponent<AudioSource>().PlayOneShot(SoundAfterTouch);
-			  			GetComponent<BallPhysics>().ShootBall(0.125f, BallAuftreffPunkt.position, -1, (int)Mathf.Round(Players[iPlayerSteuerbar[0]].GetComponent<Player>().schussStaerke));
+			  			GetComponent<BallPhysics>().ShootBall(0.125f, BallAuftreffPunkt.position, -1, Players[iPlayerSteuerbar[0]].GetComponent<Player>().schussStaerke);
 						if(goodGraphics)MarkShotAndAfterTouch (0);
 						iPlayerSteuerbar[0] = -1;
 						CalcBallUnspielbar();
@@ -417,7 +417,7 @@ public partial class Game : MonoBehaviour {
 			}else if(iExtraWait == 6){
 				if(FireButtonHoldTime[0] < -0.00001 || FireButtonHoldTime[1] < -0.00001){
 					if(ballIsAttachedAtPlayer > -1 && iPlayerSteuerbar[0] == ballIsAttachedAtPlayer){
-			  			GetComponent<BallPhysics>().ShootBall(0.5f, BallAuftreffPunkt.position, -1, (int)Mathf.Round(Players[iPlayerSteuerbar[0]].GetComponent<Player>().schussStaerke));
+			  			GetComponent<BallPhysics>().ShootBall(0.5f, BallAuftreffPunkt.position, -1, Players[iPlayerSteuerbar[0]].GetComponent<Player>().schussStaerke);
 					  	iExtraWait = 0;
 				  	}
 				  	FireButtonHoldTime[1] = 0;
