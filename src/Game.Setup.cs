@@ -89,8 +89,8 @@ public partial class Game : UnityEngine.MonoBehaviour
 			// Players spawn at x = -100 so they stay off the pitch until PrepareGame positions
 			// them.
 			Players[i] = (UnityEngine.GameObject)UnityEngine.Object.Instantiate(PrefabPlayer, new UnityEngine.Vector3(-100f, 0f, 0f), UnityEngine.Quaternion.identity);
-			((Player)Players[i].GetComponent(typeof(Player))).index = i;
-			PlayersFuss[i] = ((Player)Players[i].GetComponent(typeof(Player))).Fuss;
+			Players[i].GetComponent<Player>().index = i;
+			PlayersFuss[i] = Players[i].GetComponent<Player>().Fuss;
 		}
 	}
 
@@ -605,11 +605,11 @@ public partial class Game : UnityEngine.MonoBehaviour
 				side = 1;
 			}
 			iTacklingPlayerBallAbgenommen[index] = 0;
-			((Player)Players[index].GetComponent(typeof(Player))).Reanimate();
+			Players[index].GetComponent<Player>().Reanimate();
 			Players[index].transform.position = new UnityEngine.Vector3(-40 - (10 - teamIndex) * 3, 0f, side * iPlayerDirectionUp);
 			Players[index].transform.LookAt(new UnityEngine.Vector3(0f, 0f, 0f));
 			oPlayerInAbseits[index] = false;
-			((Player)Players[index].GetComponent(typeof(Player))).ZielGo = new UnityEngine.Vector2(Players[index].transform.position.x, Players[index].transform.position.z);
+			Players[index].GetComponent<Player>().ZielGo = new UnityEngine.Vector2(Players[index].transform.position.x, Players[index].transform.position.z);
 			index++;
 		}
 		// This must run after the team indices are set above, because RecalculateSkill reads
@@ -619,9 +619,9 @@ public partial class Game : UnityEngine.MonoBehaviour
 		MakeTrikos();
 		MakeTor(0);
 		CalcOffSide(true);
-		((GUIInfo)GetComponent(typeof(GUIInfo))).Init();
-		((Hints)GetComponent(typeof(Hints))).Init();
-		((GOAL)GetComponent(typeof(GOAL))).Init();
+		GetComponent<GUIInfo>().Init();
+		GetComponent<Hints>().Init();
+		GetComponent<GOAL>().Init();
 		index = 0;
 		while (index < 2)
 		{
