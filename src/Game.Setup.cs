@@ -96,7 +96,7 @@ public partial class Game : UnityEngine.MonoBehaviour
 
 	public virtual void PrepareGame()
 	{
-		int index = default(int);
+		int index;
 		oEasyGoalPossible = false;
 		oEasyFlankePossible = false;
 		oShowEasyGoal = false;
@@ -586,8 +586,8 @@ public partial class Game : UnityEngine.MonoBehaviour
 		iPlayerAnspielbar[1] = -1;
 		oTacklingImGange[0] = false;
 		oTacklingImGange[1] = false;
-		int teamIndex = default(int);
-		int side = default(int);
+		int teamIndex;
+		int side;
 		index = 0;
 		// Players 0..10 are team one on side -1 and 11..21 are team two on side +1. Each player
 		// starts off-field at x = -40 - (10 - teamIndex) * 3, so index 0 sits at -70 and index 10
@@ -632,7 +632,7 @@ public partial class Game : UnityEngine.MonoBehaviour
 			reactionTime[index] = reactionTime[index] / 120;
 			index++;
 		}
-		string text = default(string);
+		string text = null;
 		if (MenuGameVars.oTraining)
 		{
 			if (MenuGameVars.iLanguage == 0)
@@ -891,7 +891,7 @@ public partial class Game : UnityEngine.MonoBehaviour
 	public virtual float CalcElferKick(int who)
 	{
 		float result = 0f;
-		int roll = default(int);
+		int roll;
 		// Player indices below 11 belong to team 0, and the rest belong to team 1.
 		if (who < 11)
 		{
