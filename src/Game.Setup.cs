@@ -12,24 +12,20 @@ public partial class Game : UnityEngine.MonoBehaviour
 		}
 		if (iPlayerSteuerbar[0] > -1)
 		{
-			float steuerbarX = Players[iPlayerSteuerbar[0]].transform.position.x;
 			UnityEngine.Vector3 steuerbarPosX = PlayerSteuerbar.position;
-			steuerbarPosX.x = steuerbarX;
+			steuerbarPosX.x = Players[iPlayerSteuerbar[0]].transform.position.x;
 			PlayerSteuerbar.position = steuerbarPosX;
-			float steuerbarZ = Players[iPlayerSteuerbar[0]].transform.position.z;
 			UnityEngine.Vector3 steuerbarPosZ = PlayerSteuerbar.position;
-			steuerbarPosZ.z = steuerbarZ;
+			steuerbarPosZ.z = Players[iPlayerSteuerbar[0]].transform.position.z;
 			PlayerSteuerbar.position = steuerbarPosZ;
 		}
 		if (iPlayerAnspielbar[0] > -1)
 		{
-			float anspielbarX = Players[iPlayerAnspielbar[0]].transform.position.x;
 			UnityEngine.Vector3 anspielbarPosX = PlayerAnspielbar.position;
-			anspielbarPosX.x = anspielbarX;
+			anspielbarPosX.x = Players[iPlayerAnspielbar[0]].transform.position.x;
 			PlayerAnspielbar.position = anspielbarPosX;
-			float anspielbarZ = Players[iPlayerAnspielbar[0]].transform.position.z;
 			UnityEngine.Vector3 anspielbarPosZ = PlayerAnspielbar.position;
-			anspielbarPosZ.z = anspielbarZ;
+			anspielbarPosZ.z = Players[iPlayerAnspielbar[0]].transform.position.z;
 			PlayerAnspielbar.position = anspielbarPosZ;
 		}
 		// The ball marker follows the carrier's foot only while the carrier faces within about 40
@@ -39,28 +35,24 @@ public partial class Game : UnityEngine.MonoBehaviour
 		{
 			if (Players[ballIsAttachedAtPlayer].transform.rotation.eulerAngles.y > 320f || !(Players[ballIsAttachedAtPlayer].transform.rotation.eulerAngles.y >= 40f))
 			{
-				float fussX = PlayersFuss[ballIsAttachedAtPlayer].position.x;
 				UnityEngine.Vector3 markerPosX = BallPositionMarker.position;
-				markerPosX.x = fussX;
+				markerPosX.x = PlayersFuss[ballIsAttachedAtPlayer].position.x;
 				BallPositionMarker.position = markerPosX;
-				float fussZ = PlayersFuss[ballIsAttachedAtPlayer].position.z;
 				UnityEngine.Vector3 markerPosZ = BallPositionMarker.position;
-				markerPosZ.z = fussZ;
+				markerPosZ.z = PlayersFuss[ballIsAttachedAtPlayer].position.z;
 				BallPositionMarker.position = markerPosZ;
 			}
 			else
 			{
-				float hiddenX = -500f;
 				UnityEngine.Vector3 markerPos = BallPositionMarker.position;
-				markerPos.x = hiddenX;
+				markerPos.x = -500f;
 				BallPositionMarker.position = markerPos;
 			}
 		}
 		else
 		{
-			float hiddenX = -500f;
 			UnityEngine.Vector3 markerPos = BallPositionMarker.position;
-			markerPos.x = hiddenX;
+			markerPos.x = -500f;
 			BallPositionMarker.position = markerPos;
 		}
 		CalcPreviewZielPunktGoal();
