@@ -33,7 +33,7 @@ public partial class Game : UnityEngine.MonoBehaviour
 		// field.
 		if (ballIsAttachedAtPlayer > -1 && iAction == 100 && iBallAction == 0)
 		{
-			if (Players[ballIsAttachedAtPlayer].transform.rotation.eulerAngles.y > 320f || !(Players[ballIsAttachedAtPlayer].transform.rotation.eulerAngles.y >= 40f))
+			if (Players[ballIsAttachedAtPlayer].transform.rotation.eulerAngles.y > 320f || Players[ballIsAttachedAtPlayer].transform.rotation.eulerAngles.y < 40f)
 			{
 				UnityEngine.Vector3 markerPosX = BallPositionMarker.position;
 				markerPosX.x = PlayersFuss[ballIsAttachedAtPlayer].position.x;
