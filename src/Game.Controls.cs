@@ -182,9 +182,9 @@ public partial class Game : MonoBehaviour {
 					// einen Kurzschuss anzeigen
 					if(FireButtonBlindHoldTime[3] >= 0.2){
 						oPrepareKickBall = true;
-						Color cMarkB1 = BallAuftreffPunkt.GetComponent<Renderer>().material.color;
-						cMarkB1.a = 1;
-						BallAuftreffPunkt.GetComponent<Renderer>().material.color = cMarkB1;
+						Color cMark = BallAuftreffPunkt.GetComponent<Renderer>().material.color;
+						cMark.a = 1;
+						BallAuftreffPunkt.GetComponent<Renderer>().material.color = cMark;
 						BallAuftreffPunkt.GetComponent<Renderer>().enabled = true;	
 					}
 					
@@ -249,9 +249,9 @@ public partial class Game : MonoBehaviour {
 					}
 			  		FireButtonHoldTime[0] = 0;
 					// After any release, the marker is dimmed to half alpha.
-					Color cMarkB2 = BallAuftreffPunkt.GetComponent<Renderer>().material.color;
-					cMarkB2.a = 0.5f;
-					BallAuftreffPunkt.GetComponent<Renderer>().material.color = cMarkB2;		
+					Color cMark = BallAuftreffPunkt.GetComponent<Renderer>().material.color;
+					cMark.a = 0.5f;
+					BallAuftreffPunkt.GetComponent<Renderer>().material.color = cMark;		
 				}
 				// The button-0 preview starts only after 0.2 s, so a tap that becomes a pass never
 				// shows the marker.
@@ -262,9 +262,9 @@ public partial class Game : MonoBehaviour {
 				  	if(FireButtonHoldTime[0] >= 0.3) oSlowDownToShoot = true;
 					if(FireButtonHoldTime[0] > 1) BallAuftreffPunkt.Translate(0, 0, 30);
 				 	else BallAuftreffPunkt.Translate(0, 0, FireButtonHoldTime[0]*30); 
-				 	Color cMarkB3 = BallAuftreffPunkt.GetComponent<Renderer>().material.color;
-					cMarkB3.a = 1;
-					BallAuftreffPunkt.GetComponent<Renderer>().material.color = cMarkB3;
+				 	Color cMark = BallAuftreffPunkt.GetComponent<Renderer>().material.color;
+					cMark.a = 1;
+					BallAuftreffPunkt.GetComponent<Renderer>().material.color = cMark;
 					BallAuftreffPunkt.GetComponent<Renderer>().enabled = true;				
 				}
 
@@ -293,9 +293,9 @@ public partial class Game : MonoBehaviour {
 					  	}
 					}
 			  		FireButtonHoldTime[1] = 0;
-					Color cMarkB4 = BallAuftreffPunkt.GetComponent<Renderer>().material.color;
-					cMarkB4.a = 0.5f;
-					BallAuftreffPunkt.GetComponent<Renderer>().material.color = cMarkB4;
+					Color cMark = BallAuftreffPunkt.GetComponent<Renderer>().material.color;
+					cMark.a = 0.5f;
+					BallAuftreffPunkt.GetComponent<Renderer>().material.color = cMark;
 				}
 				if(FireButtonHoldTime[1] > 0.0001 && ballIsAttachedAtPlayer > -1 && iPlayerSteuerbar[0] == ballIsAttachedAtPlayer){
 					oPrepareKickBall = true;
@@ -317,9 +317,9 @@ public partial class Game : MonoBehaviour {
 				  		if(FireButtonHoldTime[1] > 0.8) BallAuftreffPunkt.Translate(0, 0, 30);
 						else BallAuftreffPunkt.Translate(0, 0, (0.2f+FireButtonHoldTime[1])*30);
 					}
-				  	Color cMarkB5 = BallAuftreffPunkt.GetComponent<Renderer>().material.color;
-					cMarkB5.a = 1;
-					BallAuftreffPunkt.GetComponent<Renderer>().material.color = cMarkB5;
+				  	Color cMark = BallAuftreffPunkt.GetComponent<Renderer>().material.color;
+					cMark.a = 1;
+					BallAuftreffPunkt.GetComponent<Renderer>().material.color = cMark;
 					BallAuftreffPunkt.GetComponent<Renderer>().enabled = true;						
 				}
 			}
@@ -346,17 +346,17 @@ public partial class Game : MonoBehaviour {
 					  		if(goodGraphics)MarkShotAndAfterTouch (0);
 					  	}
 				  		FireButtonHoldTime[0] = 0;
-						Color cMarkB6 = BallAuftreffPunkt.GetComponent<Renderer>().material.color;
-						cMarkB6.a = 0.5f;
-						BallAuftreffPunkt.GetComponent<Renderer>().material.color = cMarkB6;
+						Color cMark = BallAuftreffPunkt.GetComponent<Renderer>().material.color;
+						cMark.a = 0.5f;
+						BallAuftreffPunkt.GetComponent<Renderer>().material.color = cMark;
 				  	}
 				  	
 					if(FireButtonHoldTime[1] < -0.00001){
 						if(ballIsAttachedAtPlayer > -1 && iPlayerSteuerbar[0] == ballIsAttachedAtPlayer){
 			  				GetComponent<BallPhysics>().ShootBall(0.5f, BallAuftreffPunkt.position, -1, Players[iPlayerSteuerbar[0]].GetComponent<Player>().schussStaerke);
-					   		Color cMarkB7 = BallAuftreffPunkt.GetComponent<Renderer>().material.color;
-							cMarkB7.a = 0.5f;
-							BallAuftreffPunkt.GetComponent<Renderer>().material.color = cMarkB7;
+					   		Color cMark = BallAuftreffPunkt.GetComponent<Renderer>().material.color;
+							cMark.a = 0.5f;
+							BallAuftreffPunkt.GetComponent<Renderer>().material.color = cMark;
 							iExtraWait = 0;
 				  		}
 				  		FireButtonHoldTime[1] = 0;
@@ -374,9 +374,9 @@ public partial class Game : MonoBehaviour {
 						   if(FireButtonHoldTime[1] > 0.8) BallAuftreffPunkt.Translate(0, 0, 30);
 						   else BallAuftreffPunkt.Translate(0, 0, (0.2f+FireButtonHoldTime[1])*30);
 						}
-					  	Color cMarkB8 = BallAuftreffPunkt.GetComponent<Renderer>().material.color;
-						cMarkB8.a = 1;
-						BallAuftreffPunkt.GetComponent<Renderer>().material.color = cMarkB8;
+					  	Color cMark = BallAuftreffPunkt.GetComponent<Renderer>().material.color;
+						cMark.a = 1;
+						BallAuftreffPunkt.GetComponent<Renderer>().material.color = cMark;
 						BallAuftreffPunkt.GetComponent<Renderer>().enabled = true;				
 				  	}
 
@@ -407,9 +407,9 @@ public partial class Game : MonoBehaviour {
 						BallAuftreffPunkt.rotation = Players[iPlayerSteuerbar[0]].transform.rotation;
 						BallAuftreffPunkt.position = new Vector3(Players[iPlayerSteuerbar[0]].transform.position.x,0.025f,Players[iPlayerSteuerbar[0]].transform.position.z);
 						BallAuftreffPunkt.Translate(0, 0, 9);
-						Color cMarkB9 = BallAuftreffPunkt.GetComponent<Renderer>().material.color;
-						cMarkB9.a = 1;
-						BallAuftreffPunkt.GetComponent<Renderer>().material.color = cMarkB9;
+						Color cMark = BallAuftreffPunkt.GetComponent<Renderer>().material.color;
+						cMark.a = 1;
+						BallAuftreffPunkt.GetComponent<Renderer>().material.color = cMark;
 						BallAuftreffPunkt.GetComponent<Renderer>().enabled = true;				
 					}
 				}
@@ -437,9 +437,9 @@ public partial class Game : MonoBehaviour {
 						   if(FireButtonHoldTime[1] > 0.8) BallAuftreffPunkt.Translate(0, 0, 42);
 						   else BallAuftreffPunkt.Translate(0, 0, (0.2f+FireButtonHoldTime[1])*42);
 						}
-						Color cMarkB10 = BallAuftreffPunkt.GetComponent<Renderer>().material.color;
-						cMarkB10.a = 1;
-						BallAuftreffPunkt.GetComponent<Renderer>().material.color = cMarkB10;
+						Color cMark = BallAuftreffPunkt.GetComponent<Renderer>().material.color;
+						cMark.a = 1;
+						BallAuftreffPunkt.GetComponent<Renderer>().material.color = cMark;
 						BallAuftreffPunkt.GetComponent<Renderer>().enabled = true;				
 				  	}
 				}
