@@ -617,9 +617,7 @@ public partial class Game : UnityEngine.MonoBehaviour
 		index = 0;
 		while (index < 2)
 		{
-			// A stronger team reacts faster. Example: strength 6 gives (18 - 6) / 120. Both
-			// operands look integral, so the division may truncate to 0 if reactionTime is an int
-			// array.
+			// A stronger team reacts faster. Example: strength 6 gives (18 - 6) / 120.
 			reactionTime[index] = 18 - iTeamStaerke[index];
 			reactionTime[index] = reactionTime[index] / 120;
 			index++;
