@@ -99,19 +99,19 @@ public class LoadSceneOnActivationStartGame : MonoBehaviour
 		
 		// The player's team number comes from slot 3, the player's own tournament slot. All match
 		// codes store two team numbers as a*100+b.
-		int temp1 = MenuGameVars.iTeamNoTurnier[MenuGameVars.iPlayingTeams[3]];
+		int playerTeam = MenuGameVars.iTeamNoTurnier[MenuGameVars.iPlayingTeams[3]];
 		
 		int team1;
 		
 		int team2;
 		
-		int t1;
+		int strengthSum;
 		
-		int t3;
+		int chance;
 		
-		int n1;
+		int goals1;
 		
-		int n2;
+		int goals2;
 		
 		int r;
 		
@@ -151,55 +151,55 @@ public class LoadSceneOnActivationStartGame : MonoBehaviour
 					team2 = MenuGameVars.TabelleKO[i, 0] - team1 * 100;
 					// The player's own match gets a fixed marker value: 5 when the player is the
 					// first team, 500 when second. Its real score is set elsewhere.
-					if (team1 == temp1 || team2 == temp1)
+					if (team1 == playerTeam || team2 == playerTeam)
 					{
-						if (team1 == temp1)
+						if (team1 == playerTeam)
 							MenuGameVars.TabelleKO[i, 1] = 5;
 						else
 							MenuGameVars.TabelleKO[i, 1] = 500;
 					}
 					else
 					{
-						t1 = MenuGameVars.TeamStark[team1] + MenuGameVars.TeamStark[team2];
-						n1 = 0;
-						t3 = 0;
+						strengthSum = MenuGameVars.TeamStark[team1] + MenuGameVars.TeamStark[team2];
+						goals1 = 0;
+						chance = 0;
 						// A team gets one chance per full 250 strength, and each chance scores
 						// with probability strength/2 out of the pair's combined strength. For
 						// example, 1000 against 1000 gives 4 chances at 25% each.
-						while (t3 < MenuGameVars.TeamStark[team1] / 250)
+						while (chance < MenuGameVars.TeamStark[team1] / 250)
 						{
-							if (UnityEngine.Random.Range(0, t1) < MenuGameVars.TeamStark[team1] / 2)
-								n1++;
-							t3++;
+							if (UnityEngine.Random.Range(0, strengthSum) < MenuGameVars.TeamStark[team1] / 2)
+								goals1++;
+							chance++;
 						}
-						n2 = 0;
-						t3 = 0;
-						while (t3 < MenuGameVars.TeamStark[team2] / 250)
+						goals2 = 0;
+						chance = 0;
+						while (chance < MenuGameVars.TeamStark[team2] / 250)
 						{
-							if (UnityEngine.Random.Range(0, t1) < MenuGameVars.TeamStark[team2] / 2)
-								n2++;
-							t3++;
+							if (UnityEngine.Random.Range(0, strengthSum) < MenuGameVars.TeamStark[team2] / 2)
+								goals2++;
+							chance++;
 						}
 						// Knockout games cannot end level, so a random bonus of 1 to 3 goals goes
 						// to one side. Range(-10,10) never returns 10.
-						if (n1 == n2)
+						if (goals1 == goals2)
 						{
 							r = UnityEngine.Random.Range(-10, 10);
 							if (r < -8)
-								n1 += 3;
+								goals1 += 3;
 							else if (r < -5)
-								n1 += 2;
+								goals1 += 2;
 							else if (r < 0)
-								n1 += 1;
+								goals1 += 1;
 							else if (r > 7)
-								n2 += 3;
+								goals2 += 3;
 							else if (r > 4)
-								n2 += 2;
+								goals2 += 2;
 							else
-								n2++;
+								goals2++;
 						}
 						// The score is stored as goals1*100+goals2, for example 2:1 becomes 201.
-						MenuGameVars.TabelleKO[i, 1] = n1 * 100 + n2;
+						MenuGameVars.TabelleKO[i, 1] = goals1 * 100 + goals2;
 					}
 					i++;
 				}
@@ -221,12 +221,12 @@ public class LoadSceneOnActivationStartGame : MonoBehaviour
 				{
 					team1 = MenuGameVars.Tabelle[MenuGameVars.TurnierGruppe, t2, 0] / 100;
 					team2 = MenuGameVars.Tabelle[MenuGameVars.TurnierGruppe, t2, 0] - team1 * 100;
-					if (team1 != temp1 && team2 != temp1 && ok != false)
+					if (team1 != playerTeam && team2 != playerTeam && ok)
 					{
 						if (defNo != 99)
 							defNo = t2;
 					}
-					else if (ok && team1 == temp1 || team2 == temp1)
+					else if (ok && team1 == playerTeam || team2 == playerTeam)
 					{
 						if (defNo == 99)
 							defNo = t2;
@@ -251,33 +251,33 @@ public class LoadSceneOnActivationStartGame : MonoBehaviour
 					{
 						team1 = MenuGameVars.Tabelle[i, t2, 0] / 100;
 						team2 = MenuGameVars.Tabelle[i, t2, 0] - team1 * 100;
-						if (team1 == temp1 || team2 == temp1)
+						if (team1 == playerTeam || team2 == playerTeam)
 						{
-							if (team1 == temp1)
+							if (team1 == playerTeam)
 								MenuGameVars.Tabelle[i, t2, 1] = 5;
 							else
 								MenuGameVars.Tabelle[i, t2, 1] = 500;
 						}
 						else
 						{
-							t1 = MenuGameVars.TeamStark[team1] + MenuGameVars.TeamStark[team2];
-							n1 = 0;
+							strengthSum = MenuGameVars.TeamStark[team1] + MenuGameVars.TeamStark[team2];
+							goals1 = 0;
 							teams2 = 0;
 							while (teams2 < MenuGameVars.TeamStark[team1] / 250)
 							{
-								if (UnityEngine.Random.Range(0, t1) < MenuGameVars.TeamStark[team1] / 2)
-									n1++;
+								if (UnityEngine.Random.Range(0, strengthSum) < MenuGameVars.TeamStark[team1] / 2)
+									goals1++;
 								teams2++;
 							}
-							n2 = 0;
+							goals2 = 0;
 							teams2 = 0;
 							while (teams2 < MenuGameVars.TeamStark[team2] / 250)
 							{
-								if (UnityEngine.Random.Range(0, t1) < MenuGameVars.TeamStark[team2] / 2)
-									n2++;
+								if (UnityEngine.Random.Range(0, strengthSum) < MenuGameVars.TeamStark[team2] / 2)
+									goals2++;
 								teams2++;
 							}
-							MenuGameVars.Tabelle[i, t2, 1] = n1 * 100 + n2;
+							MenuGameVars.Tabelle[i, t2, 1] = goals1 * 100 + goals2;
 						}
 					}
 					t2++;
