@@ -38,9 +38,9 @@ public partial class LocalizationDictionaryLoader : MonoBehaviour
             // The round trip through Enum.Parse yields the enum member name of the device
             // language. Only the exact name "German" selects index 1, and every other language
             // gets 0.
-            string l = System.Enum.Parse(Application.systemLanguage.GetType(), Application.systemLanguage.ToString() ).ToString();
-            ((MenuGameVars)GameObject.Find("_FlaggenTexturen(Clone)").GetComponent(typeof(MenuGameVars))).Init();
-            if(l == "German") MenuGameVars.iLanguage = 1;
+            string language = System.Enum.Parse(Application.systemLanguage.GetType(), Application.systemLanguage.ToString() ).ToString();
+            GameObject.Find("_FlaggenTexturen(Clone)").GetComponent<MenuGameVars>().Init();
+            if(language == "German") MenuGameVars.iLanguage = 1;
             else MenuGameVars.iLanguage = 0;
             // iLanguage indexes the languages array, so it needs at least two assets: index 0
             // holds English and index 1 holds German.
@@ -254,7 +254,7 @@ public partial class LocalizationDictionaryLoader : MonoBehaviour
                 MenuGameVars.iPlayingTeams[4] = 2;      // Australien
             }
 			MenuGameVars.oTurnierInProgress = false;
-			((CreateTabelle)GetComponent(typeof(CreateTabelle))).MakeTabelle();
+			GetComponent<CreateTabelle>().MakeTabelle();
             
         }
         // Mobile maps iGraphics 0..2 to quality levels 0..2, and other platforms map it to levels
