@@ -53,8 +53,8 @@ public class GetResolutions : MonoBehaviour
 		// Screen.resolutions is read as ordered smallest to largest, so the last entry is taken as
 		// the native size; an empty list makes this index throw.
 		Resolution[] InfoResolutions = Screen.resolutions;
-		NativeRes.x = (float)InfoResolutions [InfoResolutions.Length - 1].width;
-		NativeRes.y = (float)InfoResolutions [InfoResolutions.Length - 1].height;
+		NativeRes.x = InfoResolutions [InfoResolutions.Length - 1].width;
+		NativeRes.y = InfoResolutions [InfoResolutions.Length - 1].height;
 		aspectMinWin.x = minWinSize.x;
 		aspectMinWin.x /= minWinSize.y;
 		// Packed pairs: [w0, h0, w1, h1, ...]. After filtering, a negative width marks a
@@ -99,7 +99,7 @@ public class GetResolutions : MonoBehaviour
 				Aspect1 /= NativeRes.y;
 				// Equal aspect within 0.00001; 1280x720 matches a 1920x1080 native (both about
 				// 1.7778).
-				if (!(Mathf.Abs (Aspect2 - Aspect1) >= 0.00001f))
+				if (Mathf.Abs (Aspect2 - Aspect1) < 0.00001f)
 					Save = true;
 			}
 			if (Save)
@@ -113,7 +113,7 @@ public class GetResolutions : MonoBehaviour
 			} else
 				Reso [i * 2] = 0;
 		}
-		float Zeitabstand = 0.95f;
+		float step = 0.95f;
 
 		int[] ResoWinOtherArrayX = new int[amountWindows];
 		int[] ResoWinOtherArrayY = new int[amountWindows];
@@ -137,20 +137,20 @@ public class GetResolutions : MonoBehaviour
 				// Width-driven series: steps evenly from the minimum width toward the native width
 				// less borderX. Example: native 1920, min 800, borderX 20, 3 windows gives step
 				// 366.67 and widths 800, 1166, 1533.
-				Zeitabstand = NativeRes.x - minWinSize.x - borderX;
-				Zeitabstand /= amountWindows;
+				step = NativeRes.x - minWinSize.x - borderX;
+				step /= amountWindows;
 				for (i = 0; i < amountWindows; i++) {
-					ResoWinOtherArrayX [i] = (int)(minWinSize.x + Zeitabstand * i);
+					ResoWinOtherArrayX [i] = (int)(minWinSize.x + step * i);
 					// The +1 rounds the truncated height up so the window is not shorter than the
 					// minimum aspect implies.
 					ResoWinOtherArrayY [i] = (int)(ResoWinOtherArrayX [i] / aspectMinWin.x + 1);
 				}
 				// Height-driven series, same scheme on the vertical axis, with the width derived
 				// from the height.
-				Zeitabstand = NativeRes.y - minWinSize.y - borderY;
-				Zeitabstand /= amountWindows;
+				step = NativeRes.y - minWinSize.y - borderY;
+				step /= amountWindows;
 				for (i = 0; i < amountWindows; i++) {
-					ResoWinOtherArrayY2 [i] = (int)(minWinSize.y + Zeitabstand * i);
+					ResoWinOtherArrayY2 [i] = (int)(minWinSize.y + step * i);
 					ResoWinOtherArrayX2 [i] = (int)(ResoWinOtherArrayY2 [i] * aspectMinWin.x);
 				}
 			}
