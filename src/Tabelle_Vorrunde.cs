@@ -113,9 +113,6 @@ public class Tabelle_Vorrunde : MonoBehaviour {
 	/// </summary>
 	public void  DrawTabelle (){
 	
-		System.Type t;
-		t = typeof(MenuGameVars);
-		
 		int i,j,t1,t2;
 		var TorePunkte = new int[MenuGameVars.iAmountTeams];
 		int l,Nummer;
@@ -163,8 +160,8 @@ public class Tabelle_Vorrunde : MonoBehaviour {
 				// team 5; scores use the same packing.
 				t1 = MenuGameVars.Tabelle[i,j,0] / 100;
 				t2 = MenuGameVars.Tabelle[i,j,0] - t1 * 100;
-				Teams[(i-MenuGameVars.TabellenSeite)*12+j*2].material.mainTexture = (_Dummy.GetComponent(t) as MenuGameVars).Flaggen[t1];
-				Teams[(i-MenuGameVars.TabellenSeite)*12+j*2+1].material.mainTexture = (_Dummy.GetComponent(t)as MenuGameVars).Flaggen[t2];
+				Teams[(i-MenuGameVars.TabellenSeite)*12+j*2].material.mainTexture = _Dummy.GetComponent<MenuGameVars>().Flaggen[t1];
+				Teams[(i-MenuGameVars.TabellenSeite)*12+j*2+1].material.mainTexture = _Dummy.GetComponent<MenuGameVars>().Flaggen[t2];
 				// A negative score means the match is unplayed, so it counts for no points and
 				// shows "-".
 				if (MenuGameVars.Tabelle[i,j,1]>-1)
@@ -223,9 +220,9 @@ public class Tabelle_Vorrunde : MonoBehaviour {
 			{
 				t1 = MenuGameVars.TabelleKO[i,0] / 100;
 				t2 = MenuGameVars.TabelleKO[i,0] - t1 * 100;
-				Winners[l].material.mainTexture = (_Dummy.GetComponent(t) as MenuGameVars).Flaggen[t1];
+				Winners[l].material.mainTexture = _Dummy.GetComponent<MenuGameVars>().Flaggen[t1];
 				Winners[l].enabled=true;
-				Winners[l+1].material.mainTexture = (_Dummy.GetComponent(t) as MenuGameVars).Flaggen[t2];
+				Winners[l+1].material.mainTexture = _Dummy.GetComponent<MenuGameVars>().Flaggen[t2];
 				Winners[l+1].enabled=true;
 				l+=2;
 			}	
