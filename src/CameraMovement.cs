@@ -27,7 +27,7 @@ public class CameraMovement : MonoBehaviour {
     // Update is called once per frame
     public new void Update()
     {
-        float xachse;
+        float abstand;
         
         if (ballPosition.position.x < transform.position.x)
         {
@@ -35,31 +35,28 @@ public class CameraMovement : MonoBehaviour {
             {
                 // The gap times beschleunigung is the speed, e.g. gap 10 with factor 1 gives 10
                 // units per second, capped at 30.
-                xachse = transform.position.x - ballPosition.position.x;
-                speed.x = -xachse * beschleunigung;
+                abstand = transform.position.x - ballPosition.position.x;
+                speed.x = -abstand * beschleunigung;
                 if (speed.x < -maxSpeed)
                     speed.x = -maxSpeed;
-                float newyachse = transform.position.x + (speed.x * Game.timeDeltaTime);
                 Vector3 pos = transform.position;
-                pos.x = newyachse;
+                pos.x = transform.position.x + (speed.x * Game.timeDeltaTime);
                 transform.position = pos;
 
                 // If the ball is passed in one step, the camera snaps onto the ball and stops
                 // instead of swinging back.
                 if (ballPosition.position.x > transform.position.x)
                 {
-                    float px = ballPosition.position.x;
                     pos = transform.position;
-                    pos.x = px;
+                    pos.x = ballPosition.position.x;
                     transform.position = pos;
                     speed.x = 0;
                 }
                 // Clamping comes after the snap, so the edge limit wins over the ball position.
                 if (transform.position.x < MenuGameVars.leftMax[MenuGameVars.CamFOV])
                 {
-                    float px2 = MenuGameVars.leftMax[MenuGameVars.CamFOV];
                     pos = transform.position;
-                    pos.x = px2;
+                    pos.x = MenuGameVars.leftMax[MenuGameVars.CamFOV];
                     transform.position = pos;
                 }
             }
@@ -70,28 +67,25 @@ public class CameraMovement : MonoBehaviour {
         {
             if (transform.position.x < MenuGameVars.rightMax[MenuGameVars.CamFOV])
             {
-                xachse = ballPosition.position.x - transform.position.x;
-                speed.x = xachse * beschleunigung;
+                abstand = ballPosition.position.x - transform.position.x;
+                speed.x = abstand * beschleunigung;
                 if (speed.x > maxSpeed)
                     speed.x = maxSpeed;
-                float newyachse = transform.position.x + (speed.x * Game.timeDeltaTime);
                 Vector3 pos = transform.position;
-                pos.x = newyachse;
+                pos.x = transform.position.x + (speed.x * Game.timeDeltaTime);
                 transform.position = pos;
 
                 if (ballPosition.position.x < transform.position.x)
                 {
-                    float px = ballPosition.position.x;
                     pos = transform.position;
-                    pos.x = px;
+                    pos.x = ballPosition.position.x;
                     transform.position = pos;
                     speed.x = 0;
                 }
                 if (transform.position.x > MenuGameVars.rightMax[MenuGameVars.CamFOV])
                 {
-                    float px2 = MenuGameVars.rightMax[MenuGameVars.CamFOV];
                     pos = transform.position;
-                    pos.x = px2;
+                    pos.x = MenuGameVars.rightMax[MenuGameVars.CamFOV];
                     transform.position = pos;
                 }
             }
@@ -100,28 +94,25 @@ public class CameraMovement : MonoBehaviour {
         {
             if (transform.position.z > MenuGameVars.bottomMax[MenuGameVars.CamFOV])
             {
-                xachse = transform.position.z - ballPosition.position.z;
-                speed.y = -xachse * beschleunigung;
+                abstand = transform.position.z - ballPosition.position.z;
+                speed.y = -abstand * beschleunigung;
                 if (speed.y < -maxSpeed)
                     speed.y = -maxSpeed;
-                float newyachse = transform.position.z + (speed.y * Game.timeDeltaTime);
                 Vector3 pos = transform.position;
-                pos.z = newyachse;
+                pos.z = transform.position.z + (speed.y * Game.timeDeltaTime);
                 transform.position = pos;
 
                 if (ballPosition.position.z > transform.position.z)
                 {
-                    float py = ballPosition.position.z;
                     pos = transform.position;
-                    pos.z = py;
+                    pos.z = ballPosition.position.z;
                     transform.position = pos;
                     speed.y = 0;
                 }
                 if (transform.position.z < MenuGameVars.bottomMax[MenuGameVars.CamFOV])
                 {
-                    float py2 = MenuGameVars.bottomMax[MenuGameVars.CamFOV];
                     pos = transform.position;
-                    pos.z = py2;
+                    pos.z = MenuGameVars.bottomMax[MenuGameVars.CamFOV];
                     transform.position = pos;
                 }
             }
@@ -130,28 +121,25 @@ public class CameraMovement : MonoBehaviour {
         {
             if (transform.position.z < MenuGameVars.topMax[MenuGameVars.CamFOV])
             {
-                xachse = ballPosition.position.z - transform.position.z;
-                speed.y = xachse * beschleunigung;
+                abstand = ballPosition.position.z - transform.position.z;
+                speed.y = abstand * beschleunigung;
                 if (speed.y > maxSpeed)
                     speed.y = maxSpeed;
-                float newyachse = transform.position.z + (speed.y * Game.timeDeltaTime);
                 Vector3 pos = transform.position;
-                pos.z = newyachse;
+                pos.z = transform.position.z + (speed.y * Game.timeDeltaTime);
                 transform.position = pos;
 
                 if (ballPosition.position.z < transform.position.z)
                 {
-                    float py = ballPosition.position.z;
                     pos = transform.position;
-                    pos.z = py;
+                    pos.z = ballPosition.position.z;
                     transform.position = pos;
                     speed.y = 0;
                 }
                 if (transform.position.z > MenuGameVars.topMax[MenuGameVars.CamFOV])
                 {
-                    float py2 = MenuGameVars.topMax[MenuGameVars.CamFOV];
                     pos = transform.position;
-                    pos.z = py2;
+                    pos.z = MenuGameVars.topMax[MenuGameVars.CamFOV];
                     transform.position = pos;
                 }
             }
@@ -202,30 +190,26 @@ public class CameraMovement : MonoBehaviour {
 
         if (transform.position.x < MenuGameVars.leftMax[MenuGameVars.CamFOV])
         {
-            float px2 = MenuGameVars.leftMax[MenuGameVars.CamFOV];
             pos = transform.position;
-            pos.x = px2;
+            pos.x = MenuGameVars.leftMax[MenuGameVars.CamFOV];
             transform.position = pos;
         }
         if (transform.position.x > MenuGameVars.rightMax[MenuGameVars.CamFOV])
         {
-            float px2 = MenuGameVars.rightMax[MenuGameVars.CamFOV];
             pos = transform.position;
-            pos.x = px2;
+            pos.x = MenuGameVars.rightMax[MenuGameVars.CamFOV];
             transform.position = pos;
         }
         if (transform.position.z < MenuGameVars.bottomMax[MenuGameVars.CamFOV])
         {
-            float py2 = MenuGameVars.bottomMax[MenuGameVars.CamFOV];
             pos = transform.position;
-            pos.z = py2;
+            pos.z = MenuGameVars.bottomMax[MenuGameVars.CamFOV];
             transform.position = pos;
         }
         if (transform.position.z > MenuGameVars.topMax[MenuGameVars.CamFOV])
         {
-            float py2 = MenuGameVars.topMax[MenuGameVars.CamFOV];
             pos = transform.position;
-            pos.z = py2;
+            pos.z = MenuGameVars.topMax[MenuGameVars.CamFOV];
             transform.position = pos;
         }
     }
