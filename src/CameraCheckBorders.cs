@@ -96,9 +96,8 @@ public class CameraCheckBorders : MonoBehaviour {
             // Each step is 0.25 units at index 0 and 0.5 at index 1, scaled by CamFOV + 1.
             if (!leftBorder.GetComponent<Renderer>().isVisible)
             {
-                float px3 = transform.position.x - 0.25f * (MenuGameVars.CamFOV + 1);
                 Vector3 pos = transform.position;
-                    pos.x = px3;
+                    pos.x = transform.position.x - 0.25f * (MenuGameVars.CamFOV + 1);
                 transform.position = pos;
             }
             else
@@ -115,9 +114,8 @@ public class CameraCheckBorders : MonoBehaviour {
             // search for the top border.
             if (!bottomBorder.GetComponent<Renderer>().isVisible && (MenuGameVars.bottomMax[MenuGameVars.CamFOV] > 999990))
             {
-                float py3 = transform.position.z - 0.25f * (MenuGameVars.CamFOV + 1);
                 Vector3 pos = transform.position;
-                    pos.z = py3;
+                    pos.z = transform.position.z - 0.25f * (MenuGameVars.CamFOV + 1);
                 transform.position = pos;
             }
             else
@@ -127,18 +125,16 @@ public class CameraCheckBorders : MonoBehaviour {
                     MenuGameVars.bottomMax[MenuGameVars.CamFOV] = transform.position.z;
                     // Jumps to the mirrored z so the top search starts near the top edge instead
                     // of stepping over the whole field.
-                    float xy3 = -transform.position.z;
                     Vector3 pos = transform.position;
-                        pos.z = xy3;
+                        pos.z = -transform.position.z;
                     transform.position = pos;
                 }
                 else
                 {
                     if (!topBorder.GetComponent<Renderer>().isVisible)
                     {
-                        float py2 = transform.position.z + 0.25f * (MenuGameVars.CamFOV + 1);
                         Vector3 pos = transform.position;
-                            pos.z = py2;
+                            pos.z = transform.position.z + 0.25f * (MenuGameVars.CamFOV + 1);
                         transform.position = pos;
                     }
                     else
@@ -153,13 +149,11 @@ public class CameraCheckBorders : MonoBehaviour {
             {
                 // The camera goes back to the origin so the next zoom level is searched from the
                 // centre.
-                int x2 = 0;
                 Vector3 pos = transform.position;
-                pos.x = x2;
+                pos.x = 0;
                 transform.position = pos;
-                int z2 = 0;
                 pos = transform.position;
-                pos.z = z2;
+                pos.z = 0;
                 transform.position = pos;
                 MenuGameVars.CamFOV++;
                 // Both zoom levels are done only after index 1 is filled; before that the camera
@@ -199,7 +193,7 @@ public class CameraCheckBorders : MonoBehaviour {
     /// </summary>
     public void EndCheck()
     {
-        ((CameraMovement)GetComponent(typeof(CameraMovement))).enabled = true;
+        GetComponent<CameraMovement>().enabled = true;
 
         // Play always starts at the wide zoom, index 0, matching orthographic size 22.
         MenuGameVars.CamFOV = 0;
@@ -208,7 +202,7 @@ public class CameraCheckBorders : MonoBehaviour {
 
         Camera.main.orthographicSize = 22;
 
-        ((Game)GetComponent(typeof(Game))).Init();
+        GetComponent<Game>().Init();
 
         Destroy(this);
     }
