@@ -46,11 +46,11 @@ public class MenuButtonWithHoverEffects : MonoBehaviour
 
     private bool over;
 
-    private Vector4 fadeTime;
+    private Vector4 fadeRate;
 
     private bool doFade;
 
-    private bool audioSourceLoaded;
+    private bool inputEnabled;
 
     private Color textColTemp = new Color(0, 0, 0, 0);
 
@@ -69,10 +69,10 @@ public class MenuButtonWithHoverEffects : MonoBehaviour
         if (useTextColFade > 0.01f)
         {
             doFade = true;
-            fadeTime.x = (textCol.r - textColFadeTo.r) * useTextColFade;
-            fadeTime.y = (textCol.g - textColFadeTo.g) * useTextColFade;
-            fadeTime.z = (textCol.b - textColFadeTo.b) * useTextColFade;
-            fadeTime.w = (textCol.a - textColFadeTo.a) * useTextColFade;
+            fadeRate.x = (textCol.r - textColFadeTo.r) * useTextColFade;
+            fadeRate.y = (textCol.g - textColFadeTo.g) * useTextColFade;
+            fadeRate.z = (textCol.b - textColFadeTo.b) * useTextColFade;
+            fadeRate.w = (textCol.a - textColFadeTo.a) * useTextColFade;
             textColTemp = textCol;
             // The fade starts at textCol and moves toward textColFadeTo.
             pingPongUp = false;
@@ -90,10 +90,10 @@ public class MenuButtonWithHoverEffects : MonoBehaviour
             TextPlane.GetComponent<Renderer>().material.color = textColTemp;
             if (pingPongUp)
             {
-                textColTemp.r = textColTemp.r + fadeTime.x * Time.deltaTime;
-                textColTemp.g = textColTemp.g + fadeTime.y * Time.deltaTime;
-                textColTemp.b = textColTemp.b + fadeTime.z * Time.deltaTime;
-                textColTemp.a = textColTemp.a + fadeTime.w * Time.deltaTime;
+                textColTemp.r = textColTemp.r + fadeRate.x * Time.deltaTime;
+                textColTemp.g = textColTemp.g + fadeRate.y * Time.deltaTime;
+                textColTemp.b = textColTemp.b + fadeRate.z * Time.deltaTime;
+                textColTemp.a = textColTemp.a + fadeRate.w * Time.deltaTime;
                 // Each channel clamps at its target and adds to ready. The direction flips only
                 // once all four channels have arrived.
                 if (textColTemp.r >= textCol.r)
@@ -119,10 +119,10 @@ public class MenuButtonWithHoverEffects : MonoBehaviour
             }
             else
             {
-                textColTemp.r = textColTemp.r - fadeTime.x * Time.deltaTime;
-                textColTemp.g = textColTemp.g - fadeTime.y * Time.deltaTime;
-                textColTemp.b = textColTemp.b - fadeTime.z * Time.deltaTime;
-                textColTemp.a = textColTemp.a - fadeTime.w * Time.deltaTime;
+                textColTemp.r = textColTemp.r - fadeRate.x * Time.deltaTime;
+                textColTemp.g = textColTemp.g - fadeRate.y * Time.deltaTime;
+                textColTemp.b = textColTemp.b - fadeRate.z * Time.deltaTime;
+                textColTemp.a = textColTemp.a - fadeRate.w * Time.deltaTime;
                 if (textColTemp.r <= textColFadeTo.r)
                 {
                     textColTemp.r = textColFadeTo.r;
@@ -170,20 +170,20 @@ public class MenuButtonWithHoverEffects : MonoBehaviour
             else
                 TextPlane.GetComponent<Renderer>().material.color = textCol;
         }
-        // audioSourceLoaded doubles as the enabled flag. Every mouse handler checks it, so a
+        // inputEnabled is the enabled flag. Every mouse handler checks it, so a
         // disabled button ignores input.
-        audioSourceLoaded = !disabled;
+        inputEnabled = !disabled;
     }
 
     public virtual void OnMouseEnter()
     {
         // On mobile there is no hover state, so entering does nothing.
-        if (audioSourceLoaded && !MenuGameVars.oMobile)
+        if (inputEnabled && !MenuGameVars.oMobile)
         {
             ImagePlane.GetComponent<Renderer>().material = matButtonOver;
             TextPlane.transform.localPosition = TextPos;
             over = true;
-            if (MenuGameVars.oSound && audioSourceLoaded)
+            if (MenuGameVars.oSound && inputEnabled)
             {
                 GetComponent<AudioSource>().PlayOneShot(hoverSound);
             }
@@ -192,7 +192,7 @@ public class MenuButtonWithHoverEffects : MonoBehaviour
 
     public virtual void OnMouseExit()
     {
-        if (audioSourceLoaded)
+        if (inputEnabled)
         {
             ImagePlane.GetComponent<Renderer>().material = matButtonNormal;
             TextPlane.transform.localPosition = TextPos;
@@ -202,7 +202,7 @@ public class MenuButtonWithHoverEffects : MonoBehaviour
 
     public virtual void OnMouseDown()
     {
-        if (audioSourceLoaded)
+        if (inputEnabled)
         {
             ImagePlane.GetComponent<Renderer>().material = matButtonPressed;
             TextPlane.transform.localPosition = TextPos + MoveText;
@@ -212,7 +212,7 @@ public class MenuButtonWithHoverEffects : MonoBehaviour
 
     public virtual void OnMouseUp()
     {
-        if (audioSourceLoaded)
+        if (inputEnabled)
         {
             // Release shows the hover material only when not on mobile and the pointer is still
             // over the button.
