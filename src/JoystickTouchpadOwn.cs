@@ -555,7 +555,7 @@ public
 				
 				// Degrees to radians (pi/180). Sin gives x and Cos gives y, to match the
 				// clockwise-from-up angle in CheckJoyTouch.
-				float orientAngle = 0.01745329251994329580448888888889f * (float)Game.JoystickDegrees;
+				float orientAngle = 0.01745329251994329580448888888889f * Game.JoystickDegrees;
 				OriButPos.x = Mathf.Sin(orientAngle)*OrientButtonRadius;
 				OriButPos.y = Mathf.Cos(orientAngle)*OrientButtonRadius;
 			}
@@ -658,26 +658,26 @@ public
 	
 	public void CheckNewJoyPos(Vector2 pos) {
 		//JoySize
-		var lala = pos;
+		var centre = pos;
 		// Clamp the centre so the whole stick picture stays on screen. Example: with JoySizeHalf.x
 		// = 60, a touch at x = 10 puts the centre at 60.
-		if (lala.x < JoySizeHalf.x)
-			lala.x = JoySizeHalf.x;
-		if (lala.y < JoySizeHalf.y)
-			lala.y = JoySizeHalf.y;
-		if (lala.x > Screen.width - JoySizeHalf.x)
-			lala.x = Screen.width - JoySizeHalf.x;
-		if (lala.y > Screen.height - JoySizeHalf.y)
-			lala.y = Screen.height - JoySizeHalf.y;
+		if (centre.x < JoySizeHalf.x)
+			centre.x = JoySizeHalf.x;
+		if (centre.y < JoySizeHalf.y)
+			centre.y = JoySizeHalf.y;
+		if (centre.x > Screen.width - JoySizeHalf.x)
+			centre.x = Screen.width - JoySizeHalf.x;
+		if (centre.y > Screen.height - JoySizeHalf.y)
+			centre.y = Screen.height - JoySizeHalf.y;
 		
 		Rect joyInset = JoystickPic.pixelInset;
-		joyInset.x = lala.x - JoySizeHalf.x;
+		joyInset.x = centre.x - JoySizeHalf.x;
 		JoystickPic.pixelInset = joyInset;
 		joyInset = JoystickPic.pixelInset;
-		joyInset.y = lala.y -JoySizeHalf.y;
+		joyInset.y = centre.y -JoySizeHalf.y;
 		JoystickPic.pixelInset = joyInset;
-		JoyPos.x = lala.x;
-		JoyPos.y = lala.y;
+		JoyPos.x = centre.x;
+		JoyPos.y = centre.y;
 		
 		
 		if (hasOrientButton)
@@ -763,15 +763,15 @@ public
 		
 		
 		/// 1. Joystick
-		float tempJoySize = Screen.width - JoystickPic.pixelInset.width - JoystickPic.pixelInset.x;
+		float flippedX = Screen.width - JoystickPic.pixelInset.width - JoystickPic.pixelInset.x;
 		
 		Rect flipInset = JoystickPic.pixelInset;
-		flipInset.x = tempJoySize;
+		flipInset.x = flippedX;
 		JoystickPic.pixelInset = flipInset;
 		
 		
 		/// Joystick Areas also
-		i = (int)StickAreaMinX;
+		i = StickAreaMinX;
 		
 		
 		// Mirror an x range: the new min is width - old max and the new max is width - old min, so
@@ -779,7 +779,7 @@ public
 		StickAreaMinX = Screen.width - StickAreaMaxX;
 		StickAreaMaxX = Screen.width - i;
 		
-		i = (int)StickButtonAreaMinX;
+		i = StickButtonAreaMinX;
 		StickButtonAreaMinX = Screen.width - StickButtonAreaMaxX;
 		StickButtonAreaMaxX = Screen.width - i;
 		
@@ -788,9 +788,9 @@ public
 		
 		if (amountOfFireButtons >0) {
 			for ( i =0; i<amountOfFireButtons;i++) {
-				tempJoySize = Screen.width - FireButton[i].pixelInset.width - FireButton[i].pixelInset.x;
+				flippedX = Screen.width - FireButton[i].pixelInset.width - FireButton[i].pixelInset.x;
 				flipInset = FireButton[i].pixelInset;
-				flipInset.x = tempJoySize;
+				flipInset.x = flippedX;
 				FireButton[i].pixelInset = flipInset;
 			}
 		}
