@@ -128,14 +128,14 @@ public class JoystickTastaturMausOwn : MonoBehaviour
 			if (noDirectionIsZero && !pressed [0] && !pressed [1] && !pressed [2] && !pressed [3])
 				waysXPos = -1;
 		} else if (Joystick) {
-			Vector2 NewVector2 = new Vector2 ();
-			NewVector2.x = Input.GetAxis ("Horizontal");
-			NewVector2.y = Input.GetAxis ("Vertical");
+			Vector2 axes = new Vector2 ();
+			axes.x = Input.GetAxis ("Horizontal");
+			axes.y = Input.GetAxis ("Vertical");
 			CheckButtons ();
-			if (NewVector2.x != 0 || NewVector2.y != 0) {
+			if (axes.x != 0 || axes.y != 0) {
 				// Atan2(x, y) measures from up, clockwise: pushing right gives 90, left gives -90,
 				// which becomes 270.
-				waysXPos = Mathf.Atan2 (NewVector2.x, NewVector2.y) * Mathf.Rad2Deg;
+				waysXPos = Mathf.Atan2 (axes.x, axes.y) * Mathf.Rad2Deg;
 				if (waysXPos < 0)
 					waysXPos += 360;
 			} else
