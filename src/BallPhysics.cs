@@ -27,7 +27,7 @@ public class BallPhysics : MonoBehaviour {
 	private float fAbschussYTemp;
     public static bool inAir;
     public static bool firstDopser;
-	private float f;
+	private float lineY;
 	private float fWegstreckeZuruckgelegt;
 	private float circ;
 	public static bool oBallImTor;
@@ -80,15 +80,15 @@ public class BallPhysics : MonoBehaviour {
 					fWegstreckeZuruckgelegt = distance;
 				}
 				if(fAbschussYTemp>Game.fBallRadius){
-					f = fAbschussYTemp - ((fAbschussYTemp-Game.fBallRadius)/distance*fWegstreckeZuruckgelegt);
+					lineY = fAbschussYTemp - ((fAbschussYTemp-Game.fBallRadius)/distance*fWegstreckeZuruckgelegt);
 				}else{
-					f = Game.fBallRadius;
+					lineY = Game.fBallRadius;
 				}
 				// Arc height: a sine over the travelled fraction, scaled by radius (half the
 				// distance), added to a line sinking from launch height to ball radius. Example:
 				// distance 20, radius 10, fHeightFactor 0.95 gives a peak of about 9.5 above that
 				// line.
-				tempY = Mathf.Sin(t / distance * Mathf.PI * fBallSpeedTemp) * radius * fHeightFactor + f;
+				tempY = Mathf.Sin(t / distance * Mathf.PI * fBallSpeedTemp) * radius * fHeightFactor + lineY;
 				// Caps the arc so the ball centre never goes above fBallMaxHeight minus one
 				// radius.
 				if (tempY > fBallMaxHeight - Game.fBallRadius){
@@ -116,14 +116,14 @@ public class BallPhysics : MonoBehaviour {
 						fBallSpeedTemp = fBallSpeedTemp/1.5f;
 						firstDopser = true;
 						Game.ShootPlayer=-1;
-						((Game) GetComponent(typeof (Game))).BallHitSomething();
+						GetComponent<Game>().BallHitSomething();
 					}else{
 					    tempY = Game.fBallRadius;
 						Abschussposition.position = BallPosition.position;
 						Abschussposition.position = new Vector3(Abschussposition.position.x, Game.fBallRadius, Abschussposition.position.z);
 						BallPosition.localPosition = new Vector3(0,0,0);
 						inAir=false;
-						((Game) GetComponent(typeof (Game))).BallHitSomething();
+						GetComponent<Game>().BallHitSomething();
 					}
 				}else{
 					// Before the first bounce the arc follows a moving target such as a running
@@ -216,11 +216,11 @@ public class BallPhysics : MonoBehaviour {
 		if(Mathf.Abs(Game.iExtraWait) == 1 && Game.EinwurfTimer>0){
 			float t = Time.time-Game.EinwurfTimer;
 			if(t>0.3f){t=0.3f;}
-			float f = 0;
-			if(t>0.18f){f = t-0.18f;}else{f = 0;}
+			float backTime = 0;
+			if(t>0.18f){backTime = t-0.18f;}else{backTime = 0;}
 			TransformDummy.position = Game.Players[Game.ballIsAttachedAtPlayer].transform.position;
 			TransformDummy.rotation = Game.Players[Game.ballIsAttachedAtPlayer].transform.rotation;
-			TransformDummy.Translate(0,10.5f*t, 1.44f-(f*12f));
+			TransformDummy.Translate(0,10.5f*t, 1.44f-(backTime*12f));
 			Ball.transform.position = TransformDummy.position;
 		}else{
 			Ball.transform.position = BallPosition.position;
@@ -244,10 +244,9 @@ public class BallPhysics : MonoBehaviour {
 		float shadowAlpha = 0.5f/factor;
 		if(shadowAlpha>0.5f){shadowAlpha=0.5f;}
 		if(shadowAlpha<0.1f){shadowAlpha=0.1f;}
-		float endAlpha = shadowAlpha;
-		Color temp = Shadow.GetComponent<Renderer>().material.color;
-		temp.a = endAlpha;
-		Shadow.GetComponent<Renderer>().material.color = temp;
+		Color shadowColor = Shadow.GetComponent<Renderer>().material.color;
+		shadowColor.a = shadowAlpha;
+		Shadow.GetComponent<Renderer>().material.color = shadowColor;
 	}
 	
 	//Prall bei Pfosten, latte und in tor
@@ -256,7 +255,7 @@ public class BallPhysics : MonoBehaviour {
 		oBallImTor=false;
 		Game.fShootballGoalieX = -999.8f;
 		Game.fTorlienienX = -999.8f;
-		((Game) GetComponent(typeof (Game))).CalcOffSide(true);
+		GetComponent<Game>().CalcOffSide(true);
 		// Goes back to last frame's position so the rebound starts outside what was hit.
 		BallPosition.position = posBAK;
 		tempVec3 = tempVec3BAK;
@@ -268,10 +267,10 @@ public class BallPhysics : MonoBehaviour {
 		if(Game.ballIsAttachedAtPlayer>-1){
 			distance = 0.55f;
 			fHeightFactor = 0.00001f;
-			float temp = 180 + Game.Players[Game.ballIsAttachedAtPlayer].transform.rotation.eulerAngles.y;
+			float heading = 180 + Game.Players[Game.ballIsAttachedAtPlayer].transform.rotation.eulerAngles.y;
 			Quaternion eulerRot = BallZielPunkt.rotation;
 			Vector3 anglesToVec = eulerRot.eulerAngles;
-			anglesToVec.y = temp;
+			anglesToVec.y = heading;
 			eulerRot.eulerAngles = anglesToVec;
 			BallZielPunkt.rotation = eulerRot;
 			fBallSpeedTemp = 0;
@@ -285,20 +284,20 @@ public class BallPhysics : MonoBehaviour {
 		}else{
 			if(xyz==0){//AusLatte oder beid pfosten innen
 				distance = fBallSpeedTemp*0.065f;
-				float temp = Abschussposition.rotation.eulerAngles.y;
+				float heading = Abschussposition.rotation.eulerAngles.y;
 				// Mirrors the flight heading to turn the ball back from the goal line.
-				if(temp>=180){
-					temp = 360 - (temp-180);
+				if(heading>=180){
+					heading = 360 - (heading-180);
 					Quaternion eulerRot = BallZielPunkt.rotation;
 					Vector3 anglesToVec = eulerRot.eulerAngles;
-					anglesToVec.y = temp;
+					anglesToVec.y = heading;
 					eulerRot.eulerAngles = anglesToVec;
 					BallZielPunkt.rotation = eulerRot;
 				}else{
-					temp = 180-temp;
+					heading = 180-heading;
 					Quaternion eulerRot = BallZielPunkt.rotation;
 					Vector3 anglesToVec = eulerRot.eulerAngles;
-					anglesToVec.y = temp;
+					anglesToVec.y = heading;
 					eulerRot.eulerAngles = anglesToVec;
 					BallZielPunkt.rotation = eulerRot;
 				}
@@ -311,10 +310,10 @@ public class BallPhysics : MonoBehaviour {
 			}else if(xyz==1){//am pfosten
 				distance = fBallSpeedTemp*0.045f;
 				// Mirrors the heading around 0°, sending the ball back sideways from the post.
-				float temp = 360-Abschussposition.rotation.eulerAngles.y;
+				float heading = 360-Abschussposition.rotation.eulerAngles.y;
 				Quaternion eulerRot = BallZielPunkt.rotation;
 				Vector3 anglesToVec = eulerRot.eulerAngles;
-				anglesToVec.y = temp;
+				anglesToVec.y = heading;
 				eulerRot.eulerAngles = anglesToVec;
 				BallZielPunkt.rotation = eulerRot;
 			}else if(xyz==2){//an der latte
@@ -336,7 +335,7 @@ public class BallPhysics : MonoBehaviour {
 			inAir=true;
 			firstDopser=false;
 			Game.iPassInLauf = -1;
-			((Game) GetComponent(typeof (Game))).BallHitSomething();
+			GetComponent<Game>().BallHitSomething();
 		}
 	}
 
@@ -369,7 +368,7 @@ public class BallPhysics : MonoBehaviour {
 		radius = distance/2;
 		MakeBallSpeed();	
 		t=0;
-		f=0;
+		lineY=0;
 		fWegstreckeZuruckgelegt=0;
 		inAir=true;
 		firstDopser=false;
@@ -449,7 +448,7 @@ public class BallPhysics : MonoBehaviour {
 		distance=0;
 		radius=0;
 		firstDopser=true;
-		((Game) GetComponent(typeof (Game))).BallHitSomething();
+		GetComponent<Game>().BallHitSomething();
 		Abschussposition.position = posit;
 		Abschussposition.position = new Vector3(Abschussposition.position.x, Game.fBallRadius, Abschussposition.position.z);
 		BallPosition.localPosition = new Vector3(0,0,0);
