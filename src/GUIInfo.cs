@@ -50,21 +50,18 @@ public class GUIInfo : MonoBehaviour
 			s /= 480;
 			for(j=0; j<3; j++)
 			{
-				float h = GUITapInfos[j].pixelInset.width * s;
 				Rect r = GUITapInfos[j].pixelInset;
-				r.width = h;
+				r.width = GUITapInfos[j].pixelInset.width * s;
 				GUITapInfos[j].pixelInset = r;
-				float f = GUITapInfos[j].pixelInset.height * s;
 				Rect o = GUITapInfos[j].pixelInset;
-				o.height = f;
+				o.height = GUITapInfos[j].pixelInset.height * s;
 				GUITapInfos[j].pixelInset = o;
 			}
 			for(j=0; j<3; j++)
 			{
 				// Places the hint just below its anchor, 10 px down from its own height.
-				float y = -GUITapInfos[j].pixelInset.height -10;
 				Rect w = GUITapInfos[j].pixelInset;
-				w.y = y;
+				w.y = -GUITapInfos[j].pixelInset.height -10;
 				GUITapInfos[j].pixelInset = w;
 			}
 		}
@@ -142,17 +139,14 @@ public class GUIInfo : MonoBehaviour
 		i = 0;
 		for(; i<3; i++)
 		{
-			float b = GUITeams[i].pixelInset.width * fSize;
 			Rect r = GUITeams[i].pixelInset;
-			r.width = b;
+			r.width = GUITeams[i].pixelInset.width * fSize;
 			GUITeams[i].pixelInset = r;
-			float x = GUITeams[i].pixelInset.height * fSize;
 			Rect p = GUITeams[i].pixelInset;
-			p.height = x;
+			p.height = GUITeams[i].pixelInset.height * fSize;
 			GUITeams[i].pixelInset = p;
-			float v = -GUITeams[i].pixelInset.height -2;
 			Rect n = GUITeams[i].pixelInset;
-			n.y = v;
+			n.y = -GUITeams[i].pixelInset.height -2;
 			GUITeams[i].pixelInset = n;
 		}
 		i=0;
@@ -160,31 +154,26 @@ public class GUIInfo : MonoBehaviour
 		{
 			// Chains slots 0 to 2 left to right with a 2 px gap; this relies on the widths already
 			// being scaled above.
-			float s = GUITeams[i].pixelInset.x + GUITeams[i].pixelInset.width + 2;
 			Rect k = GUITeams[i+1].pixelInset;
-			k.x = s;
+			k.x = GUITeams[i].pixelInset.x + GUITeams[i].pixelInset.width + 2;
 			GUITeams[i+1].pixelInset = k;
 		}
 		i=3;
 		for(; i<5; i++)
 		{
-			float u = GUITeams[i].pixelInset.width * fSize;
 			Rect l = GUITeams[i].pixelInset;
-			l.width = u;
+			l.width = GUITeams[i].pixelInset.width * fSize;
 			GUITeams[i].pixelInset = l;
-			float w = GUITeams[i].pixelInset.height * fSize;
 			Rect q = GUITeams[i].pixelInset;
-			q.height = w;
+			q.height = GUITeams[i].pixelInset.height * fSize;
 			GUITeams[i].pixelInset = q;
-			float y = GUITeams[i-2].pixelInset.x;
 			Rect t = GUITeams[i].pixelInset;
-			t.x = y;
+			t.x = GUITeams[i-2].pixelInset.x;
 			GUITeams[i].pixelInset = t;
 			// Each colour bar is centred vertically on the top edge of the element two slots
 			// before it.
-			float aa = -(GUITeams[i].pixelInset.height/2) + GUITeams[i-2].pixelInset.y;
 			Rect z = GUITeams[i].pixelInset;
-			z.y = aa;
+			z.y = -(GUITeams[i].pixelInset.height/2) + GUITeams[i-2].pixelInset.y;
 			GUITeams[i].pixelInset = z;
 		}
 		i=0;
@@ -193,33 +182,27 @@ public class GUIInfo : MonoBehaviour
 			GUIAnzeige[i].fontSize = FontSize[g];
 			if(i == 0)
 			{
-				float ab = 0.5f;
 				Color ac = GUIAnzeige[i].material.color;
-				ac.a = ab;
+				ac.a = 0.5f;
 				GUIAnzeige[i].material.color = ac;
 			}
 			else
 			{
-				float ad = 1;
 				Color ae = GUIAnzeige[i].material.color;
-				ae.a = ad;
+				ae.a = 1;
 				GUIAnzeige[i].material.color = ae;
 			}
-			float af = 1;
 			Color ag = GUIAnzeige[i].material.color;
-			ag.r = af;
+			ag.r = 1;
 			GUIAnzeige[i].material.color = ag;
-			float ah = 1;
 			Color ai = GUIAnzeige[i].material.color;
-			ai.g = ah;
+			ai.g = 1;
 			GUIAnzeige[i].material.color = ai;
-			float aj = 0;
 			Color ak = GUIAnzeige[i].material.color;
-			ak.b = aj;
+			ak.b = 0;
 			GUIAnzeige[i].material.color = ak;
-			int al = 3 * g;
 			Vector2 am = GUIAnzeige[i].pixelOffset;
-			am.y = al;
+			am.y = 3 * g;
 			GUIAnzeige[i].pixelOffset = am;
 		}
 		if(MenuGameVars.oMobile)
@@ -234,9 +217,8 @@ public class GUIInfo : MonoBehaviour
 		// Slide distance covers the full width of the strip through slot 2 plus 1 px, so sliding
 		// by this amount moves the strip fully off the left edge.
 		iScrollOut = (int)(GUITeams[2].pixelInset.width + GUITeams[2].pixelInset.x+1);
-		int m = iScrollOut+2;
 		Vector2 o = GUIAnzeige[0].pixelOffset;
-		o.x = m;
+		o.x = iScrollOut+2;
 		GUIAnzeige[0].pixelOffset = o;
 		// Slot 5 stores the text's start x, so Update can slide the text and flags together from
 		// the same baseline.
@@ -253,43 +235,35 @@ public class GUIInfo : MonoBehaviour
 			b1.x = b1.x / MenuGameVars.DefaultScreenX;
 			b1.y = Screen.height;
 			b1.y = b1.y / MenuGameVars.DefaultScreenY;
-			float c = GUIFeld.pixelInset.width * (b1.y * fRadarSize);
 			Rect e = GUIFeld.pixelInset;
-			e.width = c;
+			e.width = GUIFeld.pixelInset.width * (b1.y * fRadarSize);
 			GUIFeld.pixelInset = e;
-			float d = GUIFeld.pixelInset.height * (b1.y * fRadarSize);
 			Rect f = GUIFeld.pixelInset;
-			f.height = d;
+			f.height = GUIFeld.pixelInset.height * (b1.y * fRadarSize);
 			// Flag strip slot 3 takes its x from slot 1 and its y from slot 1's top, so the flag
 			// loops above must run first.
 			GUIFeld.pixelInset = f;
 			i=0;
 			for(; i<22; i++)
 			{
-				float s = GUIPlayer[i].pixelInset.width * (b1.y * fRadarSize);
 				Rect l = GUIPlayer[i].pixelInset;
-				l.width = s;
+				l.width = GUIPlayer[i].pixelInset.width * (b1.y * fRadarSize);
 				GUIPlayer[i].pixelInset = l;
-				float u = GUIPlayer[i].pixelInset.height * (b1.y * fRadarSize);
 				Rect n = GUIPlayer[i].pixelInset;
-				n.height = u;
+				n.height = GUIPlayer[i].pixelInset.height * (b1.y * fRadarSize);
 				GUIPlayer[i].pixelInset = n;
 			}
-			float w = GUIBall.pixelInset.width * (b1.y * fRadarSize);
 			Rect y = GUIBall.pixelInset;
-			y.width = w;
+			y.width = GUIBall.pixelInset.width * (b1.y * fRadarSize);
 			GUIBall.pixelInset = y;
-			float aa = GUIBall.pixelInset.height * (b1.y * fRadarSize);
 			Rect ab = GUIBall.pixelInset;
-			ab.height = aa;
+			ab.height = GUIBall.pixelInset.height * (b1.y * fRadarSize);
 			GUIBall.pixelInset = ab;
-			int ac = -10;
 			Rect ad = GUIBall.pixelInset;
-			ad.x = ac;
+			ad.x = -10;
 			GUIBall.pixelInset = ad;
-			float ae = GUITeams[3].pixelInset.y - GUIFeld.pixelInset.height;
 			Rect af = GUIFeld.pixelInset;
-			af.y = ae;
+			af.y = GUITeams[3].pixelInset.y - GUIFeld.pixelInset.height;
 			GUIFeld.pixelInset = af;
 			// Subtracting half a dot's size centres each dot on its position; player 0 sets the
 			// size for all dots.
@@ -306,9 +280,8 @@ public class GUIInfo : MonoBehaviour
 				{
 					GUIPlayer[i].enabled = true;
 					// Parks each dot just off screen until Update first places it.
-					int j = -10;
 					Rect k = GUIPlayer[i].pixelInset;
-					k.x = j;
+					k.x = -10;
 					GUIPlayer[i].pixelInset = k;
 				}
 				else
@@ -347,9 +320,8 @@ public class GUIInfo : MonoBehaviour
 	
 	public virtual void StartShowTimer()
 	{
-		float al = 0.5f;
         Color ah = GUIAnzeige[1].material.color;
-        ah.a = al;
+        ah.a = 0.5f;
         GUIAnzeige[1].material.color = ah;
     }
 	
@@ -404,13 +376,11 @@ public class GUIInfo : MonoBehaviour
 		GUITeams[2].texture = ((MenuGameVars)_Dummy.GetComponent(typeof(MenuGameVars))).Flaggen[Game.iPlayingTeamsGame[1-i]];
 		GUITeams[3].color = Game.colTeam[i];
 		GUITeams[4].color = Game.colTeam[1-i];
-		float ad = 0.5f;
 		Color ac = GUITeams[3].color;
-		ac.a = ad;
+		ac.a = 0.5f;
 		GUITeams[3].color = ac;
-		float af = 0.5f;
 		Color ae = GUITeams[4].color;
-		ae.a = af;
+		ae.a = 0.5f;
 		GUITeams[4].color = ae;
 		if(fRadarSize < -0.5f)
 		{
@@ -457,14 +427,12 @@ public class GUIInfo : MonoBehaviour
 			}
 			for(i=0;i<5;i++)
 			{
-				float f = iStartX[i] + fVerschieb;
 				Rect d = GUITeams[i].pixelInset;
-				d.x = f;
+				d.x = iStartX[i] + fVerschieb;
 				GUITeams[i].pixelInset = d;
 			}
-			float h = iStartX[5] + fVerschieb;
 		    Vector2 g = GUIAnzeige[0].pixelOffset;
-		    g.x = h;
+		    g.x = iStartX[5] + fVerschieb;
 		    GUIAnzeige[0].pixelOffset = g;
 		}
 		if(fRadarSize > 0)
@@ -473,22 +441,18 @@ public class GUIInfo : MonoBehaviour
 			{
 				// Maps world x,z onto radar x,y. For example, x = 0 lands at the radar centre:
 				// vEcke.x * factor.x = width/2.
-				float m = (Game.Players[a].transform.position.x + Game.vEcke.x) * factor.x + offsetX;
 				Rect k = GUIPlayer[a].pixelInset;
-				k.x = m;
+				k.x = (Game.Players[a].transform.position.x + Game.vEcke.x) * factor.x + offsetX;
 				GUIPlayer[a].pixelInset = k;
-				float n = (Game.Players[a].transform.position.z + Game.vEcke.y) * factor.y + offsetY;
 				Rect j = GUIPlayer[a].pixelInset;
-				j.y = n;
+				j.y = (Game.Players[a].transform.position.z + Game.vEcke.y) * factor.y + offsetY;
 				GUIPlayer[a].pixelInset = j;
 			}
-			float q = (Game.BallPos.x + Game.vEcke.x) * factor.x + offsetX;
 			Rect o = GUIBall.pixelInset;
-			o.x = q;
+			o.x = (Game.BallPos.x + Game.vEcke.x) * factor.x + offsetX;
 			GUIBall.pixelInset = o;
-			float r = (Game.BallPos.z + Game.vEcke.y) * factor.y + offsetY;
 			Rect p = GUIBall.pixelInset;
-			p.y = r;
+			p.y = (Game.BallPos.z + Game.vEcke.y) * factor.y + offsetY;
 			GUIBall.pixelInset = p;
 		}
     }
