@@ -24,7 +24,7 @@ public class GUIInfo : MonoBehaviour
 	private int offsetY;
 	private Vector2 factor;
 	private float fRadarSize;
-	private GameObject _Dummy;
+	private GameObject flaggenTexturen;
 	private bool oTapFingersAvailable = true;
 
 	/// <summary>
@@ -96,17 +96,17 @@ public class GUIInfo : MonoBehaviour
 	public virtual void MakeRadar()
 	{
 		int i=0;
-		int g=0;
+		int screenSize=0;
 		GUIBall.color = new Vector4(1,1,1,0.25f);
 		GUIFeld.color = new Vector4(1,1,1,0.25f);
 		if(Screen.width < 700)
-			g = 0;
+			screenSize = 0;
 		else
 		{
 			if(Screen.width < 1200)
-				g = 1;
+				screenSize = 1;
 			else
-				g = 2;
+				screenSize = 2;
 		}
 		if(MenuGameVars.oTraining)
 			i = 0;
@@ -127,11 +127,11 @@ public class GUIInfo : MonoBehaviour
 			fRadarSize = 1f;
 		if(MenuGameVars.iRadar[i] == 3)
 			fRadarSize = 1.5f;
-		if(g == 0)
+		if(screenSize == 0)
 			fSize = 0.75f;
 		else
 		{
-			if(g == 1)
+			if(screenSize == 1)
 				fSize = 1f;
 			else
 				fSize = 1.45f;
@@ -179,7 +179,7 @@ public class GUIInfo : MonoBehaviour
 		i=0;
 		for(; i<2; i++)
 		{
-			GUIAnzeige[i].fontSize = FontSize[g];
+			GUIAnzeige[i].fontSize = FontSize[screenSize];
 			if(i == 0)
 			{
 				Color ac = GUIAnzeige[i].material.color;
@@ -202,7 +202,7 @@ public class GUIInfo : MonoBehaviour
 			ak.b = 0;
 			GUIAnzeige[i].material.color = ak;
 			Vector2 am = GUIAnzeige[i].pixelOffset;
-			am.y = 3 * g;
+			am.y = 3 * screenSize;
 			GUIAnzeige[i].pixelOffset = am;
 		}
 		if(MenuGameVars.oMobile)
@@ -230,16 +230,16 @@ public class GUIInfo : MonoBehaviour
 		inOut = 0;
 		if(fRadarSize > 0 && !MenuGameVars.oTrainingElfmeter)
 		{
-            Vector2 b1 = new Vector2();
-			b1.x = Screen.width;
-			b1.x = b1.x / MenuGameVars.DefaultScreenX;
-			b1.y = Screen.height;
-			b1.y = b1.y / MenuGameVars.DefaultScreenY;
+            Vector2 screenFactor = new Vector2();
+			screenFactor.x = Screen.width;
+			screenFactor.x = screenFactor.x / MenuGameVars.DefaultScreenX;
+			screenFactor.y = Screen.height;
+			screenFactor.y = screenFactor.y / MenuGameVars.DefaultScreenY;
 			Rect e = GUIFeld.pixelInset;
-			e.width = GUIFeld.pixelInset.width * (b1.y * fRadarSize);
+			e.width = GUIFeld.pixelInset.width * (screenFactor.y * fRadarSize);
 			GUIFeld.pixelInset = e;
 			Rect f = GUIFeld.pixelInset;
-			f.height = GUIFeld.pixelInset.height * (b1.y * fRadarSize);
+			f.height = GUIFeld.pixelInset.height * (screenFactor.y * fRadarSize);
 			// Flag strip slot 3 takes its x from slot 1 and its y from slot 1's top, so the flag
 			// loops above must run first.
 			GUIFeld.pixelInset = f;
@@ -247,17 +247,17 @@ public class GUIInfo : MonoBehaviour
 			for(; i<22; i++)
 			{
 				Rect l = GUIPlayer[i].pixelInset;
-				l.width = GUIPlayer[i].pixelInset.width * (b1.y * fRadarSize);
+				l.width = GUIPlayer[i].pixelInset.width * (screenFactor.y * fRadarSize);
 				GUIPlayer[i].pixelInset = l;
 				Rect n = GUIPlayer[i].pixelInset;
-				n.height = GUIPlayer[i].pixelInset.height * (b1.y * fRadarSize);
+				n.height = GUIPlayer[i].pixelInset.height * (screenFactor.y * fRadarSize);
 				GUIPlayer[i].pixelInset = n;
 			}
 			Rect y = GUIBall.pixelInset;
-			y.width = GUIBall.pixelInset.width * (b1.y * fRadarSize);
+			y.width = GUIBall.pixelInset.width * (screenFactor.y * fRadarSize);
 			GUIBall.pixelInset = y;
 			Rect ab = GUIBall.pixelInset;
-			ab.height = GUIBall.pixelInset.height * (b1.y * fRadarSize);
+			ab.height = GUIBall.pixelInset.height * (screenFactor.y * fRadarSize);
 			GUIBall.pixelInset = ab;
 			Rect ad = GUIBall.pixelInset;
 			ad.x = -10;
@@ -365,15 +365,15 @@ public class GUIInfo : MonoBehaviour
 	
 	public virtual void MakeFlags()
 	{
-		_Dummy = GameObject.Find("_FlaggenTexturen(Clone)");
+		flaggenTexturen = GameObject.Find("_FlaggenTexturen(Clone)");
 		int i;
 		if(Game.oPlayerHome)
 			i = 0;
 		else
 			i = 1;
 		// Slot 1 shows the player's own side: home uses entry 0, away uses entry 1.
-		GUITeams[1].texture = ((MenuGameVars)_Dummy.GetComponent(typeof(MenuGameVars))).Flaggen[Game.iPlayingTeamsGame[i]];
-		GUITeams[2].texture = ((MenuGameVars)_Dummy.GetComponent(typeof(MenuGameVars))).Flaggen[Game.iPlayingTeamsGame[1-i]];
+		GUITeams[1].texture = flaggenTexturen.GetComponent<MenuGameVars>().Flaggen[Game.iPlayingTeamsGame[i]];
+		GUITeams[2].texture = flaggenTexturen.GetComponent<MenuGameVars>().Flaggen[Game.iPlayingTeamsGame[1-i]];
 		GUITeams[3].color = Game.colTeam[i];
 		GUITeams[4].color = Game.colTeam[1-i];
 		Color ac = GUITeams[3].color;
