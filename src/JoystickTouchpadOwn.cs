@@ -555,7 +555,7 @@ public
 				
 				// Degrees to radians (pi/180). Sin gives x and Cos gives y, to match the
 				// clockwise-from-up angle in CheckJoyTouch.
-				float orientAngle = 0.01745329251994329580448888888889f * Game.JoystickDegrees;
+				float orientAngle = Mathf.Deg2Rad * Game.JoystickDegrees;
 				OriButPos.x = Mathf.Sin(orientAngle)*OrientButtonRadius;
 				OriButPos.y = Mathf.Cos(orientAngle)*OrientButtonRadius;
 			}

@@ -171,7 +171,7 @@ namespace UnityEngine
 	{
 		public const float PI = 3.14159274f;
 		public const float Rad2Deg = 57.29578f;
-		internal const float Deg2Rad = PI / 180f;
+		public const float Deg2Rad = PI / 180f;
 		public static float Abs(float f) { return Math.Abs(f); }
 		public static int Abs(int i) { return Math.Abs(i); }
 		public static float Sin(float f) { return (float)Math.Sin(f); }
