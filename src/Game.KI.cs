@@ -69,7 +69,7 @@ public partial class Game : MonoBehaviour
 		else {
 			// The angle is folded into 0 to 180 degrees; more than 25 degrees either side of
 			// straight on puts the keeper at one post (x = -3 or 3), otherwise in the middle.
-			fAngleToGoal = GetAngleDeg(BallPos.x, BallPos.z - ((vAus.y*((float)directionAngle))));
+			fAngleToGoal = GetAngleDeg(BallPos.x, BallPos.z - ((vAus.y*directionAngle)));
 			if (fAngleToGoal > 360.0f) fAngleToGoal -= 360.0f;
 			if (fAngleToGoal > 180.0f) fAngleToGoal -= 360.0f;
 			fAngleToGoal = Mathf.Abs(fAngleToGoal);
@@ -80,7 +80,7 @@ public partial class Game : MonoBehaviour
 		
 		// A keeper holding the ball walks to 6 units in front of its own line, on the centre.
 		if (ballIsAttachedAtPlayer == spielerAbsolut) {
-			Players[spielerAbsolut].GetComponent<Player>().ZielGo = new Vector2(0.0f, (vAus.y-torabstand) * ((float)directionAngle));
+			Players[spielerAbsolut].GetComponent<Player>().ZielGo = new Vector2(0.0f, (vAus.y-torabstand) * directionAngle);
 		}
 		else if ((spielerAbsolut==0 && reactionTimeTEMPGoalie[0] == 0) || (spielerAbsolut==11 && reactionTimeTEMPGoalie[1] == 0)) {
 			
@@ -135,13 +135,13 @@ public partial class Game : MonoBehaviour
 				}
 			}
 			else if (ZukunftsPosUbertritt) {
-				Players[spielerAbsolut].GetComponent<Player>().ZielGo = new Vector2((ballZielX+fAbweichungGoalieXAfterTouch), (vAus.y-fGoalieTorabstand)*((float)directionAngle));
+				Players[spielerAbsolut].GetComponent<Player>().ZielGo = new Vector2((ballZielX+fAbweichungGoalieXAfterTouch), (vAus.y-fGoalieTorabstand)*directionAngle);
 			}
 			else {
-				Players[spielerAbsolut].GetComponent<Player>().ZielGo = new Vector2(origZielX, (vAus.y-(fGoalieTorabstand)) * ((float)directionAngle) );
+				Players[spielerAbsolut].GetComponent<Player>().ZielGo = new Vector2(origZielX, (vAus.y-(fGoalieTorabstand)) * directionAngle );
 			}
 		}
-		Players[11-spielerAbsolut].GetComponent<Player>().ZielGo = new Vector2(0.0f, (vAus.y-fGoalieTorabstand) * -((float)directionAngle) );
+		Players[11-spielerAbsolut].GetComponent<Player>().ZielGo = new Vector2(0.0f, (vAus.y-fGoalieTorabstand) * -directionAngle );
 	}
 	
 	/// <summary>
@@ -395,7 +395,7 @@ public partial class Game : MonoBehaviour
 							
 							CalcTorlienienX(ballIsAttachedAtPlayer);
 							
-							GetComponent<BallPhysics>().ShootBall(0.5f, BallAuftreffPunkt.position, -1, (int)Mathf.Round((float)Players[ballIsAttachedAtPlayer].GetComponent<Player>().schussStaerke)); //zuspiel
+							GetComponent<BallPhysics>().ShootBall(0.5f, BallAuftreffPunkt.position, -1, (int)Mathf.Round(Players[ballIsAttachedAtPlayer].GetComponent<Player>().schussStaerke)); //zuspiel
 							if (goodGraphics) MarkShotAndAfterTouch(0);
 						}
 					}
@@ -450,65 +450,65 @@ public partial class Game : MonoBehaviour
 							//nicht immer aufs tor, oft am tor vorbei...
 							if (iLevel == 0) {
 								if (Mathf.Abs(BallPos.z) >= 45.0f)
-									BallAuftreffPunkt.position = new Vector3(Random.Range(-vGoalInnen.x,vGoalInnen.x), 0.025f, vAus.y*((float)-iPlayerDirectionUp));
+									BallAuftreffPunkt.position = new Vector3(Random.Range(-vGoalInnen.x,vGoalInnen.x), 0.025f, vAus.y*-iPlayerDirectionUp);
 								else 
-									BallAuftreffPunkt.position = new Vector3(Random.Range(-OppGoalZielXBereich,OppGoalZielXBereich), 0.025f, vAus.y*((float)-iPlayerDirectionUp));
+									BallAuftreffPunkt.position = new Vector3(Random.Range(-OppGoalZielXBereich,OppGoalZielXBereich), 0.025f, vAus.y*-iPlayerDirectionUp);
 								
 							} else if (iLevel == 1) {
 								if (Random.Range(0,20) <= 10) {
 									if (Mathf.Abs(BallPos.z) >= 45.0f)
-										BallAuftreffPunkt.position = new Vector3(Random.Range(-vGoalInnen.x,vGoalInnen.x), 0.025f, vAus.y*((float)-iPlayerDirectionUp));
+										BallAuftreffPunkt.position = new Vector3(Random.Range(-vGoalInnen.x,vGoalInnen.x), 0.025f, vAus.y*-iPlayerDirectionUp);
 									else
-										BallAuftreffPunkt.position = new Vector3(Random.Range(-OppGoalZielXBereich,OppGoalZielXBereich), 0.025f, vAus.y*((float)-iPlayerDirectionUp));
+										BallAuftreffPunkt.position = new Vector3(Random.Range(-OppGoalZielXBereich,OppGoalZielXBereich), 0.025f, vAus.y*-iPlayerDirectionUp);
 									
 								} else {
 									if (Players[0].transform.position.x > vGoalInnen.x/3.0f) {
 										if (Mathf.Abs(BallPos.z) >= 45.0f)
-											BallAuftreffPunkt.position = new Vector3(Random.Range(-vGoalInnen.x,1.0f), 0.025f, vAus.y*((float)-iPlayerDirectionUp));
+											BallAuftreffPunkt.position = new Vector3(Random.Range(-vGoalInnen.x,1.0f), 0.025f, vAus.y*-iPlayerDirectionUp);
 										else
-											BallAuftreffPunkt.position = new Vector3(Random.Range(-OppGoalZielXBereich,1.0f), 0.025f, vAus.y*((float)-iPlayerDirectionUp));
+											BallAuftreffPunkt.position = new Vector3(Random.Range(-OppGoalZielXBereich,1.0f), 0.025f, vAus.y*-iPlayerDirectionUp);
 									}
 									else if (Players[0].transform.position.x < -vGoalInnen.x/3.0f) {
 										if (Mathf.Abs(BallPos.z) >= 45.0f)
-											BallAuftreffPunkt.position = new Vector3(Random.Range(-1.0f,vGoalInnen.x), 0.025f, vAus.y*((float)-iPlayerDirectionUp));
+											BallAuftreffPunkt.position = new Vector3(Random.Range(-1.0f,vGoalInnen.x), 0.025f, vAus.y*-iPlayerDirectionUp);
 										else
-											BallAuftreffPunkt.position = new Vector3(Random.Range(-1.0f,OppGoalZielXBereich), 0.025f, vAus.y*((float)-iPlayerDirectionUp));
+											BallAuftreffPunkt.position = new Vector3(Random.Range(-1.0f,OppGoalZielXBereich), 0.025f, vAus.y*-iPlayerDirectionUp);
 									} else {
 										if (Mathf.Abs(BallPos.z) >= 45.0f)
-											BallAuftreffPunkt.position = new Vector3(Random.Range(-vGoalInnen.x,vGoalInnen.x), 0.025f, vAus.y*((float)-iPlayerDirectionUp));
+											BallAuftreffPunkt.position = new Vector3(Random.Range(-vGoalInnen.x,vGoalInnen.x), 0.025f, vAus.y*-iPlayerDirectionUp);
 										else
-											BallAuftreffPunkt.position = new Vector3(Random.Range(-OppGoalZielXBereich,OppGoalZielXBereich), 0.025f, vAus.y*((float)-iPlayerDirectionUp));
+											BallAuftreffPunkt.position = new Vector3(Random.Range(-OppGoalZielXBereich,OppGoalZielXBereich), 0.025f, vAus.y*-iPlayerDirectionUp);
 									}
 								}
 							} else {
 
 								if (Random.Range(0,20) <= 5) {
 									if (Mathf.Abs(BallPos.z) >= 45.0f)
-										BallAuftreffPunkt.position = new Vector3(Random.Range(-vGoalInnen.x,vGoalInnen.x), 0.025f, vAus.y*((float)-iPlayerDirectionUp));
+										BallAuftreffPunkt.position = new Vector3(Random.Range(-vGoalInnen.x,vGoalInnen.x), 0.025f, vAus.y*-iPlayerDirectionUp);
 									else
-										BallAuftreffPunkt.position = new Vector3(Random.Range(-OppGoalZielXBereich,OppGoalZielXBereich), 0.025f, vAus.y*((float)-iPlayerDirectionUp));
+										BallAuftreffPunkt.position = new Vector3(Random.Range(-OppGoalZielXBereich,OppGoalZielXBereich), 0.025f, vAus.y*-iPlayerDirectionUp);
 			
 								} else {
 									if (Players[0].transform.position.x > vGoalInnen.x/3.0f) {
 										if (Mathf.Abs(BallPos.z) >= 45.0f)
-											BallAuftreffPunkt.position = new Vector3(Random.Range(-vGoalInnen.x,1.0f), 0.025f, vAus.y*((float)-iPlayerDirectionUp));
+											BallAuftreffPunkt.position = new Vector3(Random.Range(-vGoalInnen.x,1.0f), 0.025f, vAus.y*-iPlayerDirectionUp);
 										else
-											BallAuftreffPunkt.position = new Vector3(Random.Range(-OppGoalZielXBereich,1.0f), 0.025f, vAus.y*((float)-iPlayerDirectionUp));
+											BallAuftreffPunkt.position = new Vector3(Random.Range(-OppGoalZielXBereich,1.0f), 0.025f, vAus.y*-iPlayerDirectionUp);
 									}
 									else if (Players[0].transform.position.x < -vGoalInnen.x/3.0f) {
 										if (Mathf.Abs(BallPos.z) >= 45.0f)
-											BallAuftreffPunkt.position = new Vector3(Random.Range(-1.0f,vGoalInnen.x), 0.025f, vAus.y*((float)-iPlayerDirectionUp));
+											BallAuftreffPunkt.position = new Vector3(Random.Range(-1.0f,vGoalInnen.x), 0.025f, vAus.y*-iPlayerDirectionUp);
 										else
-											BallAuftreffPunkt.position = new Vector3(Random.Range(-1.0f,OppGoalZielXBereich), 0.025f, vAus.y*((float)-iPlayerDirectionUp));
+											BallAuftreffPunkt.position = new Vector3(Random.Range(-1.0f,OppGoalZielXBereich), 0.025f, vAus.y*-iPlayerDirectionUp);
 									} else {
 										if (Mathf.Abs(BallPos.z) >= 45.0f) {
 											if (Players[ballIsAttachedAtPlayer].transform.position.x < 0)
-												BallAuftreffPunkt.position = new Vector3(Random.Range(-vGoalInnen.x,-1.0f), 0.025f, vAus.y*((float)-iPlayerDirectionUp));
-											else BallAuftreffPunkt.position = new Vector3(Random.Range(1.0f,vGoalInnen.x), 0.025f, vAus.y*((float)-iPlayerDirectionUp));
+												BallAuftreffPunkt.position = new Vector3(Random.Range(-vGoalInnen.x,-1.0f), 0.025f, vAus.y*-iPlayerDirectionUp);
+											else BallAuftreffPunkt.position = new Vector3(Random.Range(1.0f,vGoalInnen.x), 0.025f, vAus.y*-iPlayerDirectionUp);
 										} else {
 											if (Players[ballIsAttachedAtPlayer].transform.position.x < 0)
-												BallAuftreffPunkt.position = new Vector3(Random.Range(-OppGoalZielXBereich,-1.0f), 0.025f, vAus.y*((float)-iPlayerDirectionUp));
-											else BallAuftreffPunkt.position = new Vector3(Random.Range(1.0f,OppGoalZielXBereich), 0.025f, vAus.y*((float)-iPlayerDirectionUp));
+												BallAuftreffPunkt.position = new Vector3(Random.Range(-OppGoalZielXBereich,-1.0f), 0.025f, vAus.y*-iPlayerDirectionUp);
+											else BallAuftreffPunkt.position = new Vector3(Random.Range(1.0f,OppGoalZielXBereich), 0.025f, vAus.y*-iPlayerDirectionUp);
 										}
 									}
 								}
@@ -521,13 +521,13 @@ public partial class Game : MonoBehaviour
 								
 								CalcTorlienienX(ballIsAttachedAtPlayer);
 								
-								GetComponent<BallPhysics>().ShootBall(0.125f, BallAuftreffPunkt.position, -1, (int)Mathf.Round((float)Players[ballIsAttachedAtPlayer].GetComponent<Player>().schussStaerke));
+								GetComponent<BallPhysics>().ShootBall(0.125f, BallAuftreffPunkt.position, -1, (int)Mathf.Round(Players[ballIsAttachedAtPlayer].GetComponent<Player>().schussStaerke));
 								oHardShot = true; // hiermit wird der schuss explizit auf HARDTYPE gesetzt
 								
 							} else {
 								CalcTorlienienX(ballIsAttachedAtPlayer);
 								
-								GetComponent<BallPhysics>().ShootBall(0.5f, BallAuftreffPunkt.position, -1, (int)Mathf.Round((float)Players[ballIsAttachedAtPlayer].GetComponent<Player>().schussStaerke));
+								GetComponent<BallPhysics>().ShootBall(0.5f, BallAuftreffPunkt.position, -1, (int)Mathf.Round(Players[ballIsAttachedAtPlayer].GetComponent<Player>().schussStaerke));
 								if (goodGraphics) MarkShotAndAfterTouch(0);
 							}
 						}
