@@ -8,7 +8,7 @@ public partial class Game : MonoBehaviour
 	/// </summary>
 	public virtual void GoalieKI() {
 		int spielerAbsolut;
-		int directionAngle;
+		int torSeite;
 		int spielerTeam;
 		float ballZielX;
 		float moveDistance;
@@ -32,7 +32,7 @@ public partial class Game : MonoBehaviour
 		
 		moveDistance = 0;
 		spielerAbsolut = 0;
-		directionAngle = 0;
+		torSeite = 0;
 		spielerTeam = 0;
 		origZielX = 0;
 		ballZielX=0;
@@ -44,16 +44,16 @@ public partial class Game : MonoBehaviour
 		
 	  	// Field positions 0 to 5 and 6 and above are the two halves; together with the play
 	  	// direction this decides whether index 11 or index 0 is the threatened keeper, and
-	  	// directionAngle gives the sign of its goal line.
+	  	// torSeite gives the sign of its goal line.
 	  	if ((BallFeldPos<6 && iPlayerDirectionUp == 1) || (BallFeldPos>5 && iPlayerDirectionUp == -1)) {
 			spielerAbsolut = 11; // gegner TW
 			spielerTeam = 1;
-			directionAngle = iPlayerDirectionUp;
+			torSeite = iPlayerDirectionUp;
 		}
 		else {
 			spielerAbsolut = 0; // !gegner TW
 			spielerTeam = 0;
-			directionAngle = -iPlayerDirectionUp;
+			torSeite = -iPlayerDirectionUp;
 		}
 			
 		// A precomputed rebound x is clamped to the range -3 to 3 so the keeper never leaves the
@@ -69,7 +69,7 @@ public partial class Game : MonoBehaviour
 		else {
 			// The angle is folded into 0 to 180 degrees; more than 25 degrees either side of
 			// straight on puts the keeper at one post (x = -3 or 3), otherwise in the middle.
-			fAngleToGoal = GetAngleDeg(BallPos.x, BallPos.z - ((vAus.y*directionAngle)));
+			fAngleToGoal = GetAngleDeg(BallPos.x, BallPos.z - ((vAus.y*torSeite)));
 			if (fAngleToGoal > 360.0f) fAngleToGoal -= 360.0f;
 			if (fAngleToGoal > 180.0f) fAngleToGoal -= 360.0f;
 			fAngleToGoal = Mathf.Abs(fAngleToGoal);
@@ -80,7 +80,7 @@ public partial class Game : MonoBehaviour
 		
 		// A keeper holding the ball walks to 6 units in front of its own line, on the centre.
 		if (ballIsAttachedAtPlayer == spielerAbsolut) {
-			Players[spielerAbsolut].GetComponent<Player>().ZielGo = new Vector2(0.0f, (vAus.y-torabstand) * directionAngle);
+			Players[spielerAbsolut].GetComponent<Player>().ZielGo = new Vector2(0.0f, (vAus.y-torabstand) * torSeite);
 		}
 		else if ((spielerAbsolut==0 && reactionTimeTEMPGoalie[0] == 0) || (spielerAbsolut==11 && reactionTimeTEMPGoalie[1] == 0)) {
 			
@@ -135,13 +135,13 @@ public partial class Game : MonoBehaviour
 				}
 			}
 			else if (ZukunftsPosUbertritt) {
-				Players[spielerAbsolut].GetComponent<Player>().ZielGo = new Vector2((ballZielX+fAbweichungGoalieXAfterTouch), (vAus.y-fGoalieTorabstand)*directionAngle);
+				Players[spielerAbsolut].GetComponent<Player>().ZielGo = new Vector2((ballZielX+fAbweichungGoalieXAfterTouch), (vAus.y-fGoalieTorabstand)*torSeite);
 			}
 			else {
-				Players[spielerAbsolut].GetComponent<Player>().ZielGo = new Vector2(origZielX, (vAus.y-(fGoalieTorabstand)) * directionAngle );
+				Players[spielerAbsolut].GetComponent<Player>().ZielGo = new Vector2(origZielX, (vAus.y-(fGoalieTorabstand)) * torSeite );
 			}
 		}
-		Players[11-spielerAbsolut].GetComponent<Player>().ZielGo = new Vector2(0.0f, (vAus.y-fGoalieTorabstand) * -directionAngle );
+		Players[11-spielerAbsolut].GetComponent<Player>().ZielGo = new Vector2(0.0f, (vAus.y-fGoalieTorabstand) * -torSeite );
 	}
 	
 	/// <summary>
@@ -151,11 +151,11 @@ public partial class Game : MonoBehaviour
 	public virtual void CalcGoalieFetchsBall() {
 		if (BallPhysics.oBallImTor == false) {
 			
-			float withBallElfer;
-			bool kannball = false;
+			float abprallWeite;
+			bool prallAb = false;
 			int catcher = -1;
 			
-			int iTorwart;
+			int hechtRichtung;
 			Vector2 torRangeHand = Vector2.zero;
 		
 			if (ballIsAttachedAtPlayer != 0 && ballIsAttachedAtPlayer != 11) {
@@ -167,18 +167,18 @@ public partial class Game : MonoBehaviour
 							// A keeper never catches or parries its own kick.
 							if (ShootPlayer!=spieler*11) { // wenn von man selbst ausgeschossen, dann von abpraller ausklammern
 								
-								iTorwart = Players[spieler*11].GetComponent<Player>().GoalieThrow;
+								hechtRichtung = Players[spieler*11].GetComponent<Player>().GoalieThrow;
 								// The dive direction is mirrored for a keeper in the positive-z
 								// half so that negative always means the same side of the pitch.
-								if (Players[spieler*11].transform.position.z > 0) iTorwart*=-1;
+								if (Players[spieler*11].transform.position.z > 0) hechtRichtung*=-1;
 								
 								// Reach depends on the dive: body range on both sides when
 								// standing, otherwise hand range on the dive side and foot range
 								// (penalty value outside action 100) on the other.
-								if (iTorwart==0) {
+								if (hechtRichtung==0) {
 									torRangeHand.x = -fGoalieRangeBody[spieler] + Players[spieler*11].transform.position.x;
 									torRangeHand.y = fGoalieRangeBody[spieler] + Players[spieler*11].transform.position.x;
-								} else if (iTorwart < 0) {
+								} else if (hechtRichtung < 0) {
 									torRangeHand.x = -fGoalieRangeHand[spieler] + Players[spieler*11].transform.position.x;
 									if (iAction == 100) torRangeHand.y = fGoalieRangeFoot[spieler] + Players[spieler*11].transform.position.x;
 									else torRangeHand.y = fGoalieRangeFootElfer[spieler] + Players[spieler*11].transform.position.x;
@@ -195,27 +195,27 @@ public partial class Game : MonoBehaviour
 												// A diving keeper only holds balls closer than
 												// fHaltbar (0.25 less in action 90); farther ones
 												// are parried. A standing keeper always catches.
-												if (iTorwart != 0) {
+												if (hechtRichtung != 0) {
 													if (iAction==90) {
-														if (Vector2.Distance(new Vector2(BallPos.x, BallPos.z), new Vector2(Players[spieler*11].transform.position.x, Players[spieler*11].transform.position.z)) < fHaltbar[spieler]-0.25f) kannball = false;
-														else kannball = true;
+														if (Vector2.Distance(new Vector2(BallPos.x, BallPos.z), new Vector2(Players[spieler*11].transform.position.x, Players[spieler*11].transform.position.z)) < fHaltbar[spieler]-0.25f) prallAb = false;
+														else prallAb = true;
 													} else {
-														if (Vector2.Distance(new Vector2(BallPos.x, BallPos.z), new Vector2(Players[spieler*11].transform.position.x, Players[spieler*11].transform.position.z)) < fHaltbar[spieler]) kannball = false;
-														else kannball = true;
+														if (Vector2.Distance(new Vector2(BallPos.x, BallPos.z), new Vector2(Players[spieler*11].transform.position.x, Players[spieler*11].transform.position.z)) < fHaltbar[spieler]) prallAb = false;
+														else prallAb = true;
 													}
 													catcher = spieler*11;
 												}
-												if (!kannball) {
+												if (!prallAb) {
 													// torwart fängt den ball
 													GetComponent<BallPhysics>().ResetBall(new Vector3(BallPos.x, fBallRadius, BallPos.z), false, false);
 													GetComponent<BallPhysics>().AttacheBall(Players[spieler*11].GetComponent<Player>().Fuss);
 													ballIsAttachedAtPlayer = spieler*11;
 													iPlayerLastTouchedBall = ballIsAttachedAtPlayer;
-													if (iTorwart == 0) Players[ballIsAttachedAtPlayer].GetComponent<Player>().ImmediatelyStop();
+													if (hechtRichtung == 0) Players[ballIsAttachedAtPlayer].GetComponent<Player>().ImmediatelyStop();
 												}
 												else {
 													// ball prallt vom torwart ab
-													withBallElfer = BallPhysics.fBallSpeedTemp;
+													abprallWeite = BallPhysics.fBallSpeedTemp;
 													// The ball is put back to its previous position,
 													// then fired from a point in front of the keeper
 													// toward the shot origin.
@@ -225,9 +225,9 @@ public partial class Game : MonoBehaviour
 													// Rebound distance is the ball speed, cut by 10 when
 													// above 5 and at least 2; for example speed 30 gives
 													// 3 and speed 12 gives 2.
-													if (withBallElfer > 5) withBallElfer /= 10;
-													if (withBallElfer < 2) withBallElfer = 2;
-													TransformDummy.Translate(0, 0, withBallElfer);
+													if (abprallWeite > 5) abprallWeite /= 10;
+													if (abprallWeite < 2) abprallWeite = 2;
+													TransformDummy.Translate(0, 0, abprallWeite);
 													
 													BallAuftreffPunkt.position = TransformDummy.position;
 													// Only the y component of the quaternion is copied,
@@ -309,7 +309,7 @@ public partial class Game : MonoBehaviour
 	public virtual void CalcBallPralltAnSpielerAb() {
 		if (ballIsAttachedAtPlayer == -1 ) {
 		
-			float withBallElfer;
+			float abprallWeite;
 			int sIndex,p,amountOfPlayers;
 			
 			// More than 12 players means both teams have outfielders to check; otherwise only team
@@ -326,16 +326,16 @@ public partial class Game : MonoBehaviour
 							if (Vector2.Distance(new Vector2(BallPos.x, BallPos.z), new Vector2(Players[sIndex+p*11].transform.position.x, Players[sIndex+p*11].transform.position.z)) < 1.0f) {
 								
 								iPlayerLastTouchedBall = sIndex+p*11;
-								withBallElfer = BallPhysics.fBallSpeedTemp;
+								abprallWeite = BallPhysics.fBallSpeedTemp;
 								GetComponent<BallPhysics>().ResetBall(new Vector3(BallPhysics.posBAK.x, BallPhysics.posBAK.y, BallPhysics.posBAK.z), true, true);
 								TransformDummy.position = Players[sIndex+p*11].transform.position;
 								TransformDummy.LookAt(new Vector3(AbschussPosition.transform.position.x, 0, AbschussPosition.transform.position.z));
 								// A slow ball (speed 5 or below) is reset but not re-shot, so it
 								// drops at its previous position.
-								if (withBallElfer > 5) {
-									withBallElfer /= 10;
-									if (withBallElfer < 2) withBallElfer = 2;
-									TransformDummy.Translate(0.0f, 0.0f, withBallElfer);
+								if (abprallWeite > 5) {
+									abprallWeite /= 10;
+									if (abprallWeite < 2) abprallWeite = 2;
+									TransformDummy.Translate(0.0f, 0.0f, abprallWeite);
 									
 									BallAuftreffPunkt.position = TransformDummy.position;
 									float rotOwn = TransformDummy.rotation.y;
@@ -420,18 +420,18 @@ public partial class Game : MonoBehaviour
 					
 					// Shooting depth: the carrier shoots beyond z of 31 minus iLevel, or 27 minus
 					// iLevel when a defender is close.
-					int fRangeVerteidiger2 = 31-iLevel;
-					int lpOld = 2;
+					int schussTiefe = 31-iLevel;
+					int verteidiger;
 					
 					// Only team 0 outfielders without a red card count as pressure, within
 					// fAbstandGefahr on both axes.
-					for (lpOld=1; lpOld<11; lpOld++) {
-						if (Players[lpOld].GetComponent<Player>().hasRed == false)
-							if (Mathf.Abs(Players[lpOld].transform.position.x - PlayersFuss[ballIsAttachedAtPlayer].transform.position.x) < fAbstandGefahr ) 
-								if (Mathf.Abs(Players[lpOld].transform.position.z - PlayersFuss[ballIsAttachedAtPlayer].transform.position.z) < fAbstandGefahr ) 
+					for (verteidiger=1; verteidiger<11; verteidiger++) {
+						if (Players[verteidiger].GetComponent<Player>().hasRed == false)
+							if (Mathf.Abs(Players[verteidiger].transform.position.x - PlayersFuss[ballIsAttachedAtPlayer].transform.position.x) < fAbstandGefahr ) 
+								if (Mathf.Abs(Players[verteidiger].transform.position.z - PlayersFuss[ballIsAttachedAtPlayer].transform.position.z) < fAbstandGefahr ) 
 								{
 									gegnerCheck = true;
-				 					fRangeVerteidiger2 = 27-iLevel;
+				 					schussTiefe = 27-iLevel;
 									break;
 								}
 					}
@@ -445,7 +445,7 @@ public partial class Game : MonoBehaviour
 					} else if (ballIsAttachedAtPlayer > -1) {
 					
 						if (schnellschuss || 
-							(!aufsTorZielen && Mathf.Abs(Players[ballIsAttachedAtPlayer].transform.position.z) > fRangeVerteidiger2)) {
+							(!aufsTorZielen && Mathf.Abs(Players[ballIsAttachedAtPlayer].transform.position.z) > schussTiefe)) {
 							
 							//nicht immer aufs tor, oft am tor vorbei...
 							if (iLevel == 0) {
