@@ -477,8 +477,8 @@ public partial class Game:MonoBehaviour {
 					iPlayerAnspielbar[iPlayerTarget] = i;
 				}
 			}
-			((BallPhysics)gameObject.GetComponent(typeof(BallPhysics))).ResetBall(new Vector3(BallPos.x, fBallRadius, BallPos.z), false, false);
-			((BallPhysics)gameObject.GetComponent(typeof(BallPhysics))).AttacheBall(Players[iPlayerSteuerbar[iPlayerTarget]].GetComponent<Player>().Fuss);
+			gameObject.GetComponent<BallPhysics>().ResetBall(new Vector3(BallPos.x, fBallRadius, BallPos.z), false, false);
+			gameObject.GetComponent<BallPhysics>().AttacheBall(Players[iPlayerSteuerbar[iPlayerTarget]].GetComponent<Player>().Fuss);
 			ballIsAttachedAtPlayer = iPlayerSteuerbar[iPlayerTarget];
 			iPlayerLastTouchedBall = ballIsAttachedAtPlayer;
 		}
@@ -616,7 +616,7 @@ public partial class Game:MonoBehaviour {
 		
 		// A ball held by a player is released to roll before attachment state is cleared.
 		if (ballIsAttachedAtPlayer > -1)
-			((BallPhysics)gameObject.GetComponent(typeof(BallPhysics))).MakeBallRoll();
+			gameObject.GetComponent<BallPhysics>().MakeBallRoll();
 
 		iPlayerSteuerbar[0] = -1;
 		iPlayerSteuerbar[1] = -1;
