@@ -495,9 +495,9 @@ public partial class Game:MonoBehaviour {
 			PlayerAnspielbar.GetComponent<Renderer>().enabled = true;
 	}
 	
-	public virtual void  CalcOffSide(bool remov) {
+	public virtual void  CalcOffSide(bool remove) {
 		int i;
-		if (remov) {
+		if (remove) {
 			for(i = 0; i < iPlayersGesamt; i++)
 				oPlayerInAbseits[i] = false;
 		} else if (ballIsAttachedAtPlayer > -1) {
@@ -509,52 +509,52 @@ public partial class Game:MonoBehaviour {
 					oPlayerInAbseits[i] = false;
 			}
 			else {
-				int k2;
-				float fDistance;
+				int iLastDefender;
+				float fLastDefenderZ;
 				for(i = 0; i < iPlayersGesamt; i++)
 					oPlayerInAbseits[i] = false;
 
-				fDistance = 0;
-				k2 = -1;
+				fLastDefenderZ = 0;
+				iLastDefender = -1;
 				// The last defender is the available opponent farthest toward the attacked end,
 				// taken by z and with the keeper included. Attackers beyond that z, apart from the
 				// ball holder, are flagged.
 				if (ballIsAttachedAtPlayer < 11) {
 					if (iPlayerDirectionUp > 0) {
-						fDistance = -100; 
+						fLastDefenderZ = -100; 
 						for(i = 12; i < 22; i++) {
 							if (Players[i].GetComponent<Player>().isAvailable) {
-								if (Players[i].GetComponent<Player>().transform.position.z > fDistance) {
-									k2 = i;
-									fDistance = Players[i].GetComponent<Player>().transform.position.z;
+								if (Players[i].GetComponent<Player>().transform.position.z > fLastDefenderZ) {
+									iLastDefender = i;
+									fLastDefenderZ = Players[i].GetComponent<Player>().transform.position.z;
 								}
 							}
 						}
-						// k2 stays -1 when no opponent is available; in that case nobody is
+						// iLastDefender stays -1 when no opponent is available; in that case nobody is
 						// flagged.
-						if (k2 > -1) {
+						if (iLastDefender > -1) {
 							for(i = 1; i < 11; i++) {
 								if (Players[i].GetComponent<Player>().isAvailable && i != ballIsAttachedAtPlayer) {
-									if (Players[i].GetComponent<Player>().transform.position.z > fDistance)
+									if (Players[i].GetComponent<Player>().transform.position.z > fLastDefenderZ)
 										oPlayerInAbseits[i] = true;
 								}
 							}
 						}
 					}
 					else {
-						fDistance = 100; 
+						fLastDefenderZ = 100; 
 						for(i = 12; i < 22; i++) {
 							if (Players[i].GetComponent<Player>().isAvailable) {
-								if (Players[i].GetComponent<Player>().transform.position.z < fDistance) {
-									k2 = i;
-									fDistance = Players[i].GetComponent<Player>().transform.position.z;
+								if (Players[i].GetComponent<Player>().transform.position.z < fLastDefenderZ) {
+									iLastDefender = i;
+									fLastDefenderZ = Players[i].GetComponent<Player>().transform.position.z;
 								}
 							}
 						}
-						if (k2 > -1) {
+						if (iLastDefender > -1) {
 							for(i = 1; i < 11; i++) {
 								if (Players[i].GetComponent<Player>().isAvailable && i != ballIsAttachedAtPlayer) {
-									if (Players[i].GetComponent<Player>().transform.position.z < fDistance)
+									if (Players[i].GetComponent<Player>().transform.position.z < fLastDefenderZ)
 										oPlayerInAbseits[i] = true;
 								}
 							}
@@ -562,37 +562,37 @@ public partial class Game:MonoBehaviour {
 					}
 				} else {
 					if (iPlayerDirectionUp < 0) {
-						fDistance = -100; 
+						fLastDefenderZ = -100; 
 						for(i = 1; i < 11; i++) {
 							if (Players[i].GetComponent<Player>().isAvailable) {
-								if (Players[i].GetComponent<Player>().transform.position.z > fDistance) {
-									k2 = i;
-									fDistance = Players[i].GetComponent<Player>().transform.position.z;
+								if (Players[i].GetComponent<Player>().transform.position.z > fLastDefenderZ) {
+									iLastDefender = i;
+									fLastDefenderZ = Players[i].GetComponent<Player>().transform.position.z;
 								}
 							}
 						}
-						if (k2 > -1) {
+						if (iLastDefender > -1) {
 							for(i = 12; i < 22; i++) {
 								if (Players[i].GetComponent<Player>().isAvailable && i != ballIsAttachedAtPlayer) {
-									if (Players[i].GetComponent<Player>().transform.position.z > fDistance)
+									if (Players[i].GetComponent<Player>().transform.position.z > fLastDefenderZ)
 										oPlayerInAbseits[i] = true;
 								}
 							}
 						}
 					} else {
-						fDistance = 100; 
+						fLastDefenderZ = 100; 
 						for(i = 1; i < 11; i++) {
 							if (Players[i].GetComponent<Player>().isAvailable) {
-								if (Players[i].GetComponent<Player>().transform.position.z < fDistance) {
-									k2 = i;
-									fDistance = Players[i].GetComponent<Player>().transform.position.z;
+								if (Players[i].GetComponent<Player>().transform.position.z < fLastDefenderZ) {
+									iLastDefender = i;
+									fLastDefenderZ = Players[i].GetComponent<Player>().transform.position.z;
 								}
 							}
 						}
-						if (k2 > -1) {
+						if (iLastDefender > -1) {
 							for(i = 12; i < 22; i++) {
 								if (Players[i].GetComponent<Player>().isAvailable && i != ballIsAttachedAtPlayer) {
-									if (Players[i].GetComponent<Player>().transform.position.z < fDistance)
+									if (Players[i].GetComponent<Player>().transform.position.z < fLastDefenderZ)
 										oPlayerInAbseits[i] = true;
 								}
 							}
