@@ -216,7 +216,7 @@ public class Player : MonoBehaviour {
 	}
 	
 	
-	public void InitThrow(int dirctn) {
+	public void InitThrow(int direction) {
 		if (GoalieThrow == 0) {
 			tempTimer = Time.time+0.55f;
 			Game.iTempCounter = 3;
@@ -226,11 +226,11 @@ public class Player : MonoBehaviour {
 			if (transform.position.z < 0) {
 				rotation.eulerAngles = new Vector3(rotation.eulerAngles.x, 0, rotation.eulerAngles.z);
 				transform.rotation = Quaternion.Euler(transform.rotation.eulerAngles.x, 0, transform.rotation.eulerAngles.z);
-				GoalieThrow = -dirctn;		
+				GoalieThrow = -direction;		
 			} else {
 				rotation.eulerAngles = new Vector3(rotation.eulerAngles.x, 180, rotation.eulerAngles.z);
 				transform.rotation = Quaternion.Euler(transform.rotation.eulerAngles.x, 180, transform.rotation.eulerAngles.z);
-				GoalieThrow = dirctn;
+				GoalieThrow = direction;
 			}
 		}
 	}
@@ -427,7 +427,7 @@ public class Player : MonoBehaviour {
 				// The goal angle is taken relative to the player's own heading and folded into
 				// (-180, 180]. Example: the goal lies at 30 degrees and the heading is 350, so
 				// 360+30-350 = 40.
-				Game.fAnglePlayerToGoal = 360f+GetAngleDeg(Game.vAus.y * Game.iPlayerDirectionUp - transform.position.z, 0 - transform.position.x)-transform.eulerAngles.y;
+				Game.fAnglePlayerToGoal = 360f+GetAngleDeg(Game.vAus.y * Game.iPlayerDirectionUp - transform.position.z, -transform.position.x)-transform.eulerAngles.y;
 				if (Game.fAnglePlayerToGoal > 360f) Game.fAnglePlayerToGoal -= 360f;
 				if (Game.fAnglePlayerToGoal > 180f) Game.fAnglePlayerToGoal -= 360f;
 			} else 
@@ -484,28 +484,28 @@ public class Player : MonoBehaviour {
 			} else 
 			if (Game.iExtraWait == 6 && Game.JoystickDegrees > -0.001f) { 
 				f = Game.JoystickDegrees;
-				int a = 0;
-				int b = 0;
+				int minAngle = 0;
+				int maxAngle = 0;
 				// Each quadrant of the ball position allows a 70-degree arc pointing inward. If a
-				// ball coordinate is exactly 0, a and b stay 0 and every angle is clamped to 0.
+				// ball coordinate is exactly 0, minAngle and maxAngle stay 0 and every angle is clamped to 0.
 				if (Game.BallPos.x > 0 && Game.BallPos.z > 0) {
-					a = 190;
-					b = 260;
+					minAngle = 190;
+					maxAngle = 260;
 				} else 
 				if (Game.BallPos.x < 0 && Game.BallPos.z > 0) {
-					a = 100;
-					b = 170;
+					minAngle = 100;
+					maxAngle = 170;
 				} else 
 				if (Game.BallPos.x > 0 && Game.BallPos.z < 0) {
-					a = 280;
-					b = 350;
+					minAngle = 280;
+					maxAngle = 350;
 				} else 
 				if (Game.BallPos.x < 0 && Game.BallPos.z < 0) {
-					a = 10;
-					b = 80;
+					minAngle = 10;
+					maxAngle = 80;
 				}
-				if (f > b) f = b;	
-				if (f < a) f = a;
+				if (f > maxAngle) f = maxAngle;	
+				if (f < minAngle) f = minAngle;
 				
 				transform.rotation = Quaternion.Lerp(transform.rotation, Quaternion.Euler(0, f, 0), Time.deltaTime*speedRot*2);
 			}
