@@ -254,7 +254,7 @@ public class Player : MonoBehaviour {
 	}
 	
 	bool o;
-	float f;
+	float fAimAngle;
 	bool oGoalieAufmerksam;
 	public void CheckBehaviorGoalie() {
 		oGoalieAufmerksam = false;
@@ -276,30 +276,30 @@ public class Player : MonoBehaviour {
 				if (Game.JoystickDegrees > 45 && Game.JoystickDegrees < 135) InitThrow(-1);
 			} 
 			if (Game.iExtraWait == 4 && Game.JoystickDegrees > -0.001f) { 
-				f = Game.JoystickDegrees;
+				fAimAngle = Game.JoystickDegrees;
 				// The joystick angle is clamped to a 120-degree arc facing away from the keeper's
 				// own goal. That is 300..60 through 0 on the negative z half and 120..240 on the
 				// positive half.
 				if (Game.BallPos.z < 0) {
-					if (f < 300 && f > 180) f = 300;	
-					if (f > 60 && f <= 180) f = 60;
+					if (fAimAngle < 300 && fAimAngle > 180) fAimAngle = 300;	
+					if (fAimAngle > 60 && fAimAngle <= 180) fAimAngle = 60;
 				} else {
-					if (f < 120) f = 120;
-					if (f > 240) f = 240;
+					if (fAimAngle < 120) fAimAngle = 120;
+					if (fAimAngle > 240) fAimAngle = 240;
 				}
 			
-				transform.rotation = Quaternion.Lerp(transform.rotation, Quaternion.Euler(0, f, 0), Time.deltaTime*speedRotGoalie);
+				transform.rotation = Quaternion.Lerp(transform.rotation, Quaternion.Euler(0, fAimAngle, 0), Time.deltaTime*speedRotGoalie);
 			} 
 			if (Game.iExtraWait == 3 && Game.JoystickDegrees > -0.001f) { 
-				f = Game.JoystickDegrees;
+				fAimAngle = Game.JoystickDegrees;
 				if (Game.BallPos.z < 0) {
-					if (f < 300 && f > 180) f = 300;	
-					if (f > 60 && f <= 180) f = 60;
+					if (fAimAngle < 300 && fAimAngle > 180) fAimAngle = 300;	
+					if (fAimAngle > 60 && fAimAngle <= 180) fAimAngle = 60;
 				} else {
-					if (f < 120) f = 120;
-					if (f > 240) f = 240;
+					if (fAimAngle < 120) fAimAngle = 120;
+					if (fAimAngle > 240) fAimAngle = 240;
 				}
-				transform.rotation = Quaternion.Lerp(transform.rotation, Quaternion.Euler(0, f, 0), Time.deltaTime*speedRotGoalie);
+				transform.rotation = Quaternion.Lerp(transform.rotation, Quaternion.Euler(0, fAimAngle, 0), Time.deltaTime*speedRotGoalie);
 			} 					
 			if (Game.iAction == 86 && Game.iExtraWait == 0 && GraetscheFall == 0) {
 				// Aims far along the opposite z, so the keeper faces the pitch centre line from
@@ -451,39 +451,39 @@ public class Player : MonoBehaviour {
 				} 
 			} else
 			if (Game.iExtraWait == 1 && Game.JoystickDegrees > -0.001f) { 
-				f = Game.JoystickDegrees;
+				fAimAngle = Game.JoystickDegrees;
 				// The angle is limited to the half-circle facing into the pitch, depending on
 				// which touchline the ball is on: 10..170 or 190..350.
 				if (Game.BallPos.x < 0) {
-					if (f < 10) f = 10;	
-					if (f > 170) f = 170;
+					if (fAimAngle < 10) fAimAngle = 10;	
+					if (fAimAngle > 170) fAimAngle = 170;
 				} else {
-					if (f < 190) f = 190;
-					if (f > 350) f = 350;
+					if (fAimAngle < 190) fAimAngle = 190;
+					if (fAimAngle > 350) fAimAngle = 350;
 				}
-				transform.rotation = Quaternion.Lerp(transform.rotation, Quaternion.Euler(0, f, 0), Time.deltaTime*speedRot*2);
+				transform.rotation = Quaternion.Lerp(transform.rotation, Quaternion.Euler(0, fAimAngle, 0), Time.deltaTime*speedRot*2);
 			} else
 			
 			if (Game.iExtraWait == 2 && Game.JoystickDegrees > -0.001f) { 
-				f = Game.JoystickDegrees;
-				transform.rotation = Quaternion.Lerp(transform.rotation, Quaternion.Euler(0, f, 0), Time.deltaTime*speedRot);
+				fAimAngle = Game.JoystickDegrees;
+				transform.rotation = Quaternion.Lerp(transform.rotation, Quaternion.Euler(0, fAimAngle, 0), Time.deltaTime*speedRot);
 			} else 
 			
 			if (Game.iExtraWait == 5 && Game.JoystickDegrees > -0.001f) { 
-				f = Game.JoystickDegrees;
+				fAimAngle = Game.JoystickDegrees;
 				// Aiming is restricted to +/-15 degrees around straight ahead towards the goal on
 				// the ball's half.
 				if (Game.BallPos.z > 0) {
-					if (f < 345 && f > 180) f = 345;	
-					if (f > 15 && f <= 180) f = 15;
+					if (fAimAngle < 345 && fAimAngle > 180) fAimAngle = 345;	
+					if (fAimAngle > 15 && fAimAngle <= 180) fAimAngle = 15;
 				} else {
-					if (f < 165) f = 165;
-					if (f > 195) f = 195;
+					if (fAimAngle < 165) fAimAngle = 165;
+					if (fAimAngle > 195) fAimAngle = 195;
 				}
-				transform.rotation = Quaternion.Lerp(transform.rotation, Quaternion.Euler(0, f, 0), Time.deltaTime*speedRot*2);
+				transform.rotation = Quaternion.Lerp(transform.rotation, Quaternion.Euler(0, fAimAngle, 0), Time.deltaTime*speedRot*2);
 			} else 
 			if (Game.iExtraWait == 6 && Game.JoystickDegrees > -0.001f) { 
-				f = Game.JoystickDegrees;
+				fAimAngle = Game.JoystickDegrees;
 				int minAngle = 0;
 				int maxAngle = 0;
 				// Each quadrant of the ball position allows a 70-degree arc pointing inward. If a
@@ -504,10 +504,10 @@ public class Player : MonoBehaviour {
 					minAngle = 10;
 					maxAngle = 80;
 				}
-				if (f > maxAngle) f = maxAngle;	
-				if (f < minAngle) f = minAngle;
+				if (fAimAngle > maxAngle) fAimAngle = maxAngle;	
+				if (fAimAngle < minAngle) fAimAngle = minAngle;
 				
-				transform.rotation = Quaternion.Lerp(transform.rotation, Quaternion.Euler(0, f, 0), Time.deltaTime*speedRot*2);
+				transform.rotation = Quaternion.Lerp(transform.rotation, Quaternion.Euler(0, fAimAngle, 0), Time.deltaTime*speedRot*2);
 			}
 			
 			// Movement
