@@ -128,9 +128,9 @@ public partial class Game : MonoBehaviour{
 							GetComponent<GOAL>().EmitCupParticle();
 						}
 						bSubAction=true;
-					}else if(!(fActionTimer-2>=Time.time))Jubel(0);
+					}else if(fActionTimer-2<Time.time)Jubel(0);
 					// Wenn Game Over zurück zu Main Menu
-					if(!(fActionTimer>=Time.time)){
+					if(fActionTimer<Time.time){
 						// Sets iAction to 0, the idle case, before pausing so the game-over branch
 						// does not run again.
 						iAction=0; // Reset Array Wert
@@ -148,7 +148,7 @@ public partial class Game : MonoBehaviour{
 					SpielzeitStart=SpielzeitStart+Time.deltaTime; // Während des Anlaufs Spielzeit "anhalten"
 					if(!bSubAction){
 						// Waits 3 s after the period ended before the ball and players are reset.
-						if(!(fActionTimer+3>=Time.time)){ // Delay Zeit bis der Ball wieder zurück zum Platzwahlfeld kommt
+						if(fActionTimer+3<Time.time){ // Delay Zeit bis der Ball wieder zurück zum Platzwahlfeld kommt
 							// Ball zurücksetzen
 							GetComponent<BallPhysics>().ResetBall(Vector3.zero,true,true);
 							
@@ -167,7 +167,7 @@ public partial class Game : MonoBehaviour{
 					} else {
 						if(CheckPlayerFoundPosition(true) && CheckPlayerFoundRotation(true)){ // Warten bis alle Spieler die richtige Position haben
 							// Pfiff und Ball
-							if(!(fActionTimer+1.5f>=Time.time)){
+							if(fActionTimer+1.5f<Time.time){
 								GetComponent<AudioSource>().PlayOneShot(PfiffKurz);
 								if(oTeamOneGoal && !MenuGameVars.oTraining)iExtraWait=-7; else iExtraWait=7;
 								ResetTackling();
@@ -182,7 +182,7 @@ public partial class Game : MonoBehaviour{
 				// players reach their starting spots before the ball is placed.
 				case 10: // Throw In
 					SpielzeitStart=SpielzeitStart+Time.deltaTime; // Während des Anlaufs Spielzeit "anhalten"
-					if(!(fActionTimer+1 >= Time.time)){ // damit die Spieler erst die richtige Ausgangsposition haben
+					if(fActionTimer+1 < Time.time){ // damit die Spieler erst die richtige Ausgangsposition haben
 						if(!bSubAction){
 							// Ball zurücksetzen
 							GetComponent<BallPhysics>().ResetBall(new Vector3(fBallPosAus.x, fBallRadius, fBallPosAus.y),true,true);
@@ -227,7 +227,7 @@ public partial class Game : MonoBehaviour{
 				case 20: // Ecke
 					fExtraTime=Time.time+2;
 					SpielzeitStart=SpielzeitStart+Time.deltaTime; // Während des Anlaufs Spielzeit "anhalten"
-					if(!(fActionTimer+1 >= Time.time)){ // damit die Spieler erst die richtige Ausgangsposition haben
+					if(fActionTimer+1 < Time.time){ // damit die Spieler erst die richtige Ausgangsposition haben
 						if(!bSubAction){
 							Vector2 vPositionAus=vEcke;
 							// An |iBallAction| of 20 mirrors the corner across x. A negative
@@ -302,7 +302,7 @@ public partial class Game : MonoBehaviour{
 				case 25: // Abstoß
 					fExtraTime=Time.time+3;
 					SpielzeitStart=SpielzeitStart+Time.deltaTime; // Während des Anlaufs Spielzeit "anhalten"
-					if(!(fActionTimer+1 >= Time.time)){ // damit die Spieler erst die richtige Ausgangsposition haben
+					if(fActionTimer+1 < Time.time){ // damit die Spieler erst die richtige Ausgangsposition haben
 						if(!bSubAction){
 							Vector2 vAusPositionAus=vAbstoss;
 							// Same corner mirroring as the corner kick, applied to vAbstoss.
@@ -404,7 +404,7 @@ public partial class Game : MonoBehaviour{
 						}
 					}else if(iTempCounter==-1 && CheckPlayerFoundPosition(true) && CheckPlayerFoundRotation(true)){ // Mauer positionieren
 						if(fActionTimer < 0) fActionTimer = Time.time + 1;
-						else if(!(fActionTimer>=Time.time)){
+						else if(fActionTimer<Time.time){
 							Players[iActionPlayerExtra].GetComponent<Player>().ZielGo = new Vector2(BallPos.x, BallPos.z);
 							iTempCounter=0;
 						}
@@ -494,7 +494,7 @@ public partial class Game : MonoBehaviour{
 					SpielzeitStart=SpielzeitStart+Time.deltaTime; // Während des Anlaufs Spielzeit "anhalten"
 					// A team two kick-off fires after 0.25 s and a team one kick-off after 2.25 s,
 					// which gives the player time to see the start.
-					if((iExtraWait==-7 && fActionTimer+0.25f<Time.time) || (iExtraWait==7 && !(fActionTimer+2.25f>=Time.time))){
+					if((iExtraWait==-7 && fActionTimer+0.25f<Time.time) || (iExtraWait==7 && fActionTimer+2.25f<Time.time)){
 						GetComponent<AudioSource>().PlayOneShot(SoundBall);
 						// The kick-off pass goes to the pass-target foot of the team selected by
 						// iExtraWait, so iPlayerAnspielbar for that team must be 0 or more here.
@@ -559,7 +559,7 @@ public partial class Game : MonoBehaviour{
 					if(Mathf.Abs(iExtraWait)==6) if(iExtraWait>0)CalcPlayerAnspielbarEcke(true,  30+iTeamStaerke[0] , 45); else CalcPlayerAnspielbarEcke(false,  30+iTeamStaerke[1] , 90);
 					else if (Mathf.Abs(iExtraWait)==4)if(iExtraWait>0)CalcPlayerAnspielbar(true,  22+iTeamStaerke[0] , 45); else CalcPlayerAnspielbar(false,  22+iTeamStaerke[1] , 90);
 					else if(iExtraWait>0)CalcPlayerAnspielbar(true,  iMaxPassDistance[0] , 45); else CalcPlayerAnspielbar(false,  iMaxPassDistance[1] , 90);
-					if(iExtraWait<0 || (iExtraWait>0 && !(fActionTimer+4.25f >= Time.time)) ){
+					if(iExtraWait<0 || (iExtraWait>0 && fActionTimer+4.25f < Time.time) ){
 						// Abschuß hier
 						if(iExtraWait<0){
 						// On a goal kick, team two passes to a player only 1 time in 3, because
@@ -700,7 +700,7 @@ public partial class Game : MonoBehaviour{
 					// index is 33-n or 11-n, so team one's keeper faces the shot.
 					if(iActionPlayerExtra>11 || (MenuGameVars.oTraining && iActionPlayerExtra >5) ) {
 						// Waits until the negative mark from phase 30 has passed.
-						if(!(fActionTimer>=0) && !(fActionTimer<=-Time.time)){
+						if(fActionTimer<0 && fActionTimer>-Time.time){
 							if(iTempCounter<0){
 								if(iActionPlayerExtra>11) Players[33-iActionPlayerExtra].GetComponent<Player>().ZielGo = new Vector2(BallPos.x, BallPos.z);
 								else Players[11-iActionPlayerExtra].GetComponent<Player>().ZielGo = new Vector2(BallPos.x, BallPos.z);
@@ -725,7 +725,7 @@ public partial class Game : MonoBehaviour{
 						// Keeps keeper 0 controlled while the shot is being set up.
 						if(iTempCounter==1){iPlayerSteuerbar[0]=0;PlayerSteuerbar.GetComponent<Renderer>().enabled=true;}
 						if(iTempCounter==2)iPlayerSteuerbar[0]=0;
-					} else if(ballIsAttachedAtPlayer>-1 && !(fActionTimer>=0) && !(fActionTimer-3<=-Time.time)){ // ausreichend Zeit für Schuss abwarten
+					} else if(ballIsAttachedAtPlayer>-1 && fActionTimer<0 && fActionTimer-3>-Time.time){ // ausreichend Zeit für Schuss abwarten
 						BallAuftreffPunkt.rotation=Players[ballIsAttachedAtPlayer].transform.rotation;
 						if(BallPos.z>0)BallAuftreffPunkt.position = new Vector3(0, 0.025f, vAus.y);
 						else BallAuftreffPunkt.position = new Vector3(0, 0.025f, -vAus.y);
@@ -753,7 +753,7 @@ public partial class Game : MonoBehaviour{
 					CalcBallPralltAnSpielerAb();
 					// A positive timer in the past means the shot sequence is over. In regular
 					// time play goes on. In a shoot-out or in training the result is checked.
-					if(!(fActionTimer<=0) && !(fActionTimer>=Time.time)){
+					if(fActionTimer>0 && fActionTimer<Time.time){
 						bSubAction=false;
 						iElfmeterAblauf++;
 						if(iZweiteHalbzeitExtraTimePenalty<7 && !MenuGameVars.oTraining){
@@ -767,7 +767,7 @@ public partial class Game : MonoBehaviour{
 				case 99: // Karte geben $$$$$$$$$$$$$$ Karte geben $$$$$$$$$$$$$$ Karte geben $$$$$$$$$$$$$$ Karte geben $$$$$$$$$$$$$$ Karte geben $$$$$$$$$$$$$$ Karte geben 
 					SpielzeitStart=SpielzeitStart+Time.deltaTime; // Während des Anlaufs Spielzeit "anhalten"
 					if(!bSubAction){
-						if(!(fActionTimer>=Time.time)){
+						if(fActionTimer<Time.time){
 							if(iFoulArt==0)GetComponent<Karte>().StartShow(2);
 							// Foul kind 0 shows a card show without any booking. Kind 2 is a
 							// yellow, and a second yellow becomes a red. Kind 3 is a straight red.
@@ -801,12 +801,12 @@ public partial class Game : MonoBehaviour{
 							Players[iPlayerLeaves].GetComponent<Player>().Eliminate(true);
 							iPlayerLeaves=-1;
 						}
-					} else if(!(fActionTimer>=Time.time)) CheckStrafeForFoul();
+					} else if(fActionTimer<Time.time) CheckStrafeForFoul();
 				break;	
 				case 100: // Spiellaufbedingungen - Keine Spielunterbrechung $$$$$$$$$$$$$$ Spiellaufbedingungen - Keine Spielunterbrechung $$$$$$$$$$$$$$ Spiellaufbedingungen - Keine Spielunterbrechung $$$$$$$$$$$$$$
 					// While the ball is in field zones 3 or lower, or 8 or higher, fExtraTime is
 					// kept 0.25 s ahead.
-					if(!(fExtraTime>=Time.time)){ if(BallFeldPos<=3 || BallFeldPos>=8)fExtraTime=Time.time+0.25f;}
+					if(fExtraTime<Time.time){ if(BallFeldPos<=3 || BallFeldPos>=8)fExtraTime=Time.time+0.25f;}
 					if(oOffsideGame && !MenuGameVars.oTraining && iZweiteHalbzeitExtraTimePenalty<8)CalcOffSide(false);
 					
 					// Checked again because CheckTorwartBallInHand and the other calls before it
