@@ -472,11 +472,10 @@ public partial class Game : MonoBehaviour{
 							SpielzeitStart=Time.time;
 							regularOver=false;
 							
-							float fAlpha=1.0f;
 							// Resets the green channel of the second GUI material to 1 for the new
 							// period.
 							Color tempColor = GUIs[1].material.color;
-							tempColor.g=fAlpha;
+							tempColor.g=1.0f;
 							GUIs[1].material.color=tempColor;
 							// GUI Richtungsanzeige mit neuer Periode ändern
 							GetComponent<GUIInfo>().MakeDirectionArrow();
@@ -581,15 +580,13 @@ public partial class Game : MonoBehaviour{
 							// The target marker is half transparent when either goalie is a
 							// controlled player.
 							if(iPlayerSteuerbar[1] == 11 || iPlayerSteuerbar[0] == 0){
-								float fAlpha = 0.5f;
 								Color tempColor = BallAuftreffPunkt.GetComponent<Renderer>().material.color;
-								tempColor.a=fAlpha;
+								tempColor.a=0.5f;
 								BallAuftreffPunkt.GetComponent<Renderer>().material.color=tempColor;
 								}
 							else {
-								float fAlpha=1.0f;
 								Color tempColor2 = BallAuftreffPunkt.GetComponent<Renderer>().material.color;
-								tempColor2.a=fAlpha;
+								tempColor2.a=1.0f;
 								BallAuftreffPunkt.GetComponent<Renderer>().material.color=tempColor2;
 								}
 							BallAuftreffPunkt.GetComponent<Renderer>().enabled=true;
@@ -606,15 +603,13 @@ public partial class Game : MonoBehaviour{
 									BallAuftreffPunkt.rotation = Players[iPlayerSteuerbar[0]].transform.rotation;						
 									BallAuftreffPunkt.Translate(0, 0, 25);
 									if(iPlayerSteuerbar[1] == 11 || iPlayerSteuerbar[0] == 0){
-											float fAlpha2 = 0.5f;
 											Color tempColor3 = BallAuftreffPunkt.GetComponent<Renderer>().material.color;
-											tempColor3.a=fAlpha2;
+											tempColor3.a=0.5f;
 											BallAuftreffPunkt.GetComponent<Renderer>().material.color=tempColor3;
 										}
 									else {
-										float fAlpha=1.0f;
 										Color tempColor4 = BallAuftreffPunkt.GetComponent<Renderer>().material.color;
-										tempColor4.a=fAlpha;
+										tempColor4.a=1.0f;
 										BallAuftreffPunkt.GetComponent<Renderer>().material.color=tempColor4;
 										}
 									BallAuftreffPunkt.GetComponent<Renderer>().enabled=true;
@@ -664,9 +659,8 @@ public partial class Game : MonoBehaviour{
 							BallAuftreffPunkt.rotation = Players[iPlayerSteuerbar[1]].transform.rotation;	
 							BallAuftreffPunkt.position = new Vector3(Players[iPlayerSteuerbar[1]].transform.position.x, 0.025f, Players[ballIsAttachedAtPlayer].transform.position.z);
 							BallAuftreffPunkt.Translate(0, 0, 25);
-							float fAlpha3 = 1.0f;
 							Color tempColor5 = BallAuftreffPunkt.GetComponent<Renderer>().material.color;
-							tempColor5.a=fAlpha3;
+							tempColor5.a=1.0f;
 							BallAuftreffPunkt.GetComponent<Renderer>().material.color=tempColor5;
 							BallAuftreffPunkt.GetComponent<Renderer>().enabled=true;
 							GetComponent<BallPhysics>().ShootBall(0.5f,BallAuftreffPunkt.position, -1, (int)Mathf.Round( Players[ballIsAttachedAtPlayer].GetComponent<Player>().schussStaerke)); // gegnerische Mannschaft schießt
@@ -676,9 +670,8 @@ public partial class Game : MonoBehaviour{
 							BallAuftreffPunkt.position = new Vector3(Players[ballIsAttachedAtPlayer].transform.position.x, 0.025f, Players[ballIsAttachedAtPlayer].transform.position.z);
 							BallAuftreffPunkt.rotation = Players[ballIsAttachedAtPlayer].transform.rotation;
 							BallAuftreffPunkt.Translate(0, 0, 25);
-							float fAlpha4 = 1.0f;
 							Color tempColor6 = BallAuftreffPunkt.GetComponent<Renderer>().material.color;
-							tempColor6.a=fAlpha4;
+							tempColor6.a=1.0f;
 							BallAuftreffPunkt.GetComponent<Renderer>().material.color=tempColor6;
 							BallAuftreffPunkt.GetComponent<Renderer>().enabled=true;
 							}
