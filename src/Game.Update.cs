@@ -585,9 +585,9 @@ public partial class Game : MonoBehaviour{
 								BallAuftreffPunkt.GetComponent<Renderer>().material.color=tempColor;
 								}
 							else {
-								Color tempColor2 = BallAuftreffPunkt.GetComponent<Renderer>().material.color;
-								tempColor2.a=1.0f;
-								BallAuftreffPunkt.GetComponent<Renderer>().material.color=tempColor2;
+								Color tempColor = BallAuftreffPunkt.GetComponent<Renderer>().material.color;
+								tempColor.a=1.0f;
+								BallAuftreffPunkt.GetComponent<Renderer>().material.color=tempColor;
 								}
 							BallAuftreffPunkt.GetComponent<Renderer>().enabled=true;
 							GetComponent<BallPhysics>().ShootBall(0.5f,  BallAuftreffPunkt.position, -1, (int)Mathf.Round(Players[iPlayerSteuerbar[1]].GetComponent<Player>().schussStaerke)); // gegnerische Mannschaft schießt
@@ -603,14 +603,14 @@ public partial class Game : MonoBehaviour{
 									BallAuftreffPunkt.rotation = Players[iPlayerSteuerbar[0]].transform.rotation;						
 									BallAuftreffPunkt.Translate(0, 0, 25);
 									if(iPlayerSteuerbar[1] == 11 || iPlayerSteuerbar[0] == 0){
-											Color tempColor3 = BallAuftreffPunkt.GetComponent<Renderer>().material.color;
-											tempColor3.a=0.5f;
-											BallAuftreffPunkt.GetComponent<Renderer>().material.color=tempColor3;
+											Color tempColor = BallAuftreffPunkt.GetComponent<Renderer>().material.color;
+											tempColor.a=0.5f;
+											BallAuftreffPunkt.GetComponent<Renderer>().material.color=tempColor;
 										}
 									else {
-										Color tempColor4 = BallAuftreffPunkt.GetComponent<Renderer>().material.color;
-										tempColor4.a=1.0f;
-										BallAuftreffPunkt.GetComponent<Renderer>().material.color=tempColor4;
+										Color tempColor = BallAuftreffPunkt.GetComponent<Renderer>().material.color;
+										tempColor.a=1.0f;
+										BallAuftreffPunkt.GetComponent<Renderer>().material.color=tempColor;
 										}
 									BallAuftreffPunkt.GetComponent<Renderer>().enabled=true;
 									}
@@ -659,9 +659,9 @@ public partial class Game : MonoBehaviour{
 							BallAuftreffPunkt.rotation = Players[iPlayerSteuerbar[1]].transform.rotation;	
 							BallAuftreffPunkt.position = new Vector3(Players[iPlayerSteuerbar[1]].transform.position.x, 0.025f, Players[ballIsAttachedAtPlayer].transform.position.z);
 							BallAuftreffPunkt.Translate(0, 0, 25);
-							Color tempColor5 = BallAuftreffPunkt.GetComponent<Renderer>().material.color;
-							tempColor5.a=1.0f;
-							BallAuftreffPunkt.GetComponent<Renderer>().material.color=tempColor5;
+							Color tempColor = BallAuftreffPunkt.GetComponent<Renderer>().material.color;
+							tempColor.a=1.0f;
+							BallAuftreffPunkt.GetComponent<Renderer>().material.color=tempColor;
 							BallAuftreffPunkt.GetComponent<Renderer>().enabled=true;
 							GetComponent<BallPhysics>().ShootBall(0.5f,BallAuftreffPunkt.position, -1, (int)Mathf.Round( Players[ballIsAttachedAtPlayer].GetComponent<Player>().schussStaerke)); // gegnerische Mannschaft schießt
 						} 
@@ -670,9 +670,9 @@ public partial class Game : MonoBehaviour{
 							BallAuftreffPunkt.position = new Vector3(Players[ballIsAttachedAtPlayer].transform.position.x, 0.025f, Players[ballIsAttachedAtPlayer].transform.position.z);
 							BallAuftreffPunkt.rotation = Players[ballIsAttachedAtPlayer].transform.rotation;
 							BallAuftreffPunkt.Translate(0, 0, 25);
-							Color tempColor6 = BallAuftreffPunkt.GetComponent<Renderer>().material.color;
-							tempColor6.a=1.0f;
-							BallAuftreffPunkt.GetComponent<Renderer>().material.color=tempColor6;
+							Color tempColor = BallAuftreffPunkt.GetComponent<Renderer>().material.color;
+							tempColor.a=1.0f;
+							BallAuftreffPunkt.GetComponent<Renderer>().material.color=tempColor;
 							BallAuftreffPunkt.GetComponent<Renderer>().enabled=true;
 							}
 						if(goodGraphics)MarkShotAndAfterTouch(0);
