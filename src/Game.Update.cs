@@ -508,7 +508,7 @@ public partial class Game : MonoBehaviour{
 				case 81:  // Überprüfen ob der Ball den Spieler berührt hat $$$$$$$$$$$$$$ Überprüfen ob der Ball den Spieler berührt hat $$$$$$$$$$$$$$ Überprüfen ob der Ball den Spieler berührt hat $$$$$$$$$$$$$$ 
 			// Once the kick-off ball passes |x| 2.6, it is attached to the receiving player and
 			// open play starts.
-			bool boolAlternateSpawnAvail = false;
+			bool ballReceived = false;
 			if(iExtraWait==-7){
 				if (Mathf.Abs(BallPos.x) > 2.6f){
 					GetComponent<BallPhysics>().ResetBall(new Vector3(BallPos.x, fBallRadius, BallPos.z),false,false);
@@ -516,7 +516,7 @@ public partial class Game : MonoBehaviour{
 					ballIsAttachedAtPlayer=iPlayerAnspielbar[1];
 					iPlayerSteuerbar[1]=ballIsAttachedAtPlayer;
 					iPlayerLastTouchedBall=ballIsAttachedAtPlayer;
-					boolAlternateSpawnAvail = true;
+					ballReceived = true;
 					}
 				}else {
 				if (Mathf.Abs(BallPos.x) > 2.6f){
@@ -525,11 +525,11 @@ public partial class Game : MonoBehaviour{
 					ballIsAttachedAtPlayer=iPlayerAnspielbar[0];
 					iPlayerSteuerbar[0]=ballIsAttachedAtPlayer;
 					iPlayerLastTouchedBall=ballIsAttachedAtPlayer;
-					boolAlternateSpawnAvail = true;
+					ballReceived = true;
 					}
 				}
 				
-			if(boolAlternateSpawnAvail){
+			if(ballReceived){
 				FireButtonHoldTime[0]=0;
 				FireButtonHoldTime[1]=0;
 				PlayerAnspielbar.GetComponent<Renderer>().enabled=false; // Anspielbarer Spieler Pfeil ausschalten
