@@ -590,7 +590,7 @@ public partial class Game : MonoBehaviour{
 								BallAuftreffPunkt.GetComponent<Renderer>().material.color=tempColor;
 								}
 							BallAuftreffPunkt.GetComponent<Renderer>().enabled=true;
-							GetComponent<BallPhysics>().ShootBall(0.5f,  BallAuftreffPunkt.position, -1, (int)Mathf.Round(Players[iPlayerSteuerbar[1]].GetComponent<Player>().schussStaerke)); // gegnerische Mannschaft schießt
+							GetComponent<BallPhysics>().ShootBall(0.5f,  BallAuftreffPunkt.position, -1, Players[iPlayerSteuerbar[1]].GetComponent<Player>().schussStaerke); // gegnerische Mannschaft schießt
 							}
 						}
 						else {
@@ -614,7 +614,7 @@ public partial class Game : MonoBehaviour{
 										}
 									BallAuftreffPunkt.GetComponent<Renderer>().enabled=true;
 									}
-							GetComponent<BallPhysics>().ShootBall(0.5f,  BallAuftreffPunkt.position, -1, (int)Mathf.Round(Players[iPlayerSteuerbar[0]].GetComponent<Player>().schussStaerke));
+							GetComponent<BallPhysics>().ShootBall(0.5f,  BallAuftreffPunkt.position, -1, Players[iPlayerSteuerbar[0]].GetComponent<Player>().schussStaerke);
 							}
 						}
 						// Sets iExtraWait to 0 so the block below runs in this same frame.
@@ -663,7 +663,7 @@ public partial class Game : MonoBehaviour{
 							tempColor.a=1.0f;
 							BallAuftreffPunkt.GetComponent<Renderer>().material.color=tempColor;
 							BallAuftreffPunkt.GetComponent<Renderer>().enabled=true;
-							GetComponent<BallPhysics>().ShootBall(0.5f,BallAuftreffPunkt.position, -1, (int)Mathf.Round( Players[ballIsAttachedAtPlayer].GetComponent<Player>().schussStaerke)); // gegnerische Mannschaft schießt
+							GetComponent<BallPhysics>().ShootBall(0.5f,BallAuftreffPunkt.position, -1, Players[ballIsAttachedAtPlayer].GetComponent<Player>().schussStaerke); // gegnerische Mannschaft schießt
 						} 
 						else if(iPlayerAnspielbar[0]>-1)GetComponent<BallPhysics>().ShootBall(0.5f, PlayersFuss[iPlayerAnspielbar[0]].transform.position, iPlayerAnspielbar[0], Players[ballIsAttachedAtPlayer].GetComponent<Player>().schussStaerke); // Team 1 schießt
 						else{
@@ -707,7 +707,7 @@ public partial class Game : MonoBehaviour{
 								else BallAuftreffPunkt.position = new Vector3(0, 0.025f, -vAus.y);
 								BallAuftreffPunkt.Translate(CalcElferKick(iActionPlayerExtra),0, 0);
 								GetComponent<AudioSource>().PlayOneShot(SoundAfterTouch);
-								GetComponent<BallPhysics>().ShootBall(0.125f, BallAuftreffPunkt.position, -1, (int)Mathf.Round( Players[ballIsAttachedAtPlayer].GetComponent<Player>().schussStaerke) );
+								GetComponent<BallPhysics>().ShootBall(0.125f, BallAuftreffPunkt.position, -1, Players[ballIsAttachedAtPlayer].GetComponent<Player>().schussStaerke );
 								if(MenuGameVars.oTraining) fActionTimer=Time.time+1.5f;
 								else if(iZweiteHalbzeitExtraTimePenalty>7) fActionTimer=Time.time+2.4f;// wenn Elfmeter
 								else fActionTimer=Time.time+0.75f;
@@ -723,7 +723,7 @@ public partial class Game : MonoBehaviour{
 						if(BallPos.z>0)BallAuftreffPunkt.position = new Vector3(0, 0.025f, vAus.y);
 						else BallAuftreffPunkt.position = new Vector3(0, 0.025f, -vAus.y);
 						GetComponent<AudioSource>().PlayOneShot(SoundAfterTouch);
-						GetComponent<BallPhysics>().ShootBall(0.125f, BallAuftreffPunkt.position, -1, (int)Mathf.Round( Players[ballIsAttachedAtPlayer].GetComponent<Player>().schussStaerke) );
+						GetComponent<BallPhysics>().ShootBall(0.125f, BallAuftreffPunkt.position, -1, Players[ballIsAttachedAtPlayer].GetComponent<Player>().schussStaerke );
 						if(goodGraphics)MarkShotAndAfterTouch(0);
 						iPlayerSteuerbar[0]=-1;
 						iTempCounter=2;
