@@ -595,7 +595,7 @@ public virtual bool CheckPlayerFoundPosition(bool allPlayers)
 public virtual void CalcGoalieWalkToSchussBall()
 {
 
-	float a, b;
+	float winkel, abstand;
 	
 	if (ballIsAttachedAtPlayer == -1) {
 		fShootballGoalieX = 0;
@@ -604,31 +604,31 @@ public virtual void CalcGoalieWalkToSchussBall()
 		if (fEasyGoalAim > -998){
 			fShootballGoalieX = fEasyGoalAim;
 		}else if (oAllowEasyGoal == true && ballIsAttachedAtPlayer < 11 && FireButtonHoldTime[0] < 0.1f){
-			a = (fAnglePlayerToGoal)*iPlayerDirectionUp;
+			winkel = (fAnglePlayerToGoal)*iPlayerDirectionUp;
 			// Within 2.25 degrees the keeper stays centred. Otherwise the keeper moves toward the
 			// post one unit inside, on the side opposite the angle's sign.
-			if (a >= -2.25f && a <= 2.25f){
+			if (winkel >= -2.25f && winkel <= 2.25f){
 				fShootballGoalieX = 0;
-			}else if (a < 0 && a >= -55){
+			}else if (winkel < 0 && winkel >= -55){
 				fShootballGoalieX = vGoalInnen.x-1;
-			}else if (a > 0 && a <= 55) {
+			}else if (winkel > 0 && winkel <= 55) {
 				fShootballGoalieX = -(vGoalInnen.x-1);
 			}else {
 				fShootballGoalieX = BallPos.x;
 			}
 		}else{
-			a = Players[ballIsAttachedAtPlayer].transform.rotation.eulerAngles.y;
-			if (a>90 && a<270){
-				if (a > 180) a = a-540; else a = a-180;
-				a = Mathf.Abs(a);
-				b = Mathf.Abs(-vAus.y+fGoalieTorabstand - BallPos.z);
-				fShootballGoalieX = (Mathf.Tan(a*pidh)*b)+BallPos.x;
+			winkel = Players[ballIsAttachedAtPlayer].transform.rotation.eulerAngles.y;
+			if (winkel>90 && winkel<270){
+				if (winkel > 180) winkel = winkel-540; else winkel = winkel-180;
+				winkel = Mathf.Abs(winkel);
+				abstand = Mathf.Abs(-vAus.y+fGoalieTorabstand - BallPos.z);
+				fShootballGoalieX = (Mathf.Tan(winkel*pidh)*abstand)+BallPos.x;
 			}else{
-				b=vAus.y - fGoalieTorabstand - BallPos.z;
+				abstand=vAus.y - fGoalieTorabstand - BallPos.z;
 			}
 			// Predicts where the ball crosses the keeper's line by projecting along the carrier's
 			// heading with tan.
-			fShootballGoalieX = (Mathf.Tan(a*pidh)*b)+BallPos.x;
+			fShootballGoalieX = (Mathf.Tan(winkel*pidh)*abstand)+BallPos.x;
 		}
 	}
 }
