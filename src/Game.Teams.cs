@@ -419,7 +419,7 @@ public virtual void LoadTactics(){
 	Strategy = new Vector2[609,10];
 	int i;
 	int k;
-	int j;
+	int packedPos;
 	int iWord = 0;
 	string entireText = Tactics.text;
 	
@@ -427,11 +427,11 @@ public virtual void LoadTactics(){
 	string[] wordArray = entireText.Split("\n"[0]);
 	for (i=0; i<608; i++){
 		for (k=0;k<10;k++){
-			j=int.Parse(wordArray[iWord]);
+			packedPos=int.Parse(wordArray[iWord]);
 			// Each value packs x*1000 + y. Example: 65102 gives x 65 and y 102, which are then
 			// scaled to the field so 0 maps to -vAus and 131 or 205 maps to +vAus.
-			Strategy[i,k].x = Mathf.RoundToInt(j/1000);
-			Strategy[i,k].y = j - (Strategy[i,k].x)*1000;
+			Strategy[i,k].x = Mathf.RoundToInt(packedPos/1000);
+			Strategy[i,k].y = packedPos - (Strategy[i,k].x)*1000;
 			Strategy[i,k].x = (Strategy[i,k].x) * (vAus.x/131) - vAus.x;
 			Strategy[i,k].y = (Strategy[i,k].y) * (vAus.y/205) - vAus.y;
 			iWord++;
@@ -439,9 +439,9 @@ public virtual void LoadTactics(){
 	}
 	// The last row, 608, is read the same way as the loop above.
 	for (k=0;k<10;k++){
-		j=int.Parse(wordArray[iWord]);
-		Strategy[608,k].x = Mathf.RoundToInt(j/1000);
-		Strategy[608,k].y = j - (Strategy[608,k].x)*1000;
+		packedPos=int.Parse(wordArray[iWord]);
+		Strategy[608,k].x = Mathf.RoundToInt(packedPos/1000);
+		Strategy[608,k].y = packedPos - (Strategy[608,k].x)*1000;
 		Strategy[608,k].x = (Strategy[608,k].x) * (vAus.x/131) - vAus.x;
 		Strategy[608,k].y = (Strategy[608,k].y) * (vAus.y/205) - vAus.y;
 		iWord++;
