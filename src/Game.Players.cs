@@ -335,7 +335,7 @@ public virtual float GetAngleDeg(float u, float v){
 		if (u == 0 && v > 0) ret1 = 90;
 		else if (u == 0 && v < 0) ret1 = 270;
 		else if (u == 0 && v == 0) ret1 = 0;
-		else ret1 = (float)57.29578*Mathf.Atan(v/u);
+		else ret1 = Mathf.Rad2Deg*Mathf.Atan(v/u);
 		if (u < 0) ret1 += 180;
 		if (u > 0 && v < 0) ret1 += 360;
 		return ret1;
