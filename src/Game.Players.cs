@@ -33,7 +33,7 @@ public virtual void  CalcPreviewZielPunktGoal (){
 		{
 	 		// Setting y to -5 sinks the preview marker under the pitch, which hides it without
 	 		// turning off the renderer.
-	 		PreviewGoalShot.transform.position = PreviewGoalShot.transform.position = new Vector3(PreviewGoalShot.transform.position.x, -5, PreviewGoalShot.transform.position.z);
+	 		PreviewGoalShot.transform.position = new Vector3(PreviewGoalShot.transform.position.x, -5, PreviewGoalShot.transform.position.z);
 		}
 	 	else if (oAllowFlanke){
 			if (BallPos.z > 0) PreviewGoalShot.transform.position = new Vector3(0, 0.025f, vFlanke);
@@ -252,9 +252,8 @@ public virtual void CalcAfterTouchElfer(){
  	if(Mathf.Abs(fShootBallAfterTouch) > 0.5f){	 
 		// Only the y part of the quaternion is copied, not the full rotation, so Translate along
 		// local x moves the landing point sideways relative to the kick direction.
-		float yRot=AbschussPosition.rotation.y;
 		Quaternion rotation = BallAuftreffPunkt.rotation;
-		rotation.y = yRot;
+		rotation.y = AbschussPosition.rotation.y;
 		BallAuftreffPunkt.rotation = rotation;	
 		BallAuftreffPunkt.Translate(fShootBallAfterTouch*iPlayerDirectionUp*timeDeltaTime,0,0);
 	}
@@ -290,9 +289,8 @@ public virtual void CalcAfterTouch(){
 	else fAbweichungGoalieXAfterTouch = 0;
 	
  	if(Mathf.Abs(fShootBallAfterTouch) > 0.5f){	 
-		float yRot=AbschussPosition.rotation.y;
 		Quaternion rotation = BallAuftreffPunkt.rotation;
-		rotation.y = yRot;
+		rotation.y = AbschussPosition.rotation.y;
 		BallAuftreffPunkt.rotation = rotation;	
 		BallAuftreffPunkt.Translate(fShootBallAfterTouch*iPlayerDirectionUp*timeDeltaTime,0,0);
 	}
