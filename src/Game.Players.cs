@@ -132,23 +132,22 @@ public virtual void CalcPlayerTackleBall(){
 	if (ballIsAttachedAtPlayer>-1 && ballIsAttachedAtPlayer!=0 && ballIsAttachedAtPlayer!=11){
 		int iMin, i; 
 		float rotation;
-		float StealAngle;
+		float foulDistance;
 		// Indices 0..10 are the home side, so only away sliders (12..21) are checked against
 		// them, and the other way round.
 		if (ballIsAttachedAtPlayer<11){
 			iMin=12;
-			StealAngle=1.5f;
+			foulDistance=1.5f;
 		}
 		else{
 			iMin=1;
-			StealAngle=1.995f;
+			foulDistance=1.995f;
 		}
 		for (i=iMin;i<iMin+10;i++){
 			if (Players[i].GetComponent<Player>().GraetscheFall==1 && ballIsAttachedAtPlayer>-1){
 				BallDist = Vector2.Distance(new Vector2(Players[ballIsAttachedAtPlayer].transform.position.x, Players[ballIsAttachedAtPlayer].transform.position.z), new Vector2(Players[i].transform.position.x, Players[i].transform.position.z));
-				// In spite of its name, StealAngle is a distance: a slider closer than this to the
-				// carrier commits a foul.
-				if (BallDist<StealAngle){
+				// A slider closer than foulDistance to the carrier commits a foul.
+				if (BallDist<foulDistance){
 					rotation = Mathf.DeltaAngle(Players[ballIsAttachedAtPlayer].transform.eulerAngles.y,Players[i].transform.eulerAngles.y);
 					// The ball is made to roll and the carrier is cleared before the loop goes on.
 					// The ballIsAttachedAtPlayer>-1 check then stops later sliders from fouling
@@ -325,10 +324,10 @@ public virtual float GetAngleDeg(float u, float v){
 	float ret1;
 	// Divides both parts by the vector length, so the later checks and the Atan quotient act on a
 	// unit vector; a zero vector is left as it is and the method returns 0.
-	float u1 = Mathf.Sqrt(u*u + v*v);
-		if (u1 != 0){
-			u *= 1/u1;
-			v *= 1/u1;
+	float length = Mathf.Sqrt(u*u + v*v);
+		if (length != 0){
+			u *= 1/length;
+			v *= 1/length;
 		}
 		if (u == 0 && v > 0) ret1 = 90;
 		else if (u == 0 && v < 0) ret1 = 270;
