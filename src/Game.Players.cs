@@ -165,7 +165,7 @@ public virtual void CalcPlayerTackleBall(){
 }
 
 public virtual void CalcPlayerSteuerbar(bool force){
-	float distance = 999.9f;
+	float kleinsteDistanz = 999.9f;
 	float Distanz=0;
 	int i;
 	if (force){
@@ -181,8 +181,8 @@ public virtual void CalcPlayerSteuerbar(bool force){
 				// twice as far away, so a player level with or in front of the ball is chosen
 				// first.
 				if ((Players[i].transform.position.z < BallPos.z && iPlayerDirectionUp<0)||(Players[i].transform.position.z > BallPos.z && iPlayerDirectionUp>0)) Distanz*=2;			
-				if (Distanz < distance){
-					distance = Distanz;
+				if (Distanz < kleinsteDistanz){
+					kleinsteDistanz = Distanz;
 					iPlayerSteuerbar[0] = i;
 					PlayerSteuerbar.GetComponent<Renderer>().enabled = true;
 				}
@@ -200,8 +200,8 @@ public virtual void CalcPlayerSteuerbar(bool force){
 				// players onside are chosen first.
 				if (oPlayerInAbseits[i]) Distanz*=3;
 				else if ((Players[i].transform.position.z < BallPos.z && iPlayerDirectionUp<0)||(Players[i].transform.position.z > BallPos.z && iPlayerDirectionUp>0)) Distanz*=2;
-				if (Distanz < distance){
-					distance = Distanz;
+				if (Distanz < kleinsteDistanz){
+					kleinsteDistanz = Distanz;
 					iPlayerSteuerbar[0] = i;
 					PlayerSteuerbar.GetComponent<Renderer>().enabled = true;
 				}
@@ -209,12 +209,12 @@ public virtual void CalcPlayerSteuerbar(bool force){
 		}
 	}
 	if (!MenuGameVars.oTraining){
-		distance =999.9f;
+		kleinsteDistanz =999.9f;
 		Distanz=0;
 		for (i=12;i<22;i++){
 			Distanz = Vector2.Distance(new Vector2(BallPos.x, BallPos.z), new Vector2(Players[i].transform.position.x, Players[i].transform.position.z));
-			if (Distanz < distance){
-				distance = Distanz;
+			if (Distanz < kleinsteDistanz){
+				kleinsteDistanz = Distanz;
 				iPlayerSteuerbar[1] = i;
 			}
 		}
@@ -344,7 +344,7 @@ public virtual void  CalcPlayerAnspielbarEcke (bool firstTeam, float maxDistance
 }
 
 public virtual void  CalcPlayerAnspielbar (bool firstTeam, float maxDistance, float winkel){
-   	float distance = 999.9f;
+   	float kleinsteDistanz = 999.9f;
 	float Distanz=0;
 	float winkelLive;
 	int iPlayer = -1;
@@ -368,8 +368,8 @@ public virtual void  CalcPlayerAnspielbar (bool firstTeam, float maxDistance, fl
 							// away at 20 degrees scores 40, worse than one 30 units away straight
 							// ahead.
 							Distanz+=Mathf.Abs(winkelLive)*1.5f;						
-							if (i!=iPlayerSteuerbar[0] && !oPlayerInAbseits[i] && Distanz < distance){
-								distance = Distanz;
+							if (i!=iPlayerSteuerbar[0] && !oPlayerInAbseits[i] && Distanz < kleinsteDistanz){
+								kleinsteDistanz = Distanz;
 								iPlayer = i;
 							}
 						}
@@ -387,7 +387,7 @@ public virtual void  CalcPlayerAnspielbar (bool firstTeam, float maxDistance, fl
 	}
 	else if(!MenuGameVars.oTraining){
 	    	if (iPlayerSteuerbar[1] > 0 && iPlayerSteuerbar[1]==ballIsAttachedAtPlayer){
-	    		 distance =999.9f;
+	    		 kleinsteDistanz =999.9f;
 				 Distanz=0;
 				 iPlayer = -1;
 	    		 for (i=12;i<22;i++){
@@ -399,8 +399,8 @@ public virtual void  CalcPlayerAnspielbar (bool firstTeam, float maxDistance, fl
 						Distanz = Vector2.Distance(new Vector2(BallPos.x, BallPos.z), new Vector2(Players[i].transform.position.x, Players[i].transform.position.z));
 						if (Distanz < maxDistance){	
 							Distanz+=Mathf.Abs(winkelLive)*1.5f;						
-							if (i!=iPlayerSteuerbar[1] && !oPlayerInAbseits[i] && Distanz < distance){
-								distance = Distanz;
+							if (i!=iPlayerSteuerbar[1] && !oPlayerInAbseits[i] && Distanz < kleinsteDistanz){
+								kleinsteDistanz = Distanz;
 								iPlayer = i;
 							}
 						}
