@@ -208,7 +208,7 @@ public partial class Game : MonoBehaviour
                 color.a = 1f;
                 BallAuftreffPunkt.GetComponent<Renderer>().material.color = color;
                 BallAuftreffPunkt.GetComponent<Renderer>().enabled = true;
-                GetComponent<BallPhysics>().ShootBall(0.2f, BallAuftreffPunkt.position, -1, (int)Mathf.Round(Players[iPlayerSteuerbar[0]].GetComponent<Player>().schussStaerke));
+                GetComponent<BallPhysics>().ShootBall(0.2f, BallAuftreffPunkt.position, -1, Players[iPlayerSteuerbar[0]].GetComponent<Player>().schussStaerke);
                 if (goodGraphics)
                     MarkShotAndAfterTouch(0);
             }

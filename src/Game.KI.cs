@@ -395,7 +395,7 @@ public partial class Game : MonoBehaviour
 							
 							CalcTorlienienX(ballIsAttachedAtPlayer);
 							
-							GetComponent<BallPhysics>().ShootBall(0.5f, BallAuftreffPunkt.position, -1, (int)Mathf.Round(Players[ballIsAttachedAtPlayer].GetComponent<Player>().schussStaerke)); //zuspiel
+							GetComponent<BallPhysics>().ShootBall(0.5f, BallAuftreffPunkt.position, -1, Players[ballIsAttachedAtPlayer].GetComponent<Player>().schussStaerke); //zuspiel
 							if (goodGraphics) MarkShotAndAfterTouch(0);
 						}
 					}
@@ -521,13 +521,13 @@ public partial class Game : MonoBehaviour
 								
 								CalcTorlienienX(ballIsAttachedAtPlayer);
 								
-								GetComponent<BallPhysics>().ShootBall(0.125f, BallAuftreffPunkt.position, -1, (int)Mathf.Round(Players[ballIsAttachedAtPlayer].GetComponent<Player>().schussStaerke));
+								GetComponent<BallPhysics>().ShootBall(0.125f, BallAuftreffPunkt.position, -1, Players[ballIsAttachedAtPlayer].GetComponent<Player>().schussStaerke);
 								oHardShot = true; // hiermit wird der schuss explizit auf HARDTYPE gesetzt
 								
 							} else {
 								CalcTorlienienX(ballIsAttachedAtPlayer);
 								
-								GetComponent<BallPhysics>().ShootBall(0.5f, BallAuftreffPunkt.position, -1, (int)Mathf.Round(Players[ballIsAttachedAtPlayer].GetComponent<Player>().schussStaerke));
+								GetComponent<BallPhysics>().ShootBall(0.5f, BallAuftreffPunkt.position, -1, Players[ballIsAttachedAtPlayer].GetComponent<Player>().schussStaerke);
 								if (goodGraphics) MarkShotAndAfterTouch(0);
 							}
 						}
