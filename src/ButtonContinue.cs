@@ -12,7 +12,7 @@ public class ButtonContinue : MonoBehaviour {
 	
 	void LateUpdate(){
 		if(o==true){
-			((Game) GameObject.Find("CameraPosition").GetComponent(typeof (Game))).MakePause();
+			GameObject.Find("CameraPosition").GetComponent<Game>().MakePause();
 			o=false;
 		}
 	}

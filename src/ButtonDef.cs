@@ -8,7 +8,7 @@ public class ButtonDef : MonoBehaviour {
 		// may not be changed in a match.
 		if(MenuGameVars.oTrainingElfmeter){Destroy(this.gameObject);}
 		else if(!MenuGameVars.oTraining && MenuGameVars.oAlwaysDefTactics && !MenuGameVars.oAllowChangeTacticsInGame){
-			((MenuButtonWithHoverEffects) GetComponent(typeof (MenuButtonWithHoverEffects))).disabled = true;
+			GetComponent<MenuButtonWithHoverEffects>().disabled = true;
 		}
 	}
 
@@ -22,7 +22,7 @@ public class ButtonDef : MonoBehaviour {
 			if(Game.iTacTic[0]>3){Game.iTacTic[0]=0;}
 			Game.iTacTicOffset[0] = 152*Game.iTacTic[0];
 		}
-		((MenuGame) MainMenu.GetComponent(typeof (MenuGame))).MakeDefText();
+		MainMenu.GetComponent<MenuGame>().MakeDefText();
 	}
 
 }

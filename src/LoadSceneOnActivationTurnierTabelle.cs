@@ -7,14 +7,14 @@ public class LoadSceneOnActivationTabelle : MonoBehaviour {
 	public virtual void OnActivate () {
 		if(PreviousButton){
 			MenuGameVars.TabellenSeite=0;
-			((Tabelle_Vorrunde)(GameObject.Find("CameraPosition").GetComponent(typeof(Tabelle_Vorrunde)))).DrawTabelle();
+			GameObject.Find("CameraPosition").GetComponent<Tabelle_Vorrunde>().DrawTabelle();
 		}
 		else if((MenuGameVars.TabellenSeite == 4 && MenuGameVars.iAmountTurnierTeams>16) || MenuGameVars.iAmountTurnierTeams==16){
 			Application.LoadLevel(scene);
 		}
 		else{
 			MenuGameVars.TabellenSeite=4;
-			((Tabelle_Vorrunde)(GameObject.Find("CameraPosition").GetComponent(typeof(Tabelle_Vorrunde)))).DrawTabelle();
+			GameObject.Find("CameraPosition").GetComponent<Tabelle_Vorrunde>().DrawTabelle();
 		}
 	}
 }
@@ -51,7 +51,7 @@ public class LoadSceneOnActivationTurnier : MonoBehaviour {
 	/// </summary>
 	public virtual void OnActivate () {
 		if(resetTurnier){
-			((CreateTabelle)(this.GetComponent(typeof(CreateTabelle)))).MakeTabelle();
+			GetComponent<CreateTabelle>().MakeTabelle();
 		}
 		if(ownAlwaysHome){
 			int i;

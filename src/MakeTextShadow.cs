@@ -24,9 +24,9 @@ public class MakeTextShadow : MonoBehaviour
         go.transform.position = transform.position + offset;
         go.transform.rotation = transform.rotation;
         go.transform.localScale = new Vector3(1, 1, 1);
-        TextMesh shadowText = GetComponent(typeof(TextMesh)) as TextMesh;
+        TextMesh shadowText = GetComponent<TextMesh>();
 
-        text = go.AddComponent(typeof(TextMesh)) as TextMesh;
+        text = go.AddComponent<TextMesh>();
         text.text = shadowText.text;
         text.font = shadowText.font;
         text.characterSize = shadowText.characterSize;

@@ -121,8 +121,8 @@ public class ManualNextPrevButton : MonoBehaviour {
 	public bool leftButton;
 	public virtual void OnActivate () {
 		// The right button moves forward by one page, the left one back.
-		if(!leftButton)((ManualAnzeige)(ParentObj.GetComponent(typeof(ManualAnzeige)))).Switch (1);
-		else ((ManualAnzeige)(ParentObj.GetComponent(typeof(ManualAnzeige)))).Switch (-1);
+		if(!leftButton)ParentObj.GetComponent<ManualAnzeige>().Switch (1);
+		else ParentObj.GetComponent<ManualAnzeige>().Switch (-1);
 
 	}
 }

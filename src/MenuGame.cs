@@ -28,7 +28,7 @@ public class MenuGame : MonoBehaviour
 		// The own team's flag goes left on Team1; the opponent is the other entry of
 		// iPlayingTeamsGame, so seite and 1-seite must stay paired.
 		if(Game.oPlayerHome){seite=0;}else{seite=1;}
-		Team1.GetComponent<Renderer>().material.mainTexture=((MenuGameVars)GameObject.Find("_FlaggenTexturen(Clone)").GetComponent(typeof(MenuGameVars))).Flaggen[Game.iPlayingTeamsGame[seite]];//Textur entsprechend Mannschaft einfügen
+		Team1.GetComponent<Renderer>().material.mainTexture=GameObject.Find("_FlaggenTexturen(Clone)").GetComponent<MenuGameVars>().Flaggen[Game.iPlayingTeamsGame[seite]];//Textur entsprechend Mannschaft einfügen
 		((Renderer)TextGoal.GetComponent("Renderer")).material.color=textColor;((Renderer)TextGoalShadow.GetComponent("Renderer")).material.color=shadowColor;
 		((Renderer)InfoLine.GetComponent("Renderer")).material.color=textColor;((Renderer)InfoLineShadow.GetComponent("Renderer")).material.color=shadowColor;
 		((Renderer)ButtonTextMenu[0].GetComponent("Renderer")).material.color=textColor;((Renderer)ButtonTextMenu[1].GetComponent("Renderer")).material.color=shadowColor;
@@ -49,7 +49,7 @@ public class MenuGame : MonoBehaviour
 				ButtonTextMenuReally[0].text="wirklich zurück!";
 			}
 		}else{
-			Team2.GetComponent<Renderer>().material.mainTexture=((MenuGameVars)GameObject.Find("_FlaggenTexturen(Clone)").GetComponent(typeof(MenuGameVars))).Flaggen[Game.iPlayingTeamsGame[(1-seite)]];//Textur entsprechend Mannschaft einfügen
+			Team2.GetComponent<Renderer>().material.mainTexture=GameObject.Find("_FlaggenTexturen(Clone)").GetComponent<MenuGameVars>().Flaggen[Game.iPlayingTeamsGame[(1-seite)]];//Textur entsprechend Mannschaft einfügen
 			TextGoal.text=Game.Spielstand[0]+" : "+Game.Spielstand[1];
 			// iAction 0 is treated as a finished match: continue and tactics buttons are hidden
 			// and the menu only offers going back.

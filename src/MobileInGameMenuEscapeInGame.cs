@@ -10,6 +10,6 @@ public class MobileInGameMenuEscapeInGame : MonoBehaviour
 	public virtual void LateUpdate()//LateUpdate damit das Spiel zuerst berraeschen kann (z.B. den Frame bei RundenSchnellstart zeichnen kann)
 	{
 		if(Input.GetKeyDown(KeyCode.Escape))//Delete key or X also possible if wanted:
-			((Game)GameObject.Find("CameraPosition").GetComponent(typeof(Game))).MakePause();
+			GameObject.Find("CameraPosition").GetComponent<Game>().MakePause();
 	}
 }

@@ -21,7 +21,7 @@ public class OptionMenuButtonTournament : AbstractOptionMenuButton
         SetText(tournamentSetting[MenuGameVars.iTournamentSetting]);
         // Keep the team number in slot 3 before the table is rebuilt.
         barTeam = MenuGameVars.iTeamNoTurnier[MenuGameVars.iPlayingTeams[3]];
-        (GetComponent(typeof(CreateTabelle)) as CreateTabelle).MakeTabelle();
+        GetComponent<CreateTabelle>().MakeTabelle();
         i = -1;
         j = 0;
         // Find that team's new index among the tournament teams. If it is no longer included, fall

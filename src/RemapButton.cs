@@ -10,6 +10,6 @@ public class RemapButton : MonoBehaviour {
 	/// RemapNo 0 resets the keys; 1 to 4 start capturing a key for that button.
 	/// </summary>
 	public virtual void OnActivate() {
-		((RemapMain)(GameObject.Find("CameraPosition").GetComponent(typeof(RemapMain)))).NewInit(RemapNo);
+		GameObject.Find("CameraPosition").GetComponent<RemapMain>().NewInit(RemapNo);
 	}
 }

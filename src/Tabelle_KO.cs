@@ -56,9 +56,9 @@ public class Tabelle_KO : MonoBehaviour {
 				if(MenuGameVars.TabelleKO[i,0]>0){
 					iTeamNo = MenuGameVars.TabelleKO[i,0]/100;
 					iKeyVal = MenuGameVars.TabelleKO[i,0]-iTeamNo*100;
-					Teams[k].material.mainTexture = ((MenuGameVars)_Dummy.GetComponent(typeof(MenuGameVars))).Flaggen[iTeamNo];
+					Teams[k].material.mainTexture = _Dummy.GetComponent<MenuGameVars>().Flaggen[iTeamNo];
 					Teams[k].enabled = true;
-					Teams[k+1].material.mainTexture = ((MenuGameVars)_Dummy.GetComponent(typeof(MenuGameVars))).Flaggen[iKeyVal];
+					Teams[k+1].material.mainTexture = _Dummy.GetComponent<MenuGameVars>().Flaggen[iKeyVal];
 					Teams[k+1].enabled = true;
 				}
 				k+=2;
@@ -71,8 +71,8 @@ public class Tabelle_KO : MonoBehaviour {
 			iKeyVal = MenuGameVars.TabelleKO[14,0]-iTeamNo*100;
 			iOppTeamNo = MenuGameVars.TabelleKO[14,1]/100;
 			iKeyValOpp = MenuGameVars.TabelleKO[14,1]-iOppTeamNo*100;
-			if(iOppTeamNo>iKeyValOpp)Winners[2].material.mainTexture = ((MenuGameVars)_Dummy.GetComponent(typeof(MenuGameVars))).Flaggen[iTeamNo];
-			else Winners[2].material.mainTexture = ((MenuGameVars)_Dummy.GetComponent(typeof(MenuGameVars))).Flaggen[iKeyVal];
+			if(iOppTeamNo>iKeyValOpp)Winners[2].material.mainTexture = _Dummy.GetComponent<MenuGameVars>().Flaggen[iTeamNo];
+			else Winners[2].material.mainTexture = _Dummy.GetComponent<MenuGameVars>().Flaggen[iKeyVal];
 			Winners[2].enabled = true;
 			if(MenuGameVars.iAmountTurnierTeams==32)Ergebnis[1].GetComponent<Renderer>().material = PokalWMEMMat[0];
 			else Ergebnis[1].GetComponent<Renderer>().material = PokalWMEMMat[1];
@@ -87,12 +87,12 @@ public class Tabelle_KO : MonoBehaviour {
 			iOppTeamNo = MenuGameVars.TabelleKO[15,1]/100;
 			iKeyValOpp = MenuGameVars.TabelleKO[15,1]-iOppTeamNo*100;
 			if(iOppTeamNo>iKeyValOpp){
-				Winners[0].material.mainTexture = ((MenuGameVars)_Dummy.GetComponent(typeof(MenuGameVars))).Flaggen[iTeamNo];
-				Winners[1].material.mainTexture = ((MenuGameVars)_Dummy.GetComponent(typeof(MenuGameVars))).Flaggen[iKeyVal];
+				Winners[0].material.mainTexture = _Dummy.GetComponent<MenuGameVars>().Flaggen[iTeamNo];
+				Winners[1].material.mainTexture = _Dummy.GetComponent<MenuGameVars>().Flaggen[iKeyVal];
 			}
 			else{
-				Winners[1].material.mainTexture = ((MenuGameVars)_Dummy.GetComponent(typeof(MenuGameVars))).Flaggen[iTeamNo];
-				Winners[0].material.mainTexture = ((MenuGameVars)_Dummy.GetComponent(typeof(MenuGameVars))).Flaggen[iKeyVal];
+				Winners[1].material.mainTexture = _Dummy.GetComponent<MenuGameVars>().Flaggen[iTeamNo];
+				Winners[0].material.mainTexture = _Dummy.GetComponent<MenuGameVars>().Flaggen[iKeyVal];
 			}
 			for(i=0; i<2; i++) Winners[i].enabled = true;
 		}

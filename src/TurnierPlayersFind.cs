@@ -133,7 +133,7 @@ public class TurnierPlayersFind : MonoBehaviour {
 			if (disableButton.Length>0)
 			{
 				for (i=0; i<disableButton.Length;i++)
-        			((MenuButtonWithHoverEffects)disableButton[i].GetComponent(typeof(MenuButtonWithHoverEffects))).disabled=true;
+        			disableButton[i].GetComponent<MenuButtonWithHoverEffects>().disabled=true;
 			}
 		}
 			
