@@ -13,7 +13,7 @@ public class EnableButton : MonoBehaviour
         if (MenuGameVars.oTurnierInProgress)
         {
             gameObject.GetComponent<Collider>().enabled = false;
-            if ((bool)ChangeColor)
+            if (ChangeColor)
             {
                 ChangeColor.GetComponent<Renderer>().material.color = new Color(1f, 0.2f, 0.2f, 1f);
             }

@@ -22,7 +22,7 @@ public class MenuMusicPlayer : MonoBehaviour
     {
         if (!instance)
         {
-            instance = this as MenuMusicPlayer;
+            instance = this;
             UnityEngine.Object.DontDestroyOnLoad(this.gameObject);
         }
         else
@@ -49,7 +49,7 @@ public class MenuMusicPlayer : MonoBehaviour
                 GetComponent<AudioSource>().enabled = false;
             else
             {
-                GetComponent<AudioSource>().volume = (float)iMusic * 0.3f;
+                GetComponent<AudioSource>().volume = iMusic * 0.3f;
                 if (!GetComponent<AudioSource>().isPlaying)
                     GetComponent<AudioSource>().enabled = true;
             }

@@ -13,6 +13,6 @@ public class Pendel : MonoBehaviour
 		f+=(Time.deltaTime*speed);if(f>6.2831855f){f-=6.2831855f;}
 		// Only the z part of the quaternion is set, so range divides the swing: range 6 gives at
 		// most 1/6.
-		Quaternion rotation=((Component)this).transform.localRotation;rotation.z=(Mathf.Sin(f)/range);((Component)this).transform.localRotation=rotation;
+		Quaternion rotation=transform.localRotation;rotation.z=(Mathf.Sin(f)/range);transform.localRotation=rotation;
 	}
 }
