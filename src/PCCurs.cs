@@ -6,18 +6,18 @@ public class PCCurs : MonoBehaviour
 	public GUITexture CursPic;
 	public Vector2 Offset=new Vector2(0,0);
 
-	public virtual void EnableDisable(bool wht)
+	public virtual void EnableDisable(bool what)
 	{
-		((Behaviour)CursPic).enabled=wht;//nicht mehr überflüssig (MenuWin etc.)
+		CursPic.enabled=what;//nicht mehr überflüssig (MenuWin etc.)
 		// Moving the picture to -50,-50 keeps it off screen until OnGUI places it again.
 		Rect inset=CursPic.pixelInset;inset.x=-50;CursPic.pixelInset=inset;//wieder nach Bildschirmunten damit Cursor nach Wiedereinschalten nicht irgendwo gezeichnet wird.
 		inset=CursPic.pixelInset;inset.y=-50;CursPic.pixelInset=inset;
-		((Behaviour)this).enabled=wht;
+		enabled=what;
 	}
 
 	public virtual void OnGUI()//OnGUI mehrmals pro Frame im IDE (Outdatet, heißt "layouting" and "repainting").
 	{
-		Vector2 maus=(Vector2)Input.mousePosition;//"0/0" liegt für Unity unten links, was für eine PixelInset dumm beim Positionieren ist...
+		Vector2 maus=Input.mousePosition;//"0/0" liegt für Unity unten links, was für eine PixelInset dumm beim Positionieren ist...
 		// Subtracting width and height puts the picture's top right corner on the mouse, since
 		// Unity's origin is bottom left.
 		Rect inset=CursPic.pixelInset;inset.x=((maus.x-CursPic.pixelInset.width)+Offset.x);CursPic.pixelInset=inset;
