@@ -7,7 +7,7 @@ public class RemapMain : MonoBehaviour {
 	private bool inProgress;
 	private string[] KeymapsStrings = new string[4];
 	private string[] KeymapsExplain = new string[5];
-	private float f;
+	private float blinkTime;
 	public virtual void Start () {
 		KeymapsStrings[0] = MenuGameVars.ButtonSchuss;
 		KeymapsStrings[1] = MenuGameVars.ButtonPass;
@@ -48,7 +48,7 @@ public class RemapMain : MonoBehaviour {
 			ButtonNo = i;
 			inProgress = true;
 			WriteText();
-			f = 0;
+			blinkTime = 0;
 			Color col = Buttons[ButtonNo].GetComponent<Renderer>().material.color;
 			// Removing blue tints the active button while it waits for a key.
 			col.b = 0;
@@ -83,14 +83,14 @@ public class RemapMain : MonoBehaviour {
 	public virtual void Update () {
 		if(inProgress){
 			// Blinks the cursor on a 0.8 s cycle: ">_<" for the first 0.4 s, then "___".
-			f+=Time.deltaTime;
+			blinkTime+=Time.deltaTime;
 			TextMesh[] a = Buttons[ButtonNo].GetComponentsInChildren<TextMesh>();
 			int x; 
 			for(x=0; x<a.Length; x++){
-				if(f<=0.4f) a[x].text = KeymapsExplain[ButtonNo-1]+">_<";
+				if(blinkTime<=0.4f) a[x].text = KeymapsExplain[ButtonNo-1]+">_<";
 				else a[x].text = KeymapsExplain[ButtonNo-1]+"___";
 			}
-			if(f>0.8f)f=0;
+			if(blinkTime>0.8f)blinkTime=0;
 			if(Input.anyKeyDown && Input.inputString.Length>0) {
 				bool bOk = true;
 				string s = Input.inputString.ToLower();
