@@ -16,14 +16,13 @@ public class TeamChooserPlayerPreview : MonoBehaviour
     {
         // The index covers 36 cells per texture, laid out as 4 rows of 9. For example, 40 gives
         // texture 1, row 0, column 4.
-        int num = (int)Mathf.Floor(i / 9);
-        int num2 = (int)Mathf.Floor(i - num * 9);
+        int row = (int)Mathf.Floor(i / 9);
+        int column = (int)Mathf.Floor(i - row * 9);
         TextureNo = (int)Mathf.Floor(i / 36);
-        num -= TextureNo * 4;
+        row -= TextureNo * 4;
         GetComponent<Renderer>().material.mainTexture = mainTrikots[TextureNo];
-        Material component = GetComponent<Renderer>().material;
         // Row 0 is placed at the top, because the V offset counts up from the bottom.
-        component.mainTextureOffset = new Vector2(0.1103144f * (float)num2, 0.25f * (float)(3 - num));
+        GetComponent<Renderer>().material.mainTextureOffset = new Vector2(0.1103144f * column, 0.25f * (3 - row));
     }
 
     public void SetOtherTrikots(bool other)
