@@ -19,22 +19,21 @@ public class TeamStrengthDisplay : MonoBehaviour
     /// </summary>
     public virtual void Set(int s)
     {
-        int num = 1;
-		int[] array = new int[]
+        int level = 1;
+		int[] thresholds = new int[]
 		{
             650, 800, 950, 1100, 1300
 		};
-		foreach (int num2 in array)
+		foreach (int threshold in thresholds)
 		{
-            if (s >= num2)
+            if (s >= threshold)
             {
-                num++;
+                level++;
             }
 		}
-        GetComponent<Renderer>().material.mainTextureScale = new Vector2(num / 6f, 1f);
-        float num3 = startScale / 6f * (float)num;
+        GetComponent<Renderer>().material.mainTextureScale = new Vector2(level / 6f, 1f);
         Vector3 localScale = base.transform.localScale;
-        localScale.x = num3;
+        localScale.x = startScale / 6f * level;
         base.transform.localScale = localScale;
     }
 }
