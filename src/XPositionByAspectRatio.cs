@@ -15,9 +15,8 @@ public class XPositionByAspectRatio : MonoBehaviour
     {
         // The x position is authored for a 4:3 screen and scales with the aspect ratio; on 16:9 an
         // x of 3 becomes 4.
-        float num = x / aspect(4f, 3f) * aspect(Screen.width, Screen.height);
         Vector3 position = base.transform.position;
-        position.x = num;
+        position.x = x / aspect(4f, 3f) * aspect(Screen.width, Screen.height);
         base.transform.position = position;
     }
 
