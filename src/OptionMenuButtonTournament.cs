@@ -14,26 +14,26 @@ public class OptionMenuButtonTournament : AbstractOptionMenuButton
 
     public virtual void OnActivate()
     {
-        int i = default(int);
-        int j = default(int);
-        int barTeam = default(int);
+        int index;
+        int j;
+        int iTeamNo;
         MenuGameVars.iTournamentSetting = (MenuGameVars.iTournamentSetting + 1) % tournamentSetting.Length;
         SetText(tournamentSetting[MenuGameVars.iTournamentSetting]);
         // Keep the team number in slot 3 before the table is rebuilt.
-        barTeam = MenuGameVars.iTeamNoTurnier[MenuGameVars.iPlayingTeams[3]];
+        iTeamNo = MenuGameVars.iTeamNoTurnier[MenuGameVars.iPlayingTeams[3]];
         GetComponent<CreateTabelle>().MakeTabelle();
-        i = -1;
+        index = -1;
         j = 0;
         // Find that team's new index among the tournament teams. If it is no longer included, fall
         // back to 0.
         while (j < MenuGameVars.iAmountTurnierTeams)
         {
-            if (barTeam == MenuGameVars.iTeamNoTurnier[j])
-                i = j;
+            if (iTeamNo == MenuGameVars.iTeamNoTurnier[j])
+                index = j;
             j++;
         }
-        if (i > -1)
-            MenuGameVars.iPlayingTeams[3] = i;
+        if (index > -1)
+            MenuGameVars.iPlayingTeams[3] = index;
         else
             MenuGameVars.iPlayingTeams[3] = 0;
         MenuGameVars.iPlayingTeams[4] = 0;
