@@ -37,15 +37,15 @@ public class EnableAndShowButton : MonoBehaviour
 			}
             return;
         }
-        int num = 0;
+        int i = 0;
 		GameObject[] showButtons;
-        for (showButtons=ShowButtons; num < showButtons.Length; num++)
+        for (showButtons=ShowButtons; i < showButtons.Length; i++)
         {
-            showButtons[num].SetActiveRecursively(true);
+            showButtons[i].SetActiveRecursively(true);
         }
-		for (int hideButtons=0; hideButtons < HideButtons.Length; hideButtons++)
+		for (int j=0; j < HideButtons.Length; j++)
         {
-            HideButtons[hideButtons].SetActiveRecursively(false);
+            HideButtons[j].SetActiveRecursively(false);
         }
     }
 }
