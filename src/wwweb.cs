@@ -19,25 +19,25 @@ public class wwweb : MonoBehaviour {
 	public virtual void CheckUpdate () {
 		// Encodes today as yyyymmdd, e.g. 2024-03-05 becomes 20240305, so dates compare as plain
 		// integers.
-		int a = (DateTime.Now.Year * 10000) + (DateTime.Now.Month * 100) + DateTime.Now.Day;
-		int oReturner = default(int);
+		int today = (DateTime.Now.Year * 10000) + (DateTime.Now.Month * 100) + DateTime.Now.Day;
+		int lastCheck;
 		oUpdate = true;
         if (PlayerSecurePrefs.HasKey("LastWWW"))
-            oReturner = PlayerSecurePrefs.GetInt("LastWWW");
+            lastCheck = PlayerSecurePrefs.GetInt("LastWWW");
         else
-            oReturner = -1;
+            lastCheck = -1;
 		if (UpdateEveryXDays == -1)
 			oUpdate = false;
-		else if (oReturner > -1 && UpdateEveryXDays > 0) {
+		else if (lastCheck > -1 && UpdateEveryXDays > 0) {
 			// Difference of yyyymmdd values, not real days: across a month end it jumps by about
 			// 70 or more, so a check runs then.
-			oReturner = a - oReturner;
-			if (oReturner <= UpdateEveryXDays)
+			lastCheck = today - lastCheck;
+			if (lastCheck <= UpdateEveryXDays)
 				oUpdate = false;
 		}
         // Stored only when a check runs, so the interval counts from the last check.
         if (oUpdate)
-            PlayerSecurePrefs.SetInt("LastWWW", a);
+            PlayerSecurePrefs.SetInt("LastWWW", today);
 		MenuGameVars.oUpdateAvailable = false;
 		if (oUpdate) {
 			oUpdate = false;
@@ -49,8 +49,7 @@ public class wwweb : MonoBehaviour {
 			if (CheckPreview && MenuGameVars.oPreview)
 				oUpdate = true;
 			if (oUpdate) {
-		        var wwwUrl = Link;
-		        var www = new WWW(wwwUrl);
+		        var www = new WWW(Link);
 				var cName = CheckName;
 				if (MenuGameVars.oPreview)
 					cName += "Preview";
@@ -67,8 +66,8 @@ public class wwweb : MonoBehaviour {
 		        		// Expects the name line, then an integer version line, then a link line; a
 		        		// name on the last line makes lines[i+1] out of range.
 		        		if (lines[i] == cName) {
-		        			int j = int.Parse(lines[i+1]);
-		        			if (j > MenuGameVars.iVersion) {
+		        			int version = int.Parse(lines[i+1]);
+		        			if (version > MenuGameVars.iVersion) {
 								MenuGameVars.oUpdateAvailable = true;
 								MenuGameVars.sUpdateLink = lines[i+2];
 		        			}
