@@ -24,10 +24,10 @@ public class Tabelle_KO : MonoBehaviour {
 	public virtual void DrawTabelle () {
 		int Start;
 		int i;
-		int iKeyVal;
-		int iTeamNo;
 		int iOppTeamNo;
-		int iKeyValOpp;
+		int iTeamNo;
+		int iGoals;
+		int iOppGoals;
 		Start=-1;
 		// Tables with more than 16 teams draw from TabelleKO row 0. Smaller ones start at row 8,
 		// skipping the first eight rows. Each row fills two slots from k.
@@ -39,12 +39,12 @@ public class Tabelle_KO : MonoBehaviour {
 				// Column 1 holds the score as goals*100+goals, and -1 means not yet played.
 				// Example: 201 shows as 2 and 1.
 				if(MenuGameVars.TabelleKO[i,1]>-1){
-					iOppTeamNo = MenuGameVars.TabelleKO[i,1]/100;
-					iKeyValOpp = MenuGameVars.TabelleKO[i,1]-iOppTeamNo*100;
-					Scores[k].text = "" + iOppTeamNo;
-					Scores[k+1].text = "" + iKeyValOpp;
-					ScoresShadow[k].text = "" + iOppTeamNo;
-					ScoresShadow[k+1].text = "" + iKeyValOpp;
+					iGoals = MenuGameVars.TabelleKO[i,1]/100;
+					iOppGoals = MenuGameVars.TabelleKO[i,1]-iGoals*100;
+					Scores[k].text = "" + iGoals;
+					Scores[k+1].text = "" + iOppGoals;
+					ScoresShadow[k].text = "" + iGoals;
+					ScoresShadow[k+1].text = "" + iOppGoals;
 				}
 				else{
 					Scores[k].text = "-";
@@ -55,10 +55,10 @@ public class Tabelle_KO : MonoBehaviour {
 				// Column 0 holds the two team numbers as home*100+away, which index Flaggen.
 				if(MenuGameVars.TabelleKO[i,0]>0){
 					iTeamNo = MenuGameVars.TabelleKO[i,0]/100;
-					iKeyVal = MenuGameVars.TabelleKO[i,0]-iTeamNo*100;
+					iOppTeamNo = MenuGameVars.TabelleKO[i,0]-iTeamNo*100;
 					Teams[k].material.mainTexture = _Dummy.GetComponent<MenuGameVars>().Flaggen[iTeamNo];
 					Teams[k].enabled = true;
-					Teams[k+1].material.mainTexture = _Dummy.GetComponent<MenuGameVars>().Flaggen[iKeyVal];
+					Teams[k+1].material.mainTexture = _Dummy.GetComponent<MenuGameVars>().Flaggen[iOppTeamNo];
 					Teams[k+1].enabled = true;
 				}
 				k+=2;
@@ -68,11 +68,11 @@ public class Tabelle_KO : MonoBehaviour {
 		// 32-team or the smaller format. A draw by score gives the away team.
 		if(MenuGameVars.TabelleKO[14,1]>-1){
 			iTeamNo = MenuGameVars.TabelleKO[14,0]/100;
-			iKeyVal = MenuGameVars.TabelleKO[14,0]-iTeamNo*100;
-			iOppTeamNo = MenuGameVars.TabelleKO[14,1]/100;
-			iKeyValOpp = MenuGameVars.TabelleKO[14,1]-iOppTeamNo*100;
-			if(iOppTeamNo>iKeyValOpp)Winners[2].material.mainTexture = _Dummy.GetComponent<MenuGameVars>().Flaggen[iTeamNo];
-			else Winners[2].material.mainTexture = _Dummy.GetComponent<MenuGameVars>().Flaggen[iKeyVal];
+			iOppTeamNo = MenuGameVars.TabelleKO[14,0]-iTeamNo*100;
+			iGoals = MenuGameVars.TabelleKO[14,1]/100;
+			iOppGoals = MenuGameVars.TabelleKO[14,1]-iGoals*100;
+			if(iGoals>iOppGoals)Winners[2].material.mainTexture = _Dummy.GetComponent<MenuGameVars>().Flaggen[iTeamNo];
+			else Winners[2].material.mainTexture = _Dummy.GetComponent<MenuGameVars>().Flaggen[iOppTeamNo];
 			Winners[2].enabled = true;
 			if(MenuGameVars.iAmountTurnierTeams==32)Ergebnis[1].GetComponent<Renderer>().material = PokalWMEMMat[0];
 			else Ergebnis[1].GetComponent<Renderer>().material = PokalWMEMMat[1];
@@ -83,16 +83,16 @@ public class Tabelle_KO : MonoBehaviour {
 		// side.
 		if(MenuGameVars.TabelleKO[15,1]>-1){
 			iTeamNo = MenuGameVars.TabelleKO[15,0]/100;
-			iKeyVal = MenuGameVars.TabelleKO[15,0]-iTeamNo*100;
-			iOppTeamNo = MenuGameVars.TabelleKO[15,1]/100;
-			iKeyValOpp = MenuGameVars.TabelleKO[15,1]-iOppTeamNo*100;
-			if(iOppTeamNo>iKeyValOpp){
+			iOppTeamNo = MenuGameVars.TabelleKO[15,0]-iTeamNo*100;
+			iGoals = MenuGameVars.TabelleKO[15,1]/100;
+			iOppGoals = MenuGameVars.TabelleKO[15,1]-iGoals*100;
+			if(iGoals>iOppGoals){
 				Winners[0].material.mainTexture = _Dummy.GetComponent<MenuGameVars>().Flaggen[iTeamNo];
-				Winners[1].material.mainTexture = _Dummy.GetComponent<MenuGameVars>().Flaggen[iKeyVal];
+				Winners[1].material.mainTexture = _Dummy.GetComponent<MenuGameVars>().Flaggen[iOppTeamNo];
 			}
 			else{
 				Winners[1].material.mainTexture = _Dummy.GetComponent<MenuGameVars>().Flaggen[iTeamNo];
-				Winners[0].material.mainTexture = _Dummy.GetComponent<MenuGameVars>().Flaggen[iKeyVal];
+				Winners[0].material.mainTexture = _Dummy.GetComponent<MenuGameVars>().Flaggen[iOppTeamNo];
 			}
 			for(i=0; i<2; i++) Winners[i].enabled = true;
 		}
