@@ -16,8 +16,8 @@ public class TurnierPlayersFind : MonoBehaviour {
 	/// the player is out.
 	/// </summary>
 	public void Awake() {
-		var merker = MenuGameVars.iTeamNoTurnier[MenuGameVars.iPlayingTeams[3]];
-		var merker2 = -1;
+		var iTeamNo = MenuGameVars.iTeamNoTurnier[MenuGameVars.iPlayingTeams[3]];
+		var iOppTeamNo = -1;
 		
 		int i,j;
 		int t1,t2;
@@ -38,7 +38,7 @@ public class TurnierPlayersFind : MonoBehaviour {
 					t2 = MenuGameVars.Tabelle[i,j,0] - t1 * 100;
 					// Finds the group containing the player's tournament team. If it is never
 					// found, TurnierGruppe stays -1 and the next lookup goes out of range.
-					if (t1==merker || t2==merker) MenuGameVars.TurnierGruppe=i;
+					if (t1==iTeamNo || t2==iTeamNo) MenuGameVars.TurnierGruppe=i;
 				}
 					
 			}
@@ -47,12 +47,12 @@ public class TurnierPlayersFind : MonoBehaviour {
 				t1 = MenuGameVars.Tabelle[MenuGameVars.TurnierGruppe,j,0] / 100;
 				t2 = MenuGameVars.Tabelle[MenuGameVars.TurnierGruppe,j,0] - t1 * 100;
 				// Takes only the first unplayed fixture involving the player.
-				if (merker2==-1)
-					if (t1==merker || t2==merker)
+				if (iOppTeamNo==-1)
+					if (t1==iTeamNo || t2==iTeamNo)
 						if (MenuGameVars.Tabelle[MenuGameVars.TurnierGruppe,j,1]==-1)
 						{
-							if (t1==merker) merker2=t2;
-								else merker2=t1;
+							if (t1==iTeamNo) iOppTeamNo=t2;
+								else iOppTeamNo=t1;
 							MenuGameVars.TurnierZeile=j;
 						}
 			}
@@ -95,11 +95,11 @@ public class TurnierPlayersFind : MonoBehaviour {
 				{
 					t1 = MenuGameVars.TabelleKO[i,0] / 100;
 					t2 = MenuGameVars.TabelleKO[i,0] - t1 * 100;
-					if (merker2==-1)
-						if (t1==merker || t2==merker)
+					if (iOppTeamNo==-1)
+						if (t1==iTeamNo || t2==iTeamNo)
 						{
-							if (t1==merker) merker2=t2;
-								else merker2=t1;
+							if (t1==iTeamNo) iOppTeamNo=t2;
+								else iOppTeamNo=t1;
 							MenuGameVars.TurnierKOPosition=i;
 							playerInTurnier=true;
 						}
@@ -108,13 +108,13 @@ public class TurnierPlayersFind : MonoBehaviour {
 			
 		}
 		
-		if (merker2>-1)
+		if (iOppTeamNo>-1)
 		{
 		
 			// Converts the opponent's tournament number back to a team index. When several indices
 			// match, the last one wins.
 			for (i=0;i<MenuGameVars.iAmountTeams;i++)
-				if (MenuGameVars.iTeamNoTurnier[i]==merker2)
+				if (MenuGameVars.iTeamNoTurnier[i]==iOppTeamNo)
 					MenuGameVars.iPlayingTeams[4]=i;
 		}
 		
