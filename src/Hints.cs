@@ -19,12 +19,10 @@ public class Hints : MonoBehaviour
 	/// </summary>
 	public void Init ()
 	{
-		int PosInReso;
 		Vector3 NewPosition;
 		if (Game.iPlayerDirectionUp == -1) {
-			PosInReso = 0;
 			NewPosition = Objekt.transform.position;
-			NewPosition.z = (float)PosInReso;
+			NewPosition.z = 0;
 			Objekt.transform.position = NewPosition;
 		} else {
 			NewPosition = Objekt.transform.position;
@@ -52,16 +50,16 @@ public class Hints : MonoBehaviour
 	/// </summary>
 	public void StartShow(int val)
 	{
-		float PosInReso;
+		float offsetY;
 		if (val==2)
 			PlayerSteuerbar.transform.localScale=new Vector3(4.75f,4,4.75f);
 		else
 			PlayerSteuerbar.transform.localScale=new Vector3(5.5f,4,5.5f);
 		Objekt.transform.localScale=new Vector3(40,1,5);
-		PosInReso = 0.25f * val;
+		offsetY = 0.25f * val;
 		Vector2 NewOffset;
 		NewOffset = Objekt.GetComponent<Renderer>().material.mainTextureOffset;
-		NewOffset.y = PosInReso;
+		NewOffset.y = offsetY;
 		Objekt.GetComponent<Renderer>().material.mainTextureOffset = NewOffset;
 		Objekt.GetComponent<Renderer>().enabled=true;
 		// Setting startZeit begins the intro animation in Update; the mini variant leaves it
@@ -96,40 +94,36 @@ public class Hints : MonoBehaviour
 				FallAsleep (3);
 
 			if (startZeit > 0) {
-				float GrosserGarauf = Time.time - startZeit;
+				float zeit = Time.time - startZeit;
 				// After 0.125 s the banner settles at half opacity and width 20.
-				if (GrosserGarauf > 0.125f) {
+				if (zeit > 0.125f) {
 					Color AlphaAlt;
 					AlphaAlt=Objekt.GetComponent<Renderer>().material.color;
 					AlphaAlt.a=0.5f;
 					Objekt.GetComponent<Renderer>().material.color=AlphaAlt;
-					int zweiLange;
-					Vector3 NewPosition2;
-					zweiLange=20;
-					NewPosition2 = Objekt.transform.localScale;
-					NewPosition2.x = (float)zweiLange;
-					Objekt.transform.localScale = NewPosition2;
+					Vector3 NewScale;
+					NewScale = Objekt.transform.localScale;
+					NewScale.x = 20;
+					Objekt.transform.localScale = NewScale;
 				} else {
-					float grosserAlpha;
 					Color AlphaAlt;
 					AlphaAlt=Objekt.GetComponent<Renderer>().material.color;
 					// During the first 0.125 s: alpha rises 0 to 0.25, width shrinks from 40 to 20
 					// (at 0.0625 s it is 30), and the offset scrolls up to a quarter of a row into
 					// place.
-					grosserAlpha=GrosserGarauf*2;
-					AlphaAlt.a=grosserAlpha;
+					AlphaAlt.a=zeit*2;
 					Objekt.GetComponent<Renderer>().material.color=AlphaAlt;
-					float zweiLange;
-					float zehnZeit;
-					Vector3 NewPosition2;
+					float breite;
+					float offsetY;
+					Vector3 NewScale;
 					Vector2 NewOffset;
-					zweiLange=40-GrosserGarauf*160;
-					NewPosition2 = Objekt.transform.localScale;
-					NewPosition2.x = (float)zweiLange;
-					Objekt.transform.localScale = NewPosition2;
-					zehnZeit=0.25f*(activeNr)+(Mathf.Min(1,GrosserGarauf*4)/4);
+					breite=40-zeit*160;
+					NewScale = Objekt.transform.localScale;
+					NewScale.x = breite;
+					Objekt.transform.localScale = NewScale;
+					offsetY=0.25f*(activeNr)+(Mathf.Min(1,zeit*4)/4);
 					NewOffset = Objekt.GetComponent<Renderer>().material.mainTextureOffset;
-					NewOffset.y = (float)zehnZeit;
+					NewOffset.y = offsetY;
 					Objekt.GetComponent<Renderer>().material.mainTextureOffset = NewOffset;
 				}
 			}
