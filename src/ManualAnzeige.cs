@@ -43,24 +43,24 @@ public class ManualAnzeige : MonoBehaviour {
 		TextOut.text="";
 		int i;
 		int j;
-		int iTest;
+		int iPicCode;
 		// A page's first line is a picture code, not text. Example 12345: thousands part 12 gives
 		// picture 1 in corner 2; remainder 345 gives picture 34 in corner 5.
-		iTest = int.Parse(lines[manualPage*amountOfLines]);
+		iPicCode = int.Parse(lines[manualPage*amountOfLines]);
 		int iPic;
-		int iTest2;
-		iPic = iTest;
+		int iPicCode2;
+		iPic = iPicCode;
 		iPic /= 1000;
-		iTest2 = iPic; iTest2 *= 1000;
-		iTest2 = iTest-iTest2;
+		iPicCode2 = iPic; iPicCode2 *= 1000;
+		iPicCode2 = iPicCode-iPicCode2;
 		for(j=0; j<2; j++){
 			if(j==0){
 				i = iPic-(iPic/10*10);
 				iPic /= 10;
 			}
 			else{
-				i = iTest2-(iTest2/10*10);
-				iPic = iTest2/10;
+				i = iPicCode2-(iPicCode2/10*10);
+				iPic = iPicCode2/10;
 			}
 			// A corner above 3 or a picture index out of range hides that slot, which is how a
 			// page shows fewer than two pictures.
