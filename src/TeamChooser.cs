@@ -179,18 +179,18 @@ public class TeamChooser : MonoBehaviour
 
     private void RethinkTrikotChoice(TeamChooser other)
     {
-		bool b;
+		bool clash;
 		if(TrSchTou>1)
 		{
 			// A clash means the two shirt colours are equal after the sign is dropped. It is
 			// computed from the stored indexes of both slots, so it works whichever chooser makes
 			// the call.
-			b=Mathf.Abs(MenuGameVars.TeamShirtColor[MenuGameVars.iTeamNoTurnier[MenuGameVars.iPlayingTeams[TrSchTouSelf]]])==Mathf.Abs(MenuGameVars.TeamShirtColor[MenuGameVars.iTeamNoTurnier[MenuGameVars.iPlayingTeams[TrSchTouOpp]]]);
+			clash=Mathf.Abs(MenuGameVars.TeamShirtColor[MenuGameVars.iTeamNoTurnier[MenuGameVars.iPlayingTeams[TrSchTouSelf]]])==Mathf.Abs(MenuGameVars.TeamShirtColor[MenuGameVars.iTeamNoTurnier[MenuGameVars.iPlayingTeams[TrSchTouOpp]]]);
 		}
 		else
 		{
-			b=Mathf.Abs(MenuGameVars.TeamShirtColor[MenuGameVars.iTeamNoGesamt[MenuGameVars.iPlayingTeams[TrSchTouSelf]]])==Mathf.Abs(MenuGameVars.TeamShirtColor[MenuGameVars.iTeamNoGesamt[MenuGameVars.iPlayingTeams[TrSchTouOpp]]]);
+			clash=Mathf.Abs(MenuGameVars.TeamShirtColor[MenuGameVars.iTeamNoGesamt[MenuGameVars.iPlayingTeams[TrSchTouSelf]]])==Mathf.Abs(MenuGameVars.TeamShirtColor[MenuGameVars.iTeamNoGesamt[MenuGameVars.iPlayingTeams[TrSchTouOpp]]]);
 		}
-        playerPreview.SetOtherTrikots(b);
+        playerPreview.SetOtherTrikots(clash);
     }
 }
