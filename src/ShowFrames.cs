@@ -44,7 +44,7 @@ public class ShowFrames : MonoBehaviour {
 	}
 	
 	public void LateUpdate() {
-		if(!(sleeper < 0)) {		
+		if(sleeper >= 0) {		
 			// Busy-waits on real time, burning a core rather than sleeping.
 			while(fLimitFramesCounter > Time.realtimeSinceStartup) {}
 		}
