@@ -20,35 +20,29 @@ public class GUIRadar : MonoBehaviour
 		ScreenFactor.x = ScreenFactor.x / MenuGameVars.DefaultScreenX;
 		ScreenFactor.y = Screen.height;
 		ScreenFactor.y = ScreenFactor.y / MenuGameVars.DefaultScreenY;
-		float b = GUIFeld.pixelInset.width * ScreenFactor.y;
 		Rect c = GUIFeld.pixelInset;
-		c.width = b;
+		c.width = GUIFeld.pixelInset.width * ScreenFactor.y;
 		GUIFeld.pixelInset = c;
-		float d = GUIFeld.pixelInset.height * ScreenFactor.y;
 		Rect e = GUIFeld.pixelInset;
-		e.height = d;
+		e.height = GUIFeld.pixelInset.height * ScreenFactor.y;
 		GUIFeld.pixelInset = e;
 		i=0;
 		for(; i<22; i++)
 		{
-			float f = GUIPlayer[i].pixelInset.width * ScreenFactor.y;
 			Rect g = GUIPlayer[i].pixelInset;
-			g.width = f;
+			g.width = GUIPlayer[i].pixelInset.width * ScreenFactor.y;
 			GUIPlayer[i].pixelInset = g;
-			float o = GUIPlayer[i].pixelInset.height * ScreenFactor.y;
 			Rect p = GUIPlayer[i].pixelInset;
-			p.height = o;
+			p.height = GUIPlayer[i].pixelInset.height * ScreenFactor.y;
 			GUIPlayer[i].pixelInset = p;
 		}
 		// This y is replaced on the next step, so only the anchoring 50 px plus the height below
 		// the top edge takes effect.
-		float q = GUIFeld.pixelInset.y * ScreenFactor.x;
 		Rect r = GUIFeld.pixelInset;
-		r.y = q;
+		r.y = GUIFeld.pixelInset.y * ScreenFactor.x;
 		GUIFeld.pixelInset = r;
-		float s = -50 - GUIFeld.pixelInset.height;
 		Rect t = GUIFeld.pixelInset;
-		t.y = s;
+		t.y = -50 - GUIFeld.pixelInset.height;
 		GUIFeld.pixelInset = t;
 		offsetX = (int)(GUIFeld.pixelInset.x - GUIPlayer[0].pixelInset.width/2);
 		offsetY = (int)(GUIFeld.pixelInset.y - GUIPlayer[0].pixelInset.height/2);
@@ -63,13 +57,11 @@ public class GUIRadar : MonoBehaviour
 		// Only the first iPlayersGesamt dots move; the others keep their scaled positions.
 		for(i=0;i<Game.iPlayersGesamt;i++)
 		{
-			float a = (Game.Players[i].transform.position.x + Game.vEcke.x) * factor.x + offsetX;
 			Rect b = GUIPlayer[i].pixelInset;
-			b.x = a;
+			b.x = (Game.Players[i].transform.position.x + Game.vEcke.x) * factor.x + offsetX;
 			GUIPlayer[i].pixelInset = b;
-			float c = (Game.Players[i].transform.position.z + Game.vEcke.y) * factor.y + offsetY;
 			Rect d = GUIPlayer[i].pixelInset;
-			d.y = c;
+			d.y = (Game.Players[i].transform.position.z + Game.vEcke.y) * factor.y + offsetY;
 			GUIPlayer[i].pixelInset = d;
 		}
 	}
