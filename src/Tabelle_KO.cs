@@ -10,14 +10,14 @@ public class Tabelle_KO : MonoBehaviour {
 	public GameObject[] TabellenWMEM;
 	public Material[] PokalWMEMMat;
 
-	private GameObject _Dummy;
+	private GameObject flaggenTexturen;
 	public virtual void Awake () {
 		// The 32-team board and the smaller board are separate objects, and only one is enabled.
 		if(MenuGameVars.iAmountTurnierTeams==32)TabellenWMEM[0].GetComponent<Renderer>().enabled=true;
 		else TabellenWMEM[1].GetComponent<Renderer>().enabled=true;
 	}
 	public virtual void Start () {
-		_Dummy = GameObject.Find("_FlaggenTexturen(Clone)");				
+		flaggenTexturen = GameObject.Find("_FlaggenTexturen(Clone)");				
 		DrawTabelle();
 	}
 	
@@ -56,9 +56,9 @@ public class Tabelle_KO : MonoBehaviour {
 				if(MenuGameVars.TabelleKO[i,0]>0){
 					iTeamNo = MenuGameVars.TabelleKO[i,0]/100;
 					iOppTeamNo = MenuGameVars.TabelleKO[i,0]-iTeamNo*100;
-					Teams[k].material.mainTexture = _Dummy.GetComponent<MenuGameVars>().Flaggen[iTeamNo];
+					Teams[k].material.mainTexture = flaggenTexturen.GetComponent<MenuGameVars>().Flaggen[iTeamNo];
 					Teams[k].enabled = true;
-					Teams[k+1].material.mainTexture = _Dummy.GetComponent<MenuGameVars>().Flaggen[iOppTeamNo];
+					Teams[k+1].material.mainTexture = flaggenTexturen.GetComponent<MenuGameVars>().Flaggen[iOppTeamNo];
 					Teams[k+1].enabled = true;
 				}
 				k+=2;
@@ -71,8 +71,8 @@ public class Tabelle_KO : MonoBehaviour {
 			iOppTeamNo = MenuGameVars.TabelleKO[14,0]-iTeamNo*100;
 			iGoals = MenuGameVars.TabelleKO[14,1]/100;
 			iOppGoals = MenuGameVars.TabelleKO[14,1]-iGoals*100;
-			if(iGoals>iOppGoals)Winners[2].material.mainTexture = _Dummy.GetComponent<MenuGameVars>().Flaggen[iTeamNo];
-			else Winners[2].material.mainTexture = _Dummy.GetComponent<MenuGameVars>().Flaggen[iOppTeamNo];
+			if(iGoals>iOppGoals)Winners[2].material.mainTexture = flaggenTexturen.GetComponent<MenuGameVars>().Flaggen[iTeamNo];
+			else Winners[2].material.mainTexture = flaggenTexturen.GetComponent<MenuGameVars>().Flaggen[iOppTeamNo];
 			Winners[2].enabled = true;
 			if(MenuGameVars.iAmountTurnierTeams==32)Ergebnis[1].GetComponent<Renderer>().material = PokalWMEMMat[0];
 			else Ergebnis[1].GetComponent<Renderer>().material = PokalWMEMMat[1];
@@ -87,12 +87,12 @@ public class Tabelle_KO : MonoBehaviour {
 			iGoals = MenuGameVars.TabelleKO[15,1]/100;
 			iOppGoals = MenuGameVars.TabelleKO[15,1]-iGoals*100;
 			if(iGoals>iOppGoals){
-				Winners[0].material.mainTexture = _Dummy.GetComponent<MenuGameVars>().Flaggen[iTeamNo];
-				Winners[1].material.mainTexture = _Dummy.GetComponent<MenuGameVars>().Flaggen[iOppTeamNo];
+				Winners[0].material.mainTexture = flaggenTexturen.GetComponent<MenuGameVars>().Flaggen[iTeamNo];
+				Winners[1].material.mainTexture = flaggenTexturen.GetComponent<MenuGameVars>().Flaggen[iOppTeamNo];
 			}
 			else{
-				Winners[1].material.mainTexture = _Dummy.GetComponent<MenuGameVars>().Flaggen[iTeamNo];
-				Winners[0].material.mainTexture = _Dummy.GetComponent<MenuGameVars>().Flaggen[iOppTeamNo];
+				Winners[1].material.mainTexture = flaggenTexturen.GetComponent<MenuGameVars>().Flaggen[iTeamNo];
+				Winners[0].material.mainTexture = flaggenTexturen.GetComponent<MenuGameVars>().Flaggen[iOppTeamNo];
 			}
 			for(i=0; i<2; i++) Winners[i].enabled = true;
 		}

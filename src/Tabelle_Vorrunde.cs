@@ -18,11 +18,11 @@ public class Tabelle_Vorrunde : MonoBehaviour {
 	public TextMesh[] GruppSiegAzShadow;
 	
 	
-	private GameObject _Dummy; 
+	private GameObject flaggenTexturen; 
 
 	public void  Start (){
 		// init members
-		_Dummy = GameObject.Find("_FlaggenTexturen(Clone)");
+		flaggenTexturen = GameObject.Find("_FlaggenTexturen(Clone)");
 		MenuGameVars.TabellenSeite = 0;
 		DrawTabelle();
 	}
@@ -160,8 +160,8 @@ public class Tabelle_Vorrunde : MonoBehaviour {
 				// team 5; scores use the same packing.
 				t1 = MenuGameVars.Tabelle[i,j,0] / 100;
 				t2 = MenuGameVars.Tabelle[i,j,0] - t1 * 100;
-				Teams[(i-MenuGameVars.TabellenSeite)*12+j*2].material.mainTexture = _Dummy.GetComponent<MenuGameVars>().Flaggen[t1];
-				Teams[(i-MenuGameVars.TabellenSeite)*12+j*2+1].material.mainTexture = _Dummy.GetComponent<MenuGameVars>().Flaggen[t2];
+				Teams[(i-MenuGameVars.TabellenSeite)*12+j*2].material.mainTexture = flaggenTexturen.GetComponent<MenuGameVars>().Flaggen[t1];
+				Teams[(i-MenuGameVars.TabellenSeite)*12+j*2+1].material.mainTexture = flaggenTexturen.GetComponent<MenuGameVars>().Flaggen[t2];
 				// A negative score means the match is unplayed, so it counts for no points and
 				// shows "-".
 				if (MenuGameVars.Tabelle[i,j,1]>-1)
@@ -220,9 +220,9 @@ public class Tabelle_Vorrunde : MonoBehaviour {
 			{
 				t1 = MenuGameVars.TabelleKO[i,0] / 100;
 				t2 = MenuGameVars.TabelleKO[i,0] - t1 * 100;
-				Winners[l].material.mainTexture = _Dummy.GetComponent<MenuGameVars>().Flaggen[t1];
+				Winners[l].material.mainTexture = flaggenTexturen.GetComponent<MenuGameVars>().Flaggen[t1];
 				Winners[l].enabled=true;
-				Winners[l+1].material.mainTexture = _Dummy.GetComponent<MenuGameVars>().Flaggen[t2];
+				Winners[l+1].material.mainTexture = flaggenTexturen.GetComponent<MenuGameVars>().Flaggen[t2];
 				Winners[l+1].enabled=true;
 				l+=2;
 			}	

@@ -6,7 +6,7 @@ public class TeamChooser : MonoBehaviour
 {
     private int index;
 
-    private GameObject _Dummy;
+    private GameObject flaggenTexturen;
 
     public Renderer left;
 
@@ -36,7 +36,7 @@ public class TeamChooser : MonoBehaviour
 
 	public virtual void Start()
 	{
-		_Dummy = GameObject.Find("_FlaggenTexturen(Clone)");
+		flaggenTexturen = GameObject.Find("_FlaggenTexturen(Clone)");
 		if(TrSchTou!=0)
 		{
 			// Each mode owns two slots in iPlayingTeams, so TrSchTou 1 uses slots 1 and 2 and
@@ -92,21 +92,21 @@ public class TeamChooser : MonoBehaviour
 		
 		if(TrSchTou>1)//Turnier
 		{
-			current.material.mainTexture = _Dummy.GetComponent<MenuGameVars>().Flaggen[MenuGameVars.iTeamNoTurnier[index]];
+			current.material.mainTexture = flaggenTexturen.GetComponent<MenuGameVars>().Flaggen[MenuGameVars.iTeamNoTurnier[index]];
 			if (left && right)
 			{
-				left.material.mainTexture = _Dummy.GetComponent<MenuGameVars>().Flaggen[MenuGameVars.iTeamNoTurnier[leftIndex]];
-				right.material.mainTexture = _Dummy.GetComponent<MenuGameVars>().Flaggen[MenuGameVars.iTeamNoTurnier[rightIndex]];
+				left.material.mainTexture = flaggenTexturen.GetComponent<MenuGameVars>().Flaggen[MenuGameVars.iTeamNoTurnier[leftIndex]];
+				right.material.mainTexture = flaggenTexturen.GetComponent<MenuGameVars>().Flaggen[MenuGameVars.iTeamNoTurnier[rightIndex]];
 			}
 			teamName.SetText(MenuGameVars.TeamNameABK[MenuGameVars.iTeamNoTurnier[index]]);
 		}
 		else//gesamt
 		{
-			current.material.mainTexture = _Dummy.GetComponent<MenuGameVars>().Flaggen[MenuGameVars.iTeamNoGesamt[index]];
+			current.material.mainTexture = flaggenTexturen.GetComponent<MenuGameVars>().Flaggen[MenuGameVars.iTeamNoGesamt[index]];
 			if (left && right)
 			{
-				left.material.mainTexture = _Dummy.GetComponent<MenuGameVars>().Flaggen[MenuGameVars.iTeamNoGesamt[leftIndex]];
-				right.material.mainTexture = _Dummy.GetComponent<MenuGameVars>().Flaggen[MenuGameVars.iTeamNoGesamt[rightIndex]];
+				left.material.mainTexture = flaggenTexturen.GetComponent<MenuGameVars>().Flaggen[MenuGameVars.iTeamNoGesamt[leftIndex]];
+				right.material.mainTexture = flaggenTexturen.GetComponent<MenuGameVars>().Flaggen[MenuGameVars.iTeamNoGesamt[rightIndex]];
 			}
 			teamName.SetText(MenuGameVars.TeamNameABK[MenuGameVars.iTeamNoGesamt[index]]);
 		}
